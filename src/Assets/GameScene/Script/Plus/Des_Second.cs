@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Des_Second : MonoBehaviour {
+	
+	public float DesTime = 1.5f;
+	void Start () 
+	{
+		Destroy(gameObject , DesTime);
+	}
+	
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+using System.Collections;
+
+public class Draw_Weapon_10X : MonoBehaviour {
+
+	public GameObject[] WEAPONOB;
+	float WaitTime_ = 10f;
+
+	void Start () 
+	{
+		GameScript_UI.instance.UI_ACTIVE = false;
+	}
+	
+	
+	IEnumerator DesThisOb()
+	{
+		yield return new WaitForSeconds(WaitTime_);
+
+		GameScript_UI.instance.UI_ACTIVE = true;
+
+		Destroy(gameObject);
+	}
+	
+	public void SetWeapon_10x(int[] getintarray)
+	{
+		for(int i = 0; i < 11; i++)
+		{
+			WEAPONOB[i].SendMessage("SetWeapon",getintarray[i], SendMessageOptions.RequireReceiver);
+		}
+
+	}
+	
+	void Desthis()
+	{
+		GameScript_UI.instance.UI_ACTIVE = true;
+		Destroy(gameObject);
+	}
+	
+	
+}
