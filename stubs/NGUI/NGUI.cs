@@ -1,0 +1,26 @@
+// Stand-in for NGUI (global namespace, as NGUI has it): the widgets hold what the game sets;
+// the host does UICamera's part of sending taps (OnPress, OnClick) to the tapped object.
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour
+{
+	public Color color = Color.white;
+}
+
+public class UILabel : UIWidget
+{
+	public string text = "";
+}
+
+public class UISprite : UIWidget
+{
+	public string spriteName = "";
+}
+
+public class UICamera : MonoBehaviour
+{
+	public enum ControlScheme { Mouse, Touch, Controller }
+	public static ControlScheme currentScheme = ControlScheme.Touch;
+	public static Camera currentCamera { get { return Camera.main; } }
+	public static bool IsHighlighted(GameObject go) { return false; }
+}

@@ -1,0 +1,364 @@
+// Stand-in for the Unity player loop: it keeps the scene's objects and runs their messages in Unity's
+// order (Awake, OnEnable, Start before the first Update, Update, coroutines, invokes, OnDisable,
+// OnDestroy), clones and destroys objects, and loads scenes through the builders the host gives it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public static class Runtime
+	{
+		internal static readonly List<GameObject> gameObjects = new List<GameObject>();
+		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		internal static readonly List<Invocation> invokes = new List<Invocation>();
+		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
+		static readonly Dictionary<string, MethodInfo[]> methods = new Dictionary<string, MethodInfo[]>();
+		internal static bool buildingAsset;
+		static int deferring;
+		static string pendingLevel;
+
+		/// <summary>The host's scene builders: the builder of a scene by name, or null if there is none.</summary>
+		public static Func<string, Action> SceneBuilder = name => null;
+		public static bool QuitRequested;
+
+		internal class Invocation
+		{
+			public MonoBehaviour owner;
+			public string method;
+			public float due, repeat;
+		}
+
+		/// <summary>Forgets every object and starts the clock, the input and the saved preferences anew.</summary>
+		public static void Reset()
+		{
+			foreach (GameObject g in gameObjects) g.destroyed = true;
+			gameObjects.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear();
+			pendingLevel = null; QuitRequested = false; deferring = 0;
+			Time.Reset(); Input.Clear(); PlayerPrefs.Load();
+			Application.loadedLevelName = "";
+		}
+
+		/// <summary>A prefab: an object that is never in the scene and gets no messages, only cloned.</summary>
+		public static GameObject Asset(string name)
+		{
+			buildingAsset = true;
+			try { return new GameObject(name); } finally { buildingAsset = false; }
+		}
+
+		/// <summary>The scene's objects that are active, in the order they were made.</summary>
+		public static IEnumerable<GameObject> ActiveObjects() { return SceneObjects().Where(g => g.activeInHierarchy); }
+		internal static IEnumerable<GameObject> SceneObjects() { return gameObjects.Where(g => !g.destroyed && !g.IsAsset).ToList(); }
+		internal static IEnumerable<GameObject> Tree(GameObject root)
+		{
+			yield return root;
+			foreach (Transform child in root.transform.children.ToList())
+				foreach (GameObject g in Tree(child.gameObject)) yield return g;
+		}
+		static IEnumerable<MonoBehaviour> Behaviours(GameObject g) { return g.components.OfType<MonoBehaviour>().ToList(); }
+		static bool Live(GameObject g) { return deferring == 0 && !g.destroyed && !g.IsAsset; }
+
+		internal static void Wake(GameObject go)
+		{
+			if (!Live(go) || !go.activeInHierarchy) return;
+			foreach (MonoBehaviour b in Behaviours(go))
+			{
+				if (b.destroyed || !go.activeInHierarchy) continue;
+				if (!b.awake) { b.awake = true; Call(b, "Awake", null, false); }
+				if (b.enabled && !b.enableSent && go.activeInHierarchy) { b.enableSent = true; Call(b, "OnEnable", null, false); }
+			}
+			foreach (Transform child in go.transform.children.ToList()) Wake(child.gameObject);
+		}
+
+		static void Sleep(GameObject go)
+		{
+			foreach (MonoBehaviour b in Behaviours(go))
+			{
+				StopCoroutines(b, null);
+				if (b.enableSent) { b.enableSent = false; Call(b, "OnDisable", null, false); }
+			}
+			foreach (Transform child in go.transform.children.ToList())
+				if (child.gameObject.activeSelf) Sleep(child.gameObject);
+		}
+
+		internal static void ActiveChanged(GameObject go, bool nowActive)
+		{
+			if (!Live(go)) return;
+			if (nowActive) Wake(go); else Sleep(go);
+		}
+
+		internal static void EnabledChanged(Behaviour b)
+		{
+			if (!(b is MonoBehaviour m) || !Live(b.gameObject) || !b.awake || !b.gameObject.activeInHierarchy) return;
+			if (b.enabled && !b.enableSent) { b.enableSent = true; Call(m, "OnEnable", null, false); }
+			else if (!b.enabled && b.enableSent) { b.enableSent = false; Call(m, "OnDisable", null, false); }
+		}
+
+		internal static void Added(Component c)
+		{
+			if (Live(c.gameObject) && c.gameObject.activeInHierarchy && c is MonoBehaviour b)
+			{
+				b.awake = true; Call(b, "Awake", null, false);
+				if (b.enabled && !b.enableSent) { b.enableSent = true; Call(b, "OnEnable", null, false); }
+			}
+		}
+
+		static MethodInfo[] Methods(Type type, string name)
+		{
+			string key = type.FullName + "." + name;
+			if (!methods.TryGetValue(key, out MethodInfo[] found))
+			{
+				var list = new List<MethodInfo>();
+				for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+					list.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(m => m.Name == name && m.GetParameters().Length <= 1));
+				methods[key] = found = list.ToArray();
+			}
+			return found;
+		}
+
+		/// <summary>Calls a method by name, as SendMessage does: null when there is none (or it failed).</summary>
+		internal static object Call(MonoBehaviour target, string name, object value, bool required)
+		{
+			MethodInfo[] found = Methods(target.GetType(), name);
+			MethodInfo m = found.FirstOrDefault(x => x.GetParameters().Length == (value == null ? 0 : 1) && Fits(x, value)) ?? found.FirstOrDefault();
+			if (m == null)
+			{
+				if (required) Debug.LogError(target.GetType().Name + " has no method " + name);
+				return null;
+			}
+			object[] args = m.GetParameters().Length == 0 ? null : new[] { Convert(value, m.GetParameters()[0].ParameterType) };
+			try { return m.Invoke(target, args); }
+			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
+		}
+
+		static bool Fits(MethodInfo m, object value)
+		{
+			return value == null || m.GetParameters()[0].ParameterType.IsInstanceOfType(value);
+		}
+
+		static object Convert(object value, Type type)
+		{
+			if (value == null) return type.IsValueType ? Activator.CreateInstance(type) : null;
+			if (type.IsInstanceOfType(value)) return value;
+			return System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		internal static bool Send(GameObject go, string name, object value)
+		{
+			if (go.destroyed || go.IsAsset || !go.activeInHierarchy) return false;
+			bool any = false;
+			foreach (MonoBehaviour b in Behaviours(go))
+			{
+				if (Methods(b.GetType(), name).Length == 0) continue;
+				any = true;
+				object result = Call(b, name, value, true);
+				if (result is IEnumerator routine) StartCoroutine(b, routine, name);
+			}
+			return any;
+		}
+
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string method)
+		{
+			if (routine == null) return null;
+			if (!owner.gameObject.activeInHierarchy)
+			{
+				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
+				return null;
+			}
+			var c = new Coroutine { owner = owner, method = method, routine = routine };
+			c.stack.Push(routine);
+			coroutines.Add(c);
+			Advance(c);
+			return c;
+		}
+
+		internal static void StopCoroutines(MonoBehaviour owner, object key)
+		{
+			foreach (Coroutine c in coroutines)
+				if (c.owner == owner && (key == null || Equals(key, c.method) || key == c.routine)) c.done = true;
+		}
+
+		static void Advance(Coroutine c)
+		{
+			while (!c.done)
+			{
+				IEnumerator top = c.stack.Peek();
+				bool moved;
+				try { moved = top.MoveNext(); }
+				catch (Exception e) { Debug.LogException(e); c.done = true; return; }
+				if (c.done) return;
+				if (!moved)
+				{
+					c.stack.Pop();
+					if (c.stack.Count == 0) c.done = true;
+					continue;
+				}
+				object y = top.Current;
+				c.resumeFrame = Time.frameCount + 1;
+				c.resumeAt = 0;
+				if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
+				if (y is Coroutine other) c.waitingOn = other;
+				else if (y is WaitForSeconds wait) c.resumeAt = Time.time + wait.seconds;
+				return;
+			}
+		}
+
+		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		{
+			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			var map = new Dictionary<Object, Object>();
+			deferring++;
+			GameObject copy;
+			try
+			{
+				copy = CopyTree(source, map);
+				copy.name = source.name + "(Clone)";
+				foreach (var pair in map.ToList())
+					if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
+				if (position.HasValue) copy.transform.position = position.Value;
+				if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+			}
+			finally { deferring--; }
+			Wake(copy);
+			return original is GameObject ? copy : map[original];
+		}
+
+		static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)
+		{
+			var copy = new GameObject(source.name) { tag = source.tag, layer = source.layer };
+			if (!source.activeSelf) copy.SetActive(false);
+			map[source] = copy;
+			Transform from = source.transform, to = copy.transform;
+			to.localPosition = from.localPosition; to.localRotation = from.localRotation; to.localScale = from.localScale;
+			map[from] = to;
+			foreach (Component c in source.components)
+				if (!(c is Transform)) map[c] = copy.AddComponent(c.GetType());
+			foreach (Transform child in from.children) CopyTree(child.gameObject, map).transform.SetParent(to, false);
+			return copy;
+		}
+
+		static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
+		{
+			bool engine = from.GetType().Assembly == typeof(Runtime).Assembly;
+			for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsInitOnly && (engine || (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute))))
+						f.SetValue(to, Remap(f.GetValue(from), map));
+			if (from is Behaviour b && to is Behaviour tb) tb.enabled = b.enabled;
+		}
+
+		static object Remap(object value, Dictionary<Object, Object> map)
+		{
+			if (value is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : o;
+			if (value is Array a)
+			{
+				Array copy = (Array)a.Clone();
+				if (typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
+					for (int i = 0; i < a.Length; i++) copy.SetValue(Remap(a.GetValue(i), map), i);
+				return copy;
+			}
+			return value;
+		}
+
+		internal static void Destroy(Object obj, float t)
+		{
+			if (obj) doomed.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
+		}
+
+		static void DestroyNow(Object obj)
+		{
+			if (!obj) return;
+			if (obj is GameObject go)
+			{
+				if (go.activeInHierarchy && Live(go)) Sleep(go);
+				foreach (GameObject g in Tree(go).Reverse().ToList())
+				{
+					foreach (Component c in g.components.ToList()) Remove(c);
+					g.destroyed = true;
+					gameObjects.Remove(g);
+				}
+				go.transform.SetParent(null, true);
+			}
+			else if (obj is Component c)
+			{
+				if (c is Behaviour b && b.enableSent) { b.enableSent = false; Call((MonoBehaviour)b, "OnDisable", null, false); }
+				Remove(c);
+				c.gameObject.components.Remove(c);
+			}
+		}
+
+		static void Remove(Component c)
+		{
+			if (c is MonoBehaviour b)
+			{
+				if (b.awake && !b.gameObject.IsAsset) Call(b, "OnDestroy", null, false);
+				StopCoroutines(b, null);
+				invokes.RemoveAll(i => i.owner == b);
+			}
+			c.destroyed = true;
+		}
+
+		internal static void RequestLevel(string name) { pendingLevel = name; }
+
+		/// <summary>Unloads the scene (objects kept with DontDestroyOnLoad stay) and builds the named one.</summary>
+		public static void LoadScene(string name)
+		{
+			Action build = SceneBuilder(name);
+			if (build == null)
+			{
+				Debug.Log("Scene '" + name + "' is not built yet");
+				return;
+			}
+			foreach (GameObject g in gameObjects.Where(g => !g.destroyed && g.transform.parent == null && !g.persistent).ToList())
+			{
+				if (g.IsAsset) { g.destroyed = true; gameObjects.Remove(g); }
+				else DestroyNow(g);
+			}
+			doomed.RemoveAll(d => !d.Key);
+			Application.loadedLevelName = name;
+			deferring++;
+			try { build(); } finally { deferring--; }
+			foreach (GameObject g in gameObjects.Where(g => g.transform.parent == null).ToList()) Wake(g);
+		}
+
+		/// <summary>One frame of the player loop, dt seconds of real time.</summary>
+		public static void Step(float dt)
+		{
+			Time.Advance(dt);
+			foreach (Rigidbody2D body in SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody2D>()))
+				body.transform.position += (Vector3)body.velocity * Time.deltaTime;
+			MonoBehaviour[] all = SceneObjects().SelectMany(Behaviours).ToArray();
+			foreach (MonoBehaviour b in all)
+				if (!b.destroyed && b.awake && !b.started && b.isActiveAndEnabled) { b.started = true; Call(b, "Start", null, false); }
+			foreach (MonoBehaviour b in all)
+				if (!b.destroyed && b.started && b.isActiveAndEnabled && Methods(b.GetType(), "Update").Length > 0) Call(b, "Update", null, false);
+			foreach (Invocation i in invokes.ToList())
+			{
+				if (i.owner.destroyed) { invokes.Remove(i); continue; }
+				if (Time.time < i.due) continue;
+				if (i.repeat < 0) invokes.Remove(i); else i.due += Math.Max(i.repeat, 0.0001f);
+				Call(i.owner, i.method, null, true);
+			}
+			foreach (Coroutine c in coroutines.ToList())
+			{
+				if (c.done || c.owner.destroyed) { coroutines.Remove(c); continue; }
+				if (c.waitingOn is Coroutine w && !w.done) continue;
+				if (Time.frameCount < c.resumeFrame || Time.time < c.resumeAt) continue;
+				c.waitingOn = null;
+				Advance(c);
+			}
+			coroutines.RemoveAll(c => c.done);
+			Input.Clear();
+			foreach (var d in doomed.ToList())
+				if (Time.time >= d.Value) { doomed.Remove(d); DestroyNow(d.Key); }
+			if (pendingLevel != null)
+			{
+				string name = pendingLevel;
+				pendingLevel = null;
+				LoadScene(name);
+			}
+		}
+	}
+}

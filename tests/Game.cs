@@ -1,0 +1,42 @@
+// Test helper: each test starts the game in a fresh data folder with a seeded Random, then types
+// the host's commands and reads its labels, as a player would.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Game : IDisposable
+{
+	protected readonly string Folder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+	protected Game()
+	{
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", Folder);
+		UnityEngine.Random.InitState(1);
+	}
+
+	/// <summary>Starts (or restarts) the game, with these preferences saved before it starts.</summary>
+	protected void Start(params (string key, int value)[] prefs)
+	{
+		Runtime.Reset();
+		foreach (var (key, value) in prefs) PlayerPrefs.SetInt(key, value);
+		Shell.Boot();
+	}
+
+	protected string Type(params string[] lines)
+	{
+		string output = "";
+		foreach (string line in lines) output += Shell.Run(line) + "\n";
+		return output;
+	}
+
+	protected static bool Active(string name) { return Shell.Find(name) != null; }
+
+	public void Dispose()
+	{
+		Runtime.Reset();
+		Directory.Delete(Folder, true);
+	}
+}
