@@ -5,6 +5,7 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
 	public Color color = Color.white;
+	public float alpha = 1f;
 }
 
 public class UILabel : UIWidget
@@ -15,7 +16,16 @@ public class UILabel : UIWidget
 public class UISprite : UIWidget
 {
 	public string spriteName = "";
+	public float fillAmount = 1f;
 }
+
+public class UISlider : MonoBehaviour
+{
+	public float value;
+}
+
+/// <summary>A tween: it jumps to its end; the game only turns it on and off.</summary>
+public class TweenAlpha : MonoBehaviour { }
 
 public class UICamera : MonoBehaviour
 {

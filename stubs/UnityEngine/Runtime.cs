@@ -34,7 +34,11 @@ namespace UnityEngine
 		/// <summary>Forgets every object and starts the clock, the input and the saved preferences anew.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject g in gameObjects) g.destroyed = true;
+			foreach (GameObject g in gameObjects)
+			{
+				g.destroyed = true;
+				foreach (Component c in g.components) c.destroyed = true;
+			}
 			gameObjects.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear();
 			pendingLevel = null; QuitRequested = false; deferring = 0;
 			Time.Reset(); Input.Clear(); PlayerPrefs.Load();
@@ -313,7 +317,7 @@ namespace UnityEngine
 			}
 			foreach (GameObject g in gameObjects.Where(g => !g.destroyed && g.transform.parent == null && !g.persistent).ToList())
 			{
-				if (g.IsAsset) { g.destroyed = true; gameObjects.Remove(g); }
+				if (g.IsAsset) { g.destroyed = true; g.components.ForEach(c => c.destroyed = true); gameObjects.Remove(g); }
 				else DestroyNow(g);
 			}
 			doomed.RemoveAll(d => !d.Key);

@@ -82,6 +82,9 @@ namespace UnityEngine
 		static Camera mainCamera;
 		public static Camera main { get { return mainCamera ? mainCamera : (mainCamera = new GameObject("Main Camera").AddComponent<Camera>()); } }
 		public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
+		public Vector3 WorldToViewportPoint(Vector3 position) { return position; }
+		public Vector3 ViewportToWorldPoint(Vector3 position) { return position; }
+		public Ray ScreenPointToRay(Vector3 position) { return new Ray(position, Vector3.forward); }
 	}
 
 	public static class Debug

@@ -43,6 +43,8 @@ public class UIButtonMessageInt : MonoBehaviour
 	bool mStarted = false;
 	
 	void Start () { mStarted = true; }
+
+	public void SetNum (int num_) { num = num_; }
 	
 	void OnEnable ()
 	{
