@@ -2,6 +2,8 @@
 // the game's components with the inspector values their jobs need. No art: names only.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using UnityEngine;
 using static Build;
 
@@ -34,6 +36,10 @@ public static class Scenes
 		loading.Time_Next = 3;
 		loading.NextScene = "Gameplay";
 		loading.NextScene_Comic = Comic;
+		DataTableManager tables = Add<DataTableManager>("DataTableManager");
+		foreach (FieldInfo f in typeof(DataTableManager).GetFields())
+			if (f.FieldType == typeof(TextAsset))
+				f.SetValue(tables, new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", f.Name.Substring(4) + ".csv"))));
 	}
 
 	static GameObject[] Pages(string name, int count, GameObject parent)

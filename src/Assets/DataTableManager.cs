@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class DataTableManager : MonoBehaviour
 {
@@ -65,9 +64,10 @@ public class DataTableManager : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
-	void Start()
+	void OnEnable()
 	{
 		if (PlayerPrefs.GetInt("serverdown") == 0)
 		{

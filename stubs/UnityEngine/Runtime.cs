@@ -331,8 +331,7 @@ namespace UnityEngine
 		public static void Step(float dt)
 		{
 			Time.Advance(dt);
-			foreach (Rigidbody2D body in SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody2D>()))
-				body.transform.position += (Vector3)body.velocity * Time.deltaTime;
+			Physics2D.Step();
 			MonoBehaviour[] all = SceneObjects().SelectMany(Behaviours).ToArray();
 			foreach (MonoBehaviour b in all)
 				if (!b.destroyed && b.awake && !b.started && b.isActiveAndEnabled) { b.started = true; Call(b, "Start", null, false); }
