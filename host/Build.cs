@@ -15,6 +15,12 @@ public static class Build
 		return go;
 	}
 
+	/// <summary>The first object of that name under root, active or not.</summary>
+	public static GameObject Child(GameObject root, string name)
+	{
+		return root.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
+	}
+
 	public static T Add<T>(string name, GameObject parent = null) where T : Component
 	{
 		return Make(name, parent).AddComponent<T>();
@@ -37,8 +43,32 @@ public static class Build
 		return button.gameObject;
 	}
 
+	/// <summary>A prefab (never in the scene, only cloned) carrying the given components.</summary>
+	public static GameObject Prefab(string name, params Type[] components)
+	{
+		GameObject go = Runtime.Asset(name);
+		foreach (Type t in components) go.AddComponent(t);
+		return go;
+	}
+
+	public static GameObject[] Prefabs(string name, int count, params Type[] components)
+	{
+		return Enumerable.Range(0, count).Select(i => Prefab(name + "_" + i, components)).ToArray();
+	}
+
+	/// <summary>Sets array fields, by name, to new arrays of the given lengths (Fill then fills them).</summary>
+	public static void Sized(Component component, params (string field, int length)[] arrays)
+	{
+		foreach (var (field, length) in arrays)
+		{
+			FieldInfo f = component.GetType().GetField(field);
+			f.SetValue(component, Array.CreateInstance(f.FieldType.GetElementType(), length));
+		}
+	}
+
 	/// <summary>Fills every public reference of the component still empty, and the empty slots of its
-	/// arrays, with fresh objects named after the field, made under the component's object.</summary>
+	/// arrays, with fresh objects named after the field, made under the component's object.
+	/// An array still missing gets one slot.</summary>
 	public static T Fill<T>(T component) where T : Component
 	{
 		foreach (FieldInfo f in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
@@ -46,7 +76,8 @@ public static class Build
 			Type type = f.FieldType;
 			if (type.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(type.GetElementType()))
 			{
-				var array = (Array)f.GetValue(component);
+				var array = (Array)f.GetValue(component) ?? Array.CreateInstance(type.GetElementType(), 1);
+				f.SetValue(component, array);
 				for (int i = 0; array != null && i < array.Length; i++)
 					if (!(array.GetValue(i) as UnityEngine.Object)) array.SetValue(Fresh(type.GetElementType(), f.Name + "_" + i, component.gameObject), i);
 			}

@@ -7,7 +7,7 @@ using System.Reflection;
 using UnityEngine;
 using static Build;
 
-public static class Scenes
+public static partial class Scenes
 {
 	public const string First = "0_Loading_main", Comic = "1_Comic_Intro", Tutorial = "2_Comic_Tutorial";
 
@@ -16,6 +16,7 @@ public static class Scenes
 		{ First, LoadingMain },
 		{ Comic, ComicIntro },
 		{ Tutorial, ComicTutorial },
+		{ "Gameplay", Lobby },
 	};
 
 	public static Action Builder(string name) { return builders.TryGetValue(name, out Action b) ? b : null; }
@@ -25,6 +26,19 @@ public static class Scenes
 		EffectManager effects = Add<EffectManager>("EffectManager");
 		effects.gameObject.AddComponent<AudioSource>();
 		effects.AudioSound_Click = new AudioClip[1];
+		effects.AudioSound = new AudioClip[2];
+		effects.SystemMessageOb = Popups("SystemMessageOb", 11);
+		effects.SystemMessageOb_Gem = Popups("SystemMessageOb_Gem", 1);
+		effects.SystemMessageOb_Package = Popups("SystemMessageOb_Package", 5);
+		effects.SystemMessageOb_LVUP = Popup("SystemMessageOb_LVUP");
+		effects.SystemMessageOb_Review = Popup("SystemMessageOb_Review");
+		effects.SystemMessageOb_Dev_Zombie = Popup("SystemMessageOb_Dev_Zombie");
+		effects.SystemMessageOb_Get_Weapon = Popups("SystemMessageOb_Get_Weapon", 1);
+		effects.SystemMessageOb_Weapon = Popup("SystemMessageOb_Weapon");
+		effects.SystemMessageOb_Weapon_BluePrint = Popup("SystemMessageOb_Weapon_BluePrint");
+		effects.SystemMessageOb_Weapon_BluePrint_Hunting = Popup("SystemMessageOb_Weapon_BluePrint_Hunting");
+		effects.SystemMessageOb_Weapon_Break = Popups("SystemMessageOb_Weapon_Break", 2);
+		effects.SystemMessageOb_Weapon_Upgrade = Popups("SystemMessageOb_Weapon_Upgrade", 3);
 		Fill(effects);
 	}
 
@@ -40,6 +54,9 @@ public static class Scenes
 		foreach (FieldInfo f in typeof(DataTableManager).GetFields())
 			if (f.FieldType == typeof(TextAsset))
 				f.SetValue(tables, new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", f.Name.Substring(4) + ".csv"))));
+		Add<DataBaseScript>("DataBaseScript");
+		Add<DataStreamManager>("DataStreamManager");
+		Add<BGM_MANAGER>("BGM_MANAGER").gameObject.AddComponent<AudioSource>();
 	}
 
 	static GameObject[] Pages(string name, int count, GameObject parent)

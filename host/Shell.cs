@@ -46,6 +46,8 @@ public static class Shell
 			case "show": return Show(arg);
 			case "quit": Runtime.QuitRequested = true; return "";
 			case "key": Input.PressKey(Enum.Parse<KeyCode>(arg)); break;
+			case "tap" when target != null && target.GetComponent<Collider>() != null && !target.GetComponent<Collider>().enabled:
+				return arg + " is locked (its collider is off)";
 			case "tap" when target != null:
 				target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 				target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
@@ -78,7 +80,7 @@ public static class Shell
 		var lines = new List<string> { "scene: " + Application.loadedLevelName };
 		foreach (GameObject g in root == null ? Runtime.ActiveObjects() : root.GetComponentsInChildren<UnityEngine.Transform>().Select(t => t.gameObject))
 			foreach (UILabel label in g.GetComponents<UILabel>())
-				if (label.enabled) lines.Add(g.name + ": " + label.text);
+				if (label.enabled && label.text != "") lines.Add(g.name + ": " + label.text);
 		lines.AddRange(log);
 		log.Clear();
 		return string.Join(Environment.NewLine, lines);

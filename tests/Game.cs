@@ -25,6 +25,21 @@ public abstract class Game : IDisposable
 		Shell.Boot();
 	}
 
+	/// <summary>Changes the saved game before the next start, through the game's own DataManager.</summary>
+	protected void Saved(Action<GameData> change)
+	{
+		Runtime.Reset();
+		change(DataManager.Instance.gameData);
+		DataManager.Instance.SaveData();
+	}
+
+	/// <summary>Starts a player who has seen the tutorial: the first scene leads into the lobby.</summary>
+	protected void Lobby()
+	{
+		Start(("Tutorial", 1));
+		Type("wait 3.1");
+	}
+
 	protected string Type(params string[] lines)
 	{
 		string output = "";

@@ -11,7 +11,7 @@ public class SaveTests : Game
 		data.gold = 1000000000; data.Added_Gold = 2500000000; data.playerLevel = 7;
 		data.Skin_Bool[199] = true; data.Weapon_Inven[5] = 12; data.LastTime_Buff[3] = 1.5f;
 		Singleton<DataManager>.Instance.SaveData_Cloud();
-		Start();
+		Runtime.Reset();
 		GameData read = DataManager.Instance.gameData;
 		Assert.NotSame(data, read);
 		Assert.Equal(2500000000, read.Added_Gold);

@@ -16,7 +16,8 @@ public class StartTests : Game
 	public void AfterTheTutorialBootGoesToTheLobby()
 	{
 		Start(("Tutorial", 1));
-		Assert.Contains("Scene 'Gameplay' is not built yet", Type("wait 3.1", "show"));
+		Type("wait 3.1");
+		Assert.Equal("Gameplay", Application.loadedLevelName);
 	}
 
 	[Theory]
@@ -66,6 +67,7 @@ public class StartTests : Game
 		Type("tap BTN_RIGHT", "tap BTN_RIGHT", "tap BTN_RIGHT");
 		Assert.True(Active("Tutorial_4"));
 		Assert.False(Active("BTN_RIGHT"));
-		Assert.Contains("Scene 'Gameplay' is not built yet", Type("tap BTN_END", "show"));
+		Type("tap BTN_END");
+		Assert.Equal("Gameplay", Application.loadedLevelName);
 	}
 }

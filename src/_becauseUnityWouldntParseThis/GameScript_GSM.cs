@@ -232,6 +232,9 @@ public class GameScript_GSM : MonoBehaviour {
 		}
 		DataManager.Instance.gameData.LastTime_Buff = DataStreamManager.instance.TimeBuff;
 		DataManager.Instance.gameData.RaidTime = DataStreamManager.instance.Time_raid_T;
+		DataManager.Instance.gameData.OccupationTime = DataStreamManager.instance.Time_occupation_T;
+		DataManager.Instance.gameData.DefenseTime = DataStreamManager.instance.Time_defense_T;
+		DataManager.Instance.gameData.EventTime = DataStreamManager.instance.Time_event_T;
 
 		DataManager.Instance.SaveData();
 		

@@ -37,7 +37,7 @@ public class GameData {
 	public int[] Ability_Lv = new int[50];
 	public int[] Accessories_Lv = new int[100];
 	public bool[] Skill_Unlock = new bool[4];
-	public int[] Skill_Lv = new int[4];
+	public int[] Skill_Lv = new int[8];
 
 	public bool[] Friend_Unlock = new bool[2];
 	public bool[] Friend_Active = new bool[2];

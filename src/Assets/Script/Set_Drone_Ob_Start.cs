@@ -1,8 +1,12 @@
 using UnityEngine;
 
-public class Set_Drone_Ob_Start : MonoBehaviour {
+public class GameScript_Drone : MonoBehaviour {
+	
+	public static GameScript_Drone instance;
 	
 	public GameObject[] OB_DRONE;
+	
+	void Awake(){	instance = this;	}
 	
 	void Start(){	SetDrone_Ob();	}
 	
