@@ -89,7 +89,21 @@ public static partial class Scenes
 		effects.UI_EFFECT = Prefabs("UI_EFFECT", 2);
 		Sized(effects, ("UNLOCK_NGUI_EF", 7), ("LVUP_ABILITY", 40), ("LVUP_SKILL", 8), ("LVUP_ROBOT", 5), ("LVUP_ZOMBIE", 30), ("EF_CRAFT_MAT", 5), ("LVUP_DRONE", 9));
 		Fill(effects);
+
+		GameScript_UI ui = GameScript_UI.FindObjectOfType<GameScript_UI>();
+		LobbyFight(gsm, ui);
+		LobbySurvivorBase(gsm, ui);
+		LobbyWeapons(gsm, ui);
+		LobbyShop(gsm, ui);
+		LobbyHunting(gsm, ui);
 	}
+
+	// each part of the lobby that a later piece of work builds, in a file of its own
+	static partial void LobbyFight(GameScript_GSM gsm, GameScript_UI ui);
+	static partial void LobbySurvivorBase(GameScript_GSM gsm, GameScript_UI ui);
+	static partial void LobbyWeapons(GameScript_GSM gsm, GameScript_UI ui);
+	static partial void LobbyShop(GameScript_GSM gsm, GameScript_UI ui);
+	static partial void LobbyHunting(GameScript_GSM gsm, GameScript_UI ui);
 
 	/// <summary>The panels of one tab row: field[i] (and field_Sprite[i], the tab button's sprite), with a
 	/// button for each that sends handler(i) to GameScript_UI.</summary>

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 // Ability_Lv: 0-3 survivor (SP), 4-6 gold, 7 SP bought with gems, 8 SP bought with gold,
 // 10-18 lab (silver), 20-27 purple, 30-39 paid with materials 0-9.
 // Accessories_Lv: 0-49 accessories, 50-99 manuals (+1% a level).
-public class DataBaseScript : MonoBehaviour {
+public partial class DataBaseScript : MonoBehaviour {
 	public static DataBaseScript instance;
 
 	public int MAX_GUN_UPGRADE = 15;
