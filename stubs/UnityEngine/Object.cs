@@ -36,7 +36,7 @@ namespace UnityEngine
 		}
 		public static T FindObjectOfType<T>() where T : Object
 		{
-			return Runtime.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+			return Runtime.ActiveObjects().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
 		}
 	}
 
@@ -113,11 +113,11 @@ namespace UnityEngine
 
 		public static GameObject FindWithTag(string tag)
 		{
-			return Runtime.SceneObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
+			return Runtime.ActiveObjects().FirstOrDefault(g => g.tag == tag);
 		}
 		public static GameObject Find(string name)
 		{
-			return Runtime.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+			return Runtime.ActiveObjects().FirstOrDefault(g => g.name == name);
 		}
 	}
 

@@ -54,22 +54,27 @@ namespace UnityEngine
 	{
 		static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
-		static List<Collider2D> Colliders()
+		static List<Collider2D> Colliders(List<GameObject> active)
 		{
-			return Runtime.ActiveObjects().SelectMany(g => g.GetComponents<Collider2D>()).Where(c => c.enabled).ToList();
+			var list = new List<Collider2D>();
+			foreach (GameObject g in active)
+				foreach (Component c in g.components)
+					if (c is Collider2D collider && collider.enabled) list.Add(collider);
+			return list;
 		}
 
 		/// <summary>The topmost enabled collider whose area holds the ray's origin.</summary>
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
 		{
-			return new RaycastHit2D { collider = Colliders().LastOrDefault(c => c.Contains(origin)) };
+			return new RaycastHit2D { collider = Colliders(Runtime.ActiveObjects()).LastOrDefault(c => c.Contains(origin)) };
 		}
 
-		internal static void Step()
+		internal static void Step(List<GameObject> active)
 		{
-			foreach (Rigidbody2D body in Runtime.ActiveObjects().SelectMany(g => g.GetComponents<Rigidbody2D>()))
-				body.transform.position += (Vector3)body.velocity * Time.deltaTime;
-			List<Collider2D> all = Colliders();
+			foreach (GameObject g in active)
+				foreach (Component c in g.components)
+					if (c is Rigidbody2D body) body.transform.position += (Vector3)body.velocity * Time.deltaTime;
+			List<Collider2D> all = Colliders(active);
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)

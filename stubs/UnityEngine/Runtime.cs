@@ -15,7 +15,7 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
-		static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
+		static readonly Dictionary<(Type, string), Method[]> methods = new Dictionary<(Type, string), Method[]>();
 		internal static bool buildingAsset;
 		static int deferring;
 		static string pendingLevel;
@@ -52,8 +52,20 @@ namespace UnityEngine
 			try { return new GameObject(name); } finally { buildingAsset = false; }
 		}
 
-		/// <summary>The scene's objects that are active, in the order they were made.</summary>
-		public static IEnumerable<GameObject> ActiveObjects() { return SceneObjects().Where(g => g.activeInHierarchy); }
+		/// <summary>The scene's objects that are active, each root's tree in turn.</summary>
+		public static List<GameObject> ActiveObjects()
+		{
+			var list = new List<GameObject>();
+			foreach (GameObject g in gameObjects)
+				if (g.transform.parent == null && g.activeSelf && !g.destroyed && !g.asset) Collect(g, list);
+			return list;
+		}
+		static void Collect(GameObject g, List<GameObject> list)
+		{
+			list.Add(g);
+			foreach (Transform child in g.transform.children)
+				if (child.gameObject.activeSelf) Collect(child.gameObject, list);
+		}
 		internal static IEnumerable<GameObject> SceneObjects() { return gameObjects.Where(g => !g.destroyed && !g.IsAsset).ToList(); }
 		internal static IEnumerable<GameObject> Tree(GameObject root)
 		{
@@ -109,13 +121,21 @@ namespace UnityEngine
 			}
 		}
 
-		static MethodInfo[] Methods(Type type, string name)
+		struct Method
 		{
-			if (!methods.TryGetValue((type, name), out MethodInfo[] found))
+			public MethodInfo info;
+			public Type param;
+		}
+
+		static Method[] Methods(Type type, string name)
+		{
+			if (!methods.TryGetValue((type, name), out Method[] found))
 			{
-				var list = new List<MethodInfo>();
+				var list = new List<Method>();
 				for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-					list.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(m => m.Name == name && m.GetParameters().Length <= 1));
+					foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (m.Name == name && m.GetParameters().Length <= 1)
+							list.Add(new Method { info = m, param = m.GetParameters().Length == 1 ? m.GetParameters()[0].ParameterType : null });
 				methods[(type, name)] = found = list.ToArray();
 			}
 			return found;
@@ -124,21 +144,18 @@ namespace UnityEngine
 		/// <summary>Calls a method by name, as SendMessage does: null when there is none (or it failed).</summary>
 		internal static object Call(MonoBehaviour target, string name, object value, bool required)
 		{
-			MethodInfo[] found = Methods(target.GetType(), name);
-			MethodInfo m = found.FirstOrDefault(x => x.GetParameters().Length == (value == null ? 0 : 1) && Fits(x, value)) ?? found.FirstOrDefault();
-			if (m == null)
+			Method[] found = Methods(target.GetType(), name);
+			if (found.Length == 0)
 			{
 				if (required) Debug.LogError(target.GetType().Name + " has no method " + name);
 				return null;
 			}
-			object[] args = m.GetParameters().Length == 0 ? null : new[] { Convert(value, m.GetParameters()[0].ParameterType) };
-			try { return m.Invoke(target, args); }
+			Method m = found[0];
+			foreach (Method x in found)
+				if ((x.param == null) == (value == null) && (value == null || x.param.IsInstanceOfType(value))) { m = x; break; }
+			object[] args = m.param == null ? null : new[] { Convert(value, m.param) };
+			try { return m.info.Invoke(target, args); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
-		}
-
-		static bool Fits(MethodInfo m, object value)
-		{
-			return value == null || m.GetParameters()[0].ParameterType.IsInstanceOfType(value);
 		}
 
 		static object Convert(object value, Type type)
@@ -330,12 +347,16 @@ namespace UnityEngine
 		public static void Step(float dt)
 		{
 			Time.Advance(dt);
-			Physics2D.Step();
-			MonoBehaviour[] all = SceneObjects().SelectMany(Behaviours).ToArray();
+			List<GameObject> active = ActiveObjects();
+			Physics2D.Step(active);
+			var all = new List<MonoBehaviour>();
+			foreach (GameObject g in active)
+				foreach (Component c in g.components)
+					if (c is MonoBehaviour b) all.Add(b);
 			foreach (MonoBehaviour b in all)
 				if (!b.destroyed && b.awake && !b.started && b.isActiveAndEnabled) { b.started = true; Call(b, "Start", null, false); }
 			foreach (MonoBehaviour b in all)
-				if (!b.destroyed && b.started && b.isActiveAndEnabled && Methods(b.GetType(), "Update").Length > 0) Call(b, "Update", null, false);
+				if (!b.destroyed && b.started && Methods(b.GetType(), "Update").Length > 0 && b.isActiveAndEnabled) Call(b, "Update", null, false);
 			foreach (Invocation i in invokes.ToList())
 			{
 				if (i.owner.destroyed) { invokes.Remove(i); continue; }
