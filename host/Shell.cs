@@ -1,9 +1,10 @@
-// The host's typed commands: wait, tap, send, touch, key, show, quit. Frames run at a fixed step.
+// The host's typed commands: wait, tap, send, touch, key, type, show, quit. Frames run at a fixed step.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
+using Coupon = IgaworksUnityAOS.IgaworksUnityPluginAOS.Coupon;
 
 public static class Shell
 {
@@ -58,6 +59,8 @@ public static class Shell
 				target.SendMessage(call[0], call.Length > 1 ? Value(call[1]) : null, SendMessageOptions.RequireReceiver);
 				break;
 			case "touch" when target != null: Input.PressMouse(target.transform.position); break;
+			case "type" when Coupon.DialogOpen: Coupon.Type(line.Trim().Substring(4).Trim()); break;
+			case "type": return "no dialog open";
 			case "tap": case "send": case "touch": return "no active object " + arg;
 			default: return "unknown command " + words[0];
 		}
