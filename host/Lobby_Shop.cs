@@ -125,7 +125,7 @@ public static partial class Scenes
 		shop.OB_STONE_BUY_10X = Drawn<Draw_Stone_10X>("OB_STONE_BUY_10X", p => p.WEAPONOB = Cards<UI_Stone_Draw>(p.gameObject, 11, s => s.Bool_10x = true));
 		shop.OB_STONE_BUY_220X = Drawn<Draw_Stone_220X>("OB_STONE_BUY_220X", p => Sized(p, ("Label_GetNum", 5)));
 
-		GameObject[] shopTabs = ui.UI_5_IN, draws = ui.UI_5_4_IN;
+		GameObject[] draws = ui.UI_5_4_IN;
 		Numbered(ui.UI_5_1_IN[0], shop.gameObject, "purchase_inapp", 0, 4);
 		GameObject[] packs = { shop.BTN_ONEBUY_1, shop.BTN_ONEBUY_2, shop.BTN_ONEBUY_3, shop.BTN_ONEBUY_4, shop.BTN_ONEBUY_5, shop.BTN_ONEBUY_6, shop.BTN_ONEBUY_7, shop.BTN_ONEBUY_8, shop.BTN_ONEBUY_9 };
 		GameObject[] bought = { shop.BTN_ONEBUY_1_BUYED, shop.BTN_ONEBUY_2_BUYED, shop.BTN_ONEBUY_3_BUYED, shop.BTN_ONEBUY_4_BUYED, shop.BTN_ONEBUY_5_BUYED, shop.BTN_ONEBUY_6_BUYED, shop.BTN_ONEBUY_7_BUYED, shop.BTN_ONEBUY_8_BUYED, shop.BTN_ONEBUY_9_BUYED };
@@ -134,7 +134,7 @@ public static partial class Scenes
 			Wire(packs[i], ui.UI_5_1_IN[1], shop.gameObject, "purchase_inapp", 4 + i);
 			bought[i].transform.SetParent(ui.UI_5_1_IN[1].transform, false);
 		}
-		Numbered(shopTabs[1], shop.gameObject, "buy_ticket", 0, 4);
+		Numbered(ui.UI_5_IN[1], shop.gameObject, "buy_ticket", 0, 4);
 		Buttons(draws[0], shop.gameObject, "BUY_SKIN_GOLD", "BUY_SKIN_GOLD_10X", "BUY_SKIN_GOLD_50X", "BUY_SKIN_GOLD_220X", "BUY_SKIN", "BUY_SKIN_11X");
 		Wire(ui.BTN_SKIN_BUY_TICKET, draws[0], shop.gameObject, "BUY_SKIN_TICKET");
 		Fill(ui.BTN_SKIN_BUY_TICKET.AddComponent<BTN_Skin_Ticket>());
