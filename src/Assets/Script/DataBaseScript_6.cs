@@ -139,7 +139,7 @@ public partial class DataBaseScript {
 		return Get_Data_Drone_Value_by_Lv(dr_numb_, DataManager.Instance.gameData.Artipact_Lv[dr_numb_]);
 	}
 	public string Get_String_Dron_Infor_text(int dr_numb_){
-		return DataTableManager.Instance.GetLanguageData(940 + DataTableManager.Instance.refDrone[dr_numb_].DR_SP_INDEX);
+		return DataTableManager.Instance.GetLanguageData(960 + DataTableManager.Instance.refDrone[dr_numb_].DR_SP_INDEX);
 	}
 	// the drone flying (Artipact_Lv[0]) if its bonus is of that kind (DR_SP_INDEX, as GetData_Drone_Added_Weapon_Upgrade_Per_Now)
 	int Drone_Flying_Value(int sp_index_){
