@@ -1,16 +1,39 @@
 using UnityEngine;
+using System.Collections;
 
 public class Player_Hero_Lobby : MonoBehaviour {
 	public static Player_Hero_Lobby instance;
 	public GameObject Player_Ob;
+	public Animator Ani_Player;
 	public GameObject Gun_Ob;
 	public UISprite[] Sprite_Ult;
+	public Transform Pos_Slash;
 
 	public int PLAYER_SKIN;
 	public int GUN_NUMBER;
 	public int GUN_LV;
 	public int GUN_SP;
 	public RefWeapons GUN_DATA;
+
+	// the shooting, as the mercenaries' (Parts_Friends), with the survivor's own bonuses
+	public float ATTACK_SPEED;
+	public int DAMAGE;
+	public int CRI_PERSENT;
+	public int CRI_DAMAGE;
+	public int PASS_NUM;
+	public int DOUBLESHOT_PERSENT;
+	public int BULLET_MAX;
+	public int BULLET_NOW;
+	public float RELOAD_TIME;
+	public bool RELOADING;
+	public int SP_INDEX;
+	public int SP_PERSENT;
+	private float ATTACK_SPEED_ADDED;
+	private float ATTACK_SPEED_Stream;
+	private float RELOAD_TIME_Stream;
+	private Vector3 Bullet_Pos_x;
+	private GameObject EF_Slash;
+	private GameObject Bim_Ob;
 
 	// the four skills: time since last use, cooldown, and whether each one's power-up is on now
 	public float[] ULT_Stream = new float[4];
@@ -31,6 +54,10 @@ public class Player_Hero_Lobby : MonoBehaviour {
 
 	void Update(){
 		Stream_ULT();
+		if(PlayerPrefs.GetInt("autooff") == 0){
+			AutoAttack();
+		}
+		Reload_Ing();
 	}
 
 	public void SetPlayerData(){
@@ -45,6 +72,107 @@ public class Player_Hero_Lobby : MonoBehaviour {
 		GUN_SP = Singleton<DataManager>.Instance.gameData.Weapon_Equiped_Sp[0];
 		GUN_DATA = DataTableManager.Instance.refWeapons[GUN_NUMBER];
 		Gun_Ob.SendMessage("SetGun", GUN_NUMBER, SendMessageOptions.DontRequireReceiver);
+		Get_Gun_Data();
+	}
+
+	private void Get_Gun_Data(){
+		int W_D_BASE = DataBaseScript.instance.GetDamage_Weapons(GUN_NUMBER, GUN_LV);
+		int ADDED_BULLET = DataBaseScript.instance.GetData_Skin_Added_Bullet(PLAYER_SKIN);
+		float REDUCE_RELOADTIME = GUN_DATA.W_RELOADTIME * DataBaseScript.instance.GetData_Skin_Reload_Time(PLAYER_SKIN) * 0.01f;
+		ATTACK_SPEED_ADDED = 1f + (DataBaseScript.instance.GetData_Skin_Attack_Speed(PLAYER_SKIN) * 0.01f);
+
+		int W_DAM_PERSENT = (int)(W_D_BASE * DataBaseScript.instance.GetData_Ability_P_Damage_pupple_Now() / 100f);
+		int W_BULLET_ADDED = DataBaseScript.instance.GetData_Ability_P_Bullet_pupple_Now();
+		int MANUAL_DAMAGE = (W_D_BASE * DataBaseScript.instance.Get_Data_Manual_Damage_Per()) / 100;
+		int MANUAL_BULLET = DataBaseScript.instance.Get_Data_Manual_Added_Bullet_Player();
+
+		DAMAGE = W_D_BASE + W_DAM_PERSENT + MANUAL_DAMAGE;
+		CRI_PERSENT = GUN_DATA.W_HEAD_PERSENT;
+		CRI_DAMAGE = GUN_DATA.W_HEAD_DAMAGE + 50;
+		PASS_NUM = GUN_DATA.W_PASS_PERSENT;
+		DOUBLESHOT_PERSENT = GUN_DATA.W_DOUBLE_PERSENT;
+		BULLET_MAX = GUN_DATA.W_BULLET + ADDED_BULLET + W_BULLET_ADDED + MANUAL_BULLET;
+		BULLET_NOW = BULLET_MAX;
+
+		RELOAD_TIME = GUN_DATA.W_RELOADTIME - REDUCE_RELOADTIME;
+		RELOAD_TIME_Stream = 0f;
+		ATTACK_SPEED = GUN_DATA.W_AT_SPEED;
+
+		Bullet_Pos_x = new Vector3(GUN_DATA.W_BULLET_X_POS, 0, 0);
+		Bim_Ob = ObManager.instance.OB_Bullet[GUN_DATA.W_BULLET_INDEX];
+		EF_Slash = ObManager.instance.OB_Gunfire[GUN_DATA.W_GUNFIRE_INDEX];
+
+		if(GUN_SP != 0){
+			SP_INDEX = DataBaseScript.instance.Get_IntArray_ValueData_Sp(GUN_SP)[0];
+			SP_PERSENT = DataBaseScript.instance.Get_IntArray_ValueData_Sp(GUN_SP)[1];
+		}else{
+			SP_INDEX = 0;
+			SP_PERSENT = 0;
+		}
+	}
+
+	private void Reload_Ing(){
+		if(RELOADING){
+			if(RELOAD_TIME_Stream < RELOAD_TIME)
+				RELOAD_TIME_Stream += Time.deltaTime;
+			else{
+				RELOADING = false;
+				BULLET_NOW = BULLET_MAX;
+			}
+		}
+	}
+
+	private void AutoAttack(){
+		ATTACK_SPEED_Stream += Time.deltaTime * ATTACK_SPEED_ADDED;
+		if(ATTACK_SPEED <= ATTACK_SPEED_Stream){
+			Attack_Fire();
+			ATTACK_SPEED_Stream = 0;
+		}
+	}
+
+	private void Attack_Fire(){
+		if(BULLET_NOW > 0){
+			BULLET_NOW -= 1;
+			Ani_Player.SetTrigger("attack");
+			StartCoroutine("WaitSlash");
+		}
+		else if(!RELOADING){
+			RELOADING = true;
+			RELOAD_TIME_Stream = 0;
+		}
+	}
+
+	IEnumerator WaitSlash(){
+		yield return new WaitForSeconds(0.01f);
+		toslash();
+	}
+
+	private void toslash(){
+		int Send_Damage = DAMAGE;
+		int Critical_Bool = 0;
+		if(CRI_PERSENT >= Random.Range(0, 100)){
+			Critical_Bool = 1;
+			Send_Damage = DAMAGE + ((DAMAGE * CRI_DAMAGE) / 100);
+		}
+		int[] SEND_THISS = new int[3]{Send_Damage, PASS_NUM, Critical_Bool};
+		bool double_ = DOUBLESHOT_PERSENT >= Random.Range(0, 100);
+
+		Shot_One(new Vector3(Random.Range(-0.2F, 0.2F), Random.Range(-0.4F, 0.4F), 0), SEND_THISS);
+		if(double_){
+			Shot_One(new Vector3(Random.Range(-0.2F, 0.2F), Random.Range(-0.2F, 0.2F), 0), SEND_THISS);
+		}
+		if(SP_INDEX != 0 && Random.Range(1, 101) <= SP_PERSENT){
+			Instantiate(ObManager.instance.OB_Bullet_Sp[SP_INDEX], Pos_Slash.position + Bullet_Pos_x, Pos_Slash.rotation);
+		}
+	}
+
+	private void Shot_One(Vector3 Btdowx, int[] SEND_THISS){
+		Instantiate(EF_Slash, Pos_Slash.position + Btdowx, Pos_Slash.rotation);
+		GameObject Bt = (GameObject)Instantiate(Bim_Ob, Pos_Slash.position + Btdowx + Bullet_Pos_x, Pos_Slash.rotation);
+		Bt.SendMessage("SET_DAMAGE", SEND_THISS, SendMessageOptions.DontRequireReceiver);
+		if(SEND_THISS[2] == 1){
+			Bt.transform.localScale = new Vector3(1.25f, 1.25f, 1f);
+		}
 	}
 
 	public void Ult_Setting(){

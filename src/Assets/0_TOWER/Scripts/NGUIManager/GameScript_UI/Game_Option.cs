@@ -44,6 +44,12 @@ public class Game_Option : MonoBehaviour {
 		}
 	}
 
+	// the reward popup's button (UI_6_REWARD, opened by touching the drone): the drone drops its gems
+	public void GetGem_End()
+	{
+		Drone_Gem_Now.SendMessage("GetGem_End");
+	}
+
 	public void Init_Tapjoy_Offerwall()
 	{
 		TapjoyPlugin.ShowOffers();

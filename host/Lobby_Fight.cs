@@ -1,0 +1,156 @@
+// The lobby fight (jobs B6-B9): the zombies at Enemy_Pos, the hero, mercenaries and robots that shoot
+// them from the left, the bullets, effects and damage numbers, the drops (tagged ITEM_LOBBY, touched
+// through GameScript_GSM.CheckRay), the level-up popup, the supply drones and the gem drone (DRONE).
+using UnityEngine;
+using static Build;
+
+public static partial class Scenes
+{
+	static GameObject Pickup(GameObject prefab)
+	{
+		prefab.tag = "ITEM_LOBBY";
+		prefab.AddComponent<Rigidbody2D>();
+		prefab.AddComponent<BoxCollider2D>();
+		return prefab;
+	}
+
+	static GameObject Shot(string name, System.Type bim)
+	{
+		GameObject bullet = Prefab(name, bim, typeof(Rigidbody2D));
+		bullet.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+		return bullet;
+	}
+
+	static partial void LobbyFight(GameScript_GSM gsm, GameScript_UI ui)
+	{
+		Fill(Add<EffectManager_Hit>("EffectManager_Hit")).gameObject.AddComponent<AudioSource>();
+		Fill(Add<EffectManager_Gunfire>("EffectManager_Gunfire")).gameObject.AddComponent<AudioSource>();
+		EffectManager_GamePlay play = Add<EffectManager_GamePlay>("EffectManager_GamePlay");
+		play.gameObject.AddComponent<AudioSource>();
+		Sized(play, ("AudioSound_", 2));
+		Fill(play);
+
+		// effects and damage numbers (Img_Text: six digits, the sprites named by their digit)
+		ItemManager items = Object.FindObjectOfType<ItemManager>();
+		foreach (GameObject fx in items.FX_HIT) { fx.AddComponent<Des_Second>(); fx.AddComponent<SFX_HIT>(); }
+		items.FX_ITEM[0].AddComponent<Des_Second>();
+		var digits = new Sprite[10];
+		for (int d = 0; d < 10; d++) digits[d] = new Sprite { name = "" + d };
+		for (int i = 0; i < items.Sprite_Number.Length; i++)
+		{
+			items.Sprite_Number[i].AddComponent<Des_Second>();
+			if (i == 3) continue;
+			Img_Text text = items.Sprite_Number[i].AddComponent<Img_Text>();
+			text.Sprite = digits;
+			text.NumberRender = new SpriteRenderer[6];
+			for (int d = 0; d < 6; d++) text.NumberRender[d] = Add<SpriteRenderer>("N" + d, items.Sprite_Number[i]);
+		}
+
+		// bullets by index; special shots by kind: 1 fire, 2 ice, 3 lightning (Bim_Trigger_Sp 5, 6, 7)
+		ObManager obs = Add<ObManager>("ObManager");
+		Bim_Trigger bullet = Shot("Bullet", typeof(Bim_Trigger)).GetComponent<Bim_Trigger>();
+		bullet.Speed = 1000;
+		bullet.FX_HIT = items.FX_HIT[0];
+		obs.OB_Bullet = new[] { bullet.gameObject };
+		obs.OB_Gunfire = new[] { Prefab("Gunfire", typeof(Des_Second), typeof(SFX_GUNFIRE)) };
+		obs.OB_Bullet_Empty = new[] { Prefab("Bullet_Empty", typeof(Item_Bullet_Empty), typeof(Rigidbody2D)) };
+		obs.OB_Bullet_Sp = new GameObject[4];
+		for (int k = 1; k < 4; k++)
+		{
+			Bim_Trigger_Sp special = Shot("Bullet_Sp_" + k, typeof(Bim_Trigger_Sp)).GetComponent<Bim_Trigger_Sp>();
+			special.Speed = 1000;
+			special.SP_TYPE = 4 + k;
+			obs.OB_Bullet_Sp[k] = special.gameObject;
+		}
+
+		// the zombies, each with its collider, HP bars and death effect
+		GameObject fxDie = Prefab("FX_DIE", typeof(Des_Second));
+		foreach (GameObject zombie in gsm.EnemyOb)
+		{
+			zombie.tag = "ENEMY";
+			Enemy_InGame enemy = zombie.AddComponent<Enemy_InGame>();
+			BoxCollider2D box = zombie.AddComponent<BoxCollider2D>();
+			box.size = new Vector2(1, 2);
+			enemy.ThisCollider = box;
+			enemy.AniThis = zombie.AddComponent<Animator>();
+			enemy.Sprite_This = new[] { zombie.AddComponent<SpriteRenderer>() };
+			enemy.Hp_Bar = Make("Hp_Bar", zombie);
+			enemy.Hp_Bar_Slow = Make("Hp_Bar_Slow", zombie);
+			enemy.FX_DIE = fxDie;
+		}
+
+		// the shooters, left of the zombie: the hero at 0, mercenaries at -1, robots at -2
+		GameScript_UI_Weapon weapon = Object.FindObjectOfType<GameScript_UI_Weapon>();
+		for (int i = 0; i < weapon.Friend_Ob.Length; i++)
+		{
+			Parts_Friends friend = weapon.Friend_Ob[i].AddComponent<Parts_Friends>();
+			friend.Friend_Numb = i;
+			Fill(friend);
+			friend.transform.localPosition = new Vector3(-1, 0.5f - i, 0);
+		}
+		for (int i = 0; i < weapon.Robot_Ob.Length; i++)
+		{
+			Parts_Tower robot = weapon.Robot_Ob[i].AddComponent<Parts_Tower>();
+			robot.Robot_Numb = i;
+			robot.Ob_Bim_All = obs.OB_Bullet;
+			robot.Ob_Gunfire = obs.OB_Gunfire[0];
+			Fill(robot);
+			robot.transform.localPosition = new Vector3(-2, 0.5f - i / 3f, 0);
+		}
+
+		// drops
+		items.Item[0].name = "Item_Gold";
+		Pickup(items.Item[0]).AddComponent<Item_Gold>().AUTO_GET = true;
+		items.Item[1].name = "Item_Gem";
+		Pickup(items.Item[1]).AddComponent<Item_Gem>().AUTO_GET = true;
+		foreach (GameObject material in items.Item_Material) Pickup(material).AddComponent<Item_Material>();
+		for (int i = 0; i < items.Item_Chest.Length; i++)
+		{
+			Item_Mat_Chest chest = Pickup(items.Item_Chest[i]).AddComponent<Item_Mat_Chest>();
+			chest.MIN = 2 + i * 2;
+			chest.MAX = 3 + i * 3;
+			chest.GemDrop_Max = 1 + i;
+		}
+		GameObject weaponItem = items.Item_Weapon;
+		weaponItem.tag = "ITEM_LOBBY";
+		weaponItem.AddComponent<BoxCollider2D>();
+		Item_Weapon drop = weaponItem.AddComponent<Item_Weapon>();
+		drop.StarOb = new GameObject[6];
+		for (int s = 0; s < 6; s++) drop.StarOb[s] = Make("Star_" + s, weaponItem, false);
+		drop.GunOb = new GameObject[DataTableManager.Instance.refWeapons.Count + 1];
+		for (int w = 0; w < drop.GunOb.Length; w++) drop.GunOb[w] = Make("Gun_" + w, weaponItem, false);
+
+		// the supply drones of the level rewards: one drops a weapon, the other materials
+		foreach (GameObject supply in new[] { items.Drone_Ob_Weapon, items.Drone_Ob_Material })
+		{
+			Drone_Ob drone = supply.AddComponent<Drone_Ob>();
+			drone.Bool_Mat_Drop = supply == items.Drone_Ob_Material;
+			Fill(drone);
+			drone.Pos_Drop.localPosition = new Vector3(3, 0, 0);
+		}
+
+		// the gem drone flies in from the right; touched, it opens the reward popup, whose button drops the gems
+		Game_Option option = Object.FindObjectOfType<Game_Option>();
+		Drone_Ob_GEM gemDrone = option.Drone_Ob_Gem.AddComponent<Drone_Ob_GEM>();
+		gemDrone.Speed = 1;
+		gemDrone.Drone_Object = Make("Drone_Gem", option.Drone_Ob_Gem);
+		gemDrone.Drone_Object.tag = "DRONE";
+		gemDrone.Drone_Object.transform.localPosition = new Vector3(10, 3, 0);
+		gemDrone.Drone_Object.AddComponent<BoxCollider2D>();
+		gemDrone.Drone_Object.AddComponent<Drone_In>().OB_DRONE = option.Drone_Ob_Gem;
+		Fill(gemDrone);
+		GameObject getGem = Button("BTN_GetGem_End", ui.UI_6_REWARD, option.gameObject, "GetGem_End");
+		UIButtonMessageInt close = getGem.AddComponent<UIButtonMessageInt>();
+		close.target = ui.gameObject;
+		close.functionName = "tox";
+
+		// the level-up popup: the levels, what opens, and the tickets recharged
+		GameObject levelUp = Prefab("SystemMessageOb_LVUP", typeof(UI_LV_Up));
+		UI_LV_Up popup = levelUp.GetComponent<UI_LV_Up>();
+		popup.Label_value = Label("Label_value", "", levelUp);
+		popup.Label_Map_All_Charge = Label("Label_Map_All_Charge", "All tickets recharged", levelUp);
+		for (int i = 0; i < 3; i++) popup.Label_Unlock_Data[i] = Label("Label_Unlock_Data_" + i, "", levelUp);
+		Button("BTN_DesThis", levelUp, levelUp, "DesThis");
+		Object.FindObjectOfType<EffectManager>().SystemMessageOb_LVUP = levelUp;
+	}
+}
