@@ -2,6 +2,7 @@
 // the host's commands and reads its labels, as a player would.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -34,9 +35,9 @@ public abstract class Game : IDisposable
 	}
 
 	/// <summary>Starts a player who has seen the tutorial: the first scene leads into the lobby.</summary>
-	protected void Lobby()
+	protected void Lobby(params (string key, int value)[] prefs)
 	{
-		Start(("Tutorial", 1));
+		Start(prefs.Append(("Tutorial", 1)).ToArray());
 		Type("wait 3.1");
 	}
 

@@ -44,14 +44,14 @@ public class SurvivorBaseTests : Game
 	public void AZombieTypeIsBoughtUpgradedAndSelected()
 	{
 		Saved(d => { d.playerLevel = 30; d.gold = 1900; d.Zombie_Attract_Lv[0] = 4; });
-		Lobby();
+		Lobby(("autooff", 1));	// nobody shoots: the zombie to swap is there once it has come
 		Type("tap BTN_selectbot_3", "tap Btn_4_Ability_Zombie_0/Btn_Upgrade", "tap Btn_4_Ability_Zombie_1/Btn_Buy");
 		Assert.Equal(5, Data.Zombie_Attract_Lv[0]);
 		Assert.True(Data.Zombie_Attract_Bool[1] && Data.Zombie_Book[1]);
 		Assert.Equal(1, Data.Selected_Zombie_Attract);
 		Assert.Equal(1, GameScript_GSM.instance.MonsterNumb);
 		Assert.Contains("Label_Name: Zombie 2", Type("show UI_ZB_Develop(Clone)"));
-		Type("tap BTN_DesThis", "tap BTN_selectbot_3", "tap Btn_4_Ability_Zombie_1/Btn_Upgrade", "tap Btn_4_Ability_Zombie_0/Btn_Sel_off");
+		Type("tap BTN_DesThis", "tap BTN_selectbot_3", "tap Btn_4_Ability_Zombie_1/Btn_Upgrade", "wait 0.2", "tap Btn_4_Ability_Zombie_0/Btn_Sel_off");
 		Assert.Equal(0, Data.Zombie_Attract_Lv[1]);
 		Assert.Equal(100, Data.gold);
 		Assert.Equal(0, Data.Selected_Zombie_Attract);

@@ -338,17 +338,7 @@ public partial class DataBaseScript : MonoBehaviour {
 	}
 	// the collections complete (every skin owned) whose bonus is 14: weapon upgrade
 	public int GetData_SkinCL_Added_UPGRADE_PERSENT_Now(){
-		int sum_ = 0;
-		foreach(RefSkinCollect sc_ in DataTableManager.Instance.refSkinCollect.Values){
-			if(sc_.S_SCO_SP_INDEX == 14){
-				bool done_ = true;
-				foreach(int s_ in new int[]{sc_.S_SCO_S1, sc_.S_SCO_S2, sc_.S_SCO_S3, sc_.S_SCO_S4, sc_.S_SCO_S5, sc_.S_SCO_S6}){
-					if(s_ != 0 && !DataManager.Instance.gameData.Skin_Bool[s_]) done_ = false;
-				}
-				if(done_) sum_ += sc_.S_SCO_SP_VALUE;
-			}
-		}
-		return sum_;
+		return SkinCL_Value(14);
 	}
 	// the drone flying (Artipact_Lv[0]) if it is the upgrade drone (6): its value a level
 	public int GetData_Drone_Added_Weapon_Upgrade_Per_Now(){

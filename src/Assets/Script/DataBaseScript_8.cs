@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 // Skins, draws and quests (issue 8).
-// Skin collection bonuses (S_SCO_SP_INDEX), texts 940 + index: 1 damage 2 damage % 3 critical chance
-// 4 critical damage 5 double shot 6 ammo 7 reload 8 fire rate 9 gold 10 exp 11 item drop 12 chest
-// 13 fence HP 14 weapon upgrade 15 mercenary ammo 16 mercenary damage 17 robot damage 18 robot fire rate.
+// Skin collection bonuses (S_SCO_SP_INDEX, numbered as SkinCL_Value in DataBaseScript_6): texts 940 + index.
 public partial class DataBaseScript {
 
 	public int MAX_QUEST_LV = 10;
