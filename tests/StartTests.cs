@@ -69,5 +69,8 @@ public class StartTests : Game
 		Assert.False(Active("BTN_RIGHT"));
 		Type("tap BTN_END");
 		Assert.Equal("Gameplay", Application.loadedLevelName);
+		Start();	// the tutorial is seen: the next start goes to the lobby
+		Type("wait 3.1");
+		Assert.Equal("Gameplay", Application.loadedLevelName);
 	}
 }

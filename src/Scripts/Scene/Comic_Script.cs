@@ -70,6 +70,7 @@ public class Comic_Script : MonoBehaviour {
 	{
 		if(boolscene){
 			EffectManager.instance.AudioPlay_Click(0);
+			PlayerPrefs.SetInt("Tutorial", 1);
 			Application.LoadLevel(NextScene);
 			boolscene = false;
 		}
