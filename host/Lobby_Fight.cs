@@ -21,7 +21,9 @@ public static partial class Scenes
 		return bullet;
 	}
 
-	static partial void LobbyFight(GameScript_GSM gsm, GameScript_UI ui)
+	/// <summary>What the lobby fight shares with the hunting scene: the sound and effect managers, the hit effects and
+	/// damage numbers of the scene's ItemManager, and the bullets (ObManager).</summary>
+	static ObManager Shooting()
 	{
 		Fill(Add<EffectManager_Hit>("EffectManager_Hit")).gameObject.AddComponent<AudioSource>();
 		Fill(Add<EffectManager_Gunfire>("EffectManager_Gunfire")).gameObject.AddComponent<AudioSource>();
@@ -62,6 +64,45 @@ public static partial class Scenes
 			special.SP_TYPE = 4 + k;
 			obs.OB_Bullet_Sp[k] = special.gameObject;
 		}
+		return obs;
+	}
+
+	/// <summary>The mercenaries and robots, left of the hero (at 0): mercenaries at -1, robots at -2.</summary>
+	static void Shooters(GameObject[] friends, GameObject[] robots, ObManager obs)
+	{
+		for (int i = 0; i < friends.Length; i++)
+		{
+			Parts_Friends friend = friends[i].AddComponent<Parts_Friends>();
+			friend.Friend_Numb = i;
+			Fill(friend);
+			friend.transform.localPosition = new Vector3(-1, 0.5f - i, 0);
+		}
+		for (int i = 0; i < robots.Length; i++)
+		{
+			Parts_Tower robot = robots[i].AddComponent<Parts_Tower>();
+			robot.Robot_Numb = i;
+			robot.Ob_Bim_All = obs.OB_Bullet;
+			robot.Ob_Gunfire = obs.OB_Gunfire[0];
+			Fill(robot);
+			robot.transform.localPosition = new Vector3(-2, 0.5f - i / 3f, 0);
+		}
+	}
+
+	/// <summary>A weapon drop with its star and gun images.</summary>
+	static Item_Weapon WeaponDrop(GameObject weaponItem)
+	{
+		Item_Weapon drop = weaponItem.AddComponent<Item_Weapon>();
+		drop.StarOb = new GameObject[6];
+		for (int s = 0; s < 6; s++) drop.StarOb[s] = Make("Star_" + s, weaponItem, false);
+		drop.GunOb = new GameObject[DataTableManager.Instance.refWeapons.Count + 1];
+		for (int w = 0; w < drop.GunOb.Length; w++) drop.GunOb[w] = Make("Gun_" + w, weaponItem, false);
+		return drop;
+	}
+
+	static partial void LobbyFight(GameScript_GSM gsm, GameScript_UI ui)
+	{
+		ItemManager items = Object.FindObjectOfType<ItemManager>();
+		ObManager obs = Shooting();
 
 		// the zombies, each with its collider, HP bars and death effect
 		GameObject fxDie = Prefab("FX_DIE", typeof(Des_Second));
@@ -81,22 +122,7 @@ public static partial class Scenes
 
 		// the shooters, left of the zombie: the hero at 0, mercenaries at -1, robots at -2
 		GameScript_UI_Weapon weapon = Object.FindObjectOfType<GameScript_UI_Weapon>();
-		for (int i = 0; i < weapon.Friend_Ob.Length; i++)
-		{
-			Parts_Friends friend = weapon.Friend_Ob[i].AddComponent<Parts_Friends>();
-			friend.Friend_Numb = i;
-			Fill(friend);
-			friend.transform.localPosition = new Vector3(-1, 0.5f - i, 0);
-		}
-		for (int i = 0; i < weapon.Robot_Ob.Length; i++)
-		{
-			Parts_Tower robot = weapon.Robot_Ob[i].AddComponent<Parts_Tower>();
-			robot.Robot_Numb = i;
-			robot.Ob_Bim_All = obs.OB_Bullet;
-			robot.Ob_Gunfire = obs.OB_Gunfire[0];
-			Fill(robot);
-			robot.transform.localPosition = new Vector3(-2, 0.5f - i / 3f, 0);
-		}
+		Shooters(weapon.Friend_Ob, weapon.Robot_Ob, obs);
 
 		// drops
 		items.Item[0].name = "Item_Gold";
@@ -114,11 +140,7 @@ public static partial class Scenes
 		GameObject weaponItem = items.Item_Weapon;
 		weaponItem.tag = "ITEM_LOBBY";
 		weaponItem.AddComponent<BoxCollider2D>();
-		Item_Weapon drop = weaponItem.AddComponent<Item_Weapon>();
-		drop.StarOb = new GameObject[6];
-		for (int s = 0; s < 6; s++) drop.StarOb[s] = Make("Star_" + s, weaponItem, false);
-		drop.GunOb = new GameObject[DataTableManager.Instance.refWeapons.Count + 1];
-		for (int w = 0; w < drop.GunOb.Length; w++) drop.GunOb[w] = Make("Gun_" + w, weaponItem, false);
+		WeaponDrop(weaponItem);
 
 		// the supply drones of the level rewards: one drops a weapon, the other materials
 		foreach (GameObject supply in new[] { items.Drone_Ob_Weapon, items.Drone_Ob_Material })

@@ -17,6 +17,9 @@ public static partial class Scenes
 		{ Comic, ComicIntro },
 		{ Tutorial, ComicTutorial },
 		{ "Gameplay", Lobby },
+		{ "4_Loading_tohunting", () => Loading(Hunting) },
+		{ Hunting, HuntingScene },
+		{ "5_Loading_tolobby", () => Loading("Gameplay") },
 	};
 
 	public static Action Builder(string name) { return builders.TryGetValue(name, out Action b) ? b : null; }

@@ -26,6 +26,10 @@ namespace UnityEngine
 		public bool mute;
 		public AudioClip lastPlayed;
 		public void PlayOneShot(AudioClip clip) { if (!mute) lastPlayed = clip; }
+		public AudioClip clip;
+		public bool isPlaying;
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
 	}
 
 	public class Sprite : Object { }

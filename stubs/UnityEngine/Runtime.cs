@@ -333,7 +333,7 @@ namespace UnityEngine
 			}
 			foreach (GameObject g in gameObjects.Where(g => !g.destroyed && g.transform.parent == null && !g.persistent).ToList())
 			{
-				if (g.IsAsset) { g.destroyed = true; g.components.ForEach(c => c.destroyed = true); gameObjects.Remove(g); }
+				if (g.IsAsset) foreach (GameObject a in Tree(g).ToList()) { a.destroyed = true; a.components.ForEach(c => c.destroyed = true); gameObjects.Remove(a); }
 				else DestroyNow(g);
 			}
 			doomed.RemoveAll(d => !d.Key);

@@ -39,6 +39,8 @@ public class Player_Hero_Lobby : MonoBehaviour {
 	public float[] ULT_Stream = new float[4];
 	public float[] ULT_MAX = new float[4];
 	public bool[] POWERUP_MODE = new bool[4];
+	// shooting: always in the lobby; in hunting from the start to the end of the game
+	public bool Active_Player = true;
 
 	void Awake(){
 		instance = this;
@@ -54,10 +56,20 @@ public class Player_Hero_Lobby : MonoBehaviour {
 
 	void Update(){
 		Stream_ULT();
-		if(PlayerPrefs.GetInt("autooff") == 0){
-			AutoAttack();
+		if(Active_Player){
+			if(PlayerPrefs.GetInt("autooff") == 0){
+				AutoAttack();
+			}
+			Reload_Ing();
 		}
-		Reload_Ing();
+	}
+
+	public void Active_This(bool active_){
+		Active_Player = active_;
+	}
+
+	public void Death_Player(){
+		Ani_Player.SetTrigger("death");
 	}
 
 	public void SetPlayerData(){

@@ -566,6 +566,7 @@ public class GameScript_UI_Hunting : MonoBehaviour
     void Update()
     {
         SetUI();
+        Check_BackBtn();
     }
 
     void Check_BackBtn()

@@ -28,4 +28,20 @@ public class UnityAds_GSUR : MonoBehaviour {
 			Quest_Script.instance.Quest_End_VideoView(Quest_Numb);
 		}
 	}
+
+	// a video, then the hunting result doubled
+	public void ViewViedeo_Reward_2x()
+	{
+		ShowOptions options = new ShowOptions();
+		options.resultCallback = HandleShowResult_Reward_2x;
+		Advertisement.Show("rewardedVideo", options);
+	}
+
+	void HandleShowResult_Reward_2x(ShowResult result)
+	{
+		if(result == ShowResult.Finished)
+		{
+			GameScript_Hunting.instance.Save_Result_Data_2x();
+		}
+	}
 }
