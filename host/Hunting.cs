@@ -56,8 +56,8 @@ public static partial class Scenes
 	{
 		GameObject root = Prefab("Raid_Boss_" + n);
 		Enemy_BossRaid boss = root.AddComponent<Enemy_BossRaid>();
-		boss.HP = 1000 * (n + 1);
-		boss.SHIELD = 3000 * (n + 1);
+		boss.HP = 3000 * (n + 1);
+		boss.SHIELD = 5000 * (n + 1);
 		boss.PHASE_WAIT_TIME = new float[] { 3, 5, 5 };
 		boss.AS_AT = new float[] { 1, 1.5f, 2 };
 		boss.MoveSpeed = 1;
@@ -87,7 +87,7 @@ public static partial class Scenes
 		boss.FX_DIE_SD = fxDie;
 		Fill(boss);
 		boss.Pos_Attack[0].localPosition = new Vector3(0, 4, 0);
-		boss.Pos_Attack[1].localPosition = new Vector3(-1, 0, 0);
+		boss.Pos_Attack[1].localPosition = new Vector3(-1, 1.5f, 0);
 		boss.Pos_Attack[2].localPosition = new Vector3(-1, 0, 0);
 		return root;
 	}
@@ -102,7 +102,7 @@ public static partial class Scenes
 		box.size = new Vector2(2, 3);
 		var sprites = new[] { Add<SpriteRenderer>("Whole", egg), Add<SpriteRenderer>("Cracked", egg), Add<SpriteRenderer>("Broken", egg) };
 		foreach (var (field, value) in new (string, object)[] { ("HP", hp), ("NEXT_EGG_NUMBER", next), ("Mat_Index", material),
-			("Stone_Persent", 3000), ("ThisCollider", box), ("EggSprite", sprites), ("Egg_Ani", egg.AddComponent<Animator>()), ("BREAK_OB", fx), ("DIE_OB", fx) })
+			("Stone_Persent", 1000), ("ThisCollider", box), ("EggSprite", sprites), ("Egg_Ani", egg.AddComponent<Animator>()), ("BREAK_OB", fx), ("DIE_OB", fx) })
 			typeof(T).GetField(field).SetValue(script, value);
 		Fill(script);
 		return egg;
@@ -184,7 +184,8 @@ public static partial class Scenes
 		for (int i = 0; i < mission.OB_BOSS.Length; i++)
 			mission.OB_BOSS[i] = Walker("Boss_" + i, DataTableManager.Instance.refZombie_Boss[i].ITEM_DAMAGE, true, bite.gameObject, fxDie);
 
-		// raid bosses by STAGE_BOSS_INDEX; their shots: 0 falls from above, 1 and 2 fly at the wall; the hero can shoot them down
+		// raid bosses by STAGE_BOSS_INDEX; their shots: 0 falls from above, 1 (high, over the bullets) and 2 fly at the
+		// wall; the hero shoots down those in the way
 		GameObject fxHit = Prefab("FX_SHOT_HIT", typeof(Des_Second));
 		var shots = new GameObject[3];
 		for (int k = 0; k < 3; k++)
@@ -258,8 +259,8 @@ public static partial class Scenes
 		ui.Label_Fast = Label("Label_Fast", "", fast);
 		GameObject auto = Button("BTN_toauto", game, u, "Btn_toauto");
 		ui.Label_Auto = Label("Label_Auto", "AUTO", auto);
-		ui.BTN_AUTO_ON = Label("BTN_AUTO_ON", "ON", auto).gameObject;
-		ui.BTN_AUTO_OFF = Label("BTN_AUTO_OFF", "OFF", auto).gameObject;
+		ui.BTN_AUTO_ON = Make("BTN_AUTO_ON", auto);
+		ui.BTN_AUTO_OFF = Make("BTN_AUTO_OFF", auto);
 		ui.BTN_SKILL = new GameObject[4];
 		for (int i = 0; i < 4; i++) ui.BTN_SKILL[i] = Make("BTN_SKILL_" + i, game);
 

@@ -25,7 +25,7 @@ public static partial class Scenes
 		for (int n = 1; n <= 5 * ui.UI_6_1_IN.Length; n++) Card(0, n, ui.UI_6_1_IN[(n - 1) / 5], u, "play_hunting");
 		for (int p = 0; p < ui.UI_6_1_IN.Length; p++)
 		{
-			BTN_STAGE tab = Child(u, "BTN_SelectInven_6_1_in_" + p).AddComponent<BTN_STAGE>();
+			BTN_STAGE tab = ui.UI_6_1_IN_Sprite[p].gameObject.AddComponent<BTN_STAGE>();
 			tab.num = 5 * p + 1;
 			tab.Label_Stage = Label("Label_Stage", "", tab.gameObject);
 			tab.BTN_ACTVIE = Make("BTN_ACTVIE", tab.gameObject);

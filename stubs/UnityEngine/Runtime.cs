@@ -297,8 +297,8 @@ namespace UnityEngine
 				{
 					foreach (Component c in g.components.ToList()) Remove(c);
 					g.destroyed = true;
-					gameObjects.Remove(g);
 				}
+				gameObjects.RemoveAll(g => g.destroyed);
 				go.transform.SetParent(null, true);
 			}
 			else if (obj is Component c)
@@ -333,9 +333,10 @@ namespace UnityEngine
 			}
 			foreach (GameObject g in gameObjects.Where(g => !g.destroyed && g.transform.parent == null && !g.persistent).ToList())
 			{
-				if (g.IsAsset) foreach (GameObject a in Tree(g).ToList()) { a.destroyed = true; a.components.ForEach(c => c.destroyed = true); gameObjects.Remove(a); }
+				if (g.IsAsset) foreach (GameObject a in Tree(g).ToList()) { a.destroyed = true; a.components.ForEach(c => c.destroyed = true); }
 				else DestroyNow(g);
 			}
+			gameObjects.RemoveAll(g => g.destroyed);
 			doomed.RemoveAll(d => !d.Key);
 			Application.loadedLevelName = name;
 			deferring++;

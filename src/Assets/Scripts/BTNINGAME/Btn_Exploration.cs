@@ -78,7 +78,7 @@ public class Btn_Exploration : MonoBehaviour
 		{
 			this.stage_string = DataTableManager.Instance.GetLanguageData(169) + " " + this.stage;
 			this.Label_Stage.text = this.stage_string;
-			this.Label_Lv.text = "LV." + DataTableManager.Instance.refStage[this.stage].STAGE_LV;
+			this.Label_Lv.text = "LV." + DataTableManager.Instance.refStage_B[this.stage].STAGE_LV;
 			int stage_MAT_INDEX = DataTableManager.Instance.refStage_B[this.stage].STAGE_MAT_INDEX;
 			int stage_WEAPON_INDEX = DataTableManager.Instance.refStage_B[this.stage].STAGE_WEAPON_INDEX;
 			int w_STAR2 = DataTableManager.Instance.refWeapons[stage_WEAPON_INDEX].W_STAR;
