@@ -56,12 +56,10 @@ public class Player_Hero_Lobby : MonoBehaviour {
 
 	void Update(){
 		Stream_ULT();
-		if(Active_Player){
-			if(PlayerPrefs.GetInt("autooff") == 0){
-				AutoAttack();
-			}
-			Reload_Ing();
+		if(Active_Player && PlayerPrefs.GetInt("autooff") == 0){
+			AutoAttack();
 		}
+		Reload_Ing();
 	}
 
 	public void Active_This(bool active_){
