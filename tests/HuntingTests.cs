@@ -31,7 +31,7 @@ public class HuntingTests : Game
 	[Fact]
 	public void AStageCardStartsTheHuntForATicketAndNoneLeftSaysSo()
 	{
-		Player(1, 0, d => { d.OccupationTicket = 0; d.OccupationTime = 600; });
+		Player(1, 0, d => d.OccupationTicket = 0);
 		Lobby();
 		Type("tap BTN_selectbot_5");
 		Assert.False(Active("Stage_2/BTN_ENTER"));
