@@ -98,7 +98,7 @@ public static partial class Scenes
 		LobbyHunting(gsm, ui);
 	}
 
-	// each part of the lobby that a later piece of work builds, in a file of its own
+	// the lobby's parts, each in a file of its own
 	static partial void LobbyFight(GameScript_GSM gsm, GameScript_UI ui);
 	static partial void LobbySurvivorBase(GameScript_GSM gsm, GameScript_UI ui);
 	static partial void LobbyWeapons(GameScript_GSM gsm, GameScript_UI ui);
