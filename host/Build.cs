@@ -33,14 +33,22 @@ public static class Build
 		return label;
 	}
 
-	/// <summary>A button that sends functionName to target when tapped, as UIButtonMessageInt does.</summary>
-	public static GameObject Button(string name, GameObject parent, GameObject target, string functionName, bool active = true)
+	/// <summary>A button that sends functionName(num) to target when tapped, as UIButtonMessageInt does.</summary>
+	public static GameObject Button(string name, GameObject parent, GameObject target, string functionName, bool active = true, int num = 0)
 	{
-		UIButtonMessageInt button = Add<UIButtonMessageInt>(name, parent);
-		button.target = target;
-		button.functionName = functionName;
-		button.gameObject.SetActive(active);
-		return button.gameObject;
+		GameObject button = Wired(Make(name, parent), target, functionName, num);
+		button.SetActive(active);
+		return button;
+	}
+
+	/// <summary>Makes an object of the scene a button that sends functionName(num) to target.</summary>
+	public static GameObject Wired(GameObject button, GameObject target, string functionName, int num = 0)
+	{
+		UIButtonMessageInt message = button.AddComponent<UIButtonMessageInt>();
+		message.target = target;
+		message.functionName = functionName;
+		message.num = num;
+		return button;
 	}
 
 	/// <summary>A prefab (never in the scene, only cloned) carrying the given components.</summary>

@@ -114,8 +114,7 @@ public static partial class Scenes
 		for (int i = 0; i < count; i++)
 		{
 			panels[i] = Make(field + "_" + i, panelParent);
-			GameObject button = Button("BTN_" + handler + "_" + i, buttonParent, ui.gameObject, handler);
-			button.GetComponent<UIButtonMessageInt>().num = i;
+			GameObject button = Button("BTN_" + handler + "_" + i, buttonParent, ui.gameObject, handler, num: i);
 			sprites[i] = button.AddComponent<UISprite>();
 		}
 		typeof(GameScript_UI).GetField(field).SetValue(ui, panels);

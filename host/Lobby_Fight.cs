@@ -161,10 +161,7 @@ public static partial class Scenes
 		gemDrone.Drone_Object.AddComponent<BoxCollider2D>();
 		gemDrone.Drone_Object.AddComponent<Drone_In>().OB_DRONE = option.Drone_Ob_Gem;
 		Fill(gemDrone);
-		GameObject getGem = Button("BTN_GetGem_End", ui.UI_6_REWARD, option.gameObject, "GetGem_End");
-		UIButtonMessageInt close = getGem.AddComponent<UIButtonMessageInt>();
-		close.target = ui.gameObject;
-		close.functionName = "tox";
+		Wired(Button("BTN_GetGem_End", ui.UI_6_REWARD, option.gameObject, "GetGem_End"), ui.gameObject, "tox");
 
 		// the level-up popup: the levels, what opens, and the tickets recharged
 		GameObject levelUp = Prefab("SystemMessageOb_LVUP", typeof(UI_LV_Up));

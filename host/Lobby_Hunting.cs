@@ -40,6 +40,6 @@ public static partial class Scenes
 		Button("BTN_play_basedefense", ui.UI_6_IN[2], u, "play_basedefense");
 		Button("BTN_play_basedefense_1000", ui.Ob_Basedefense_1000, u, "play_basedefense_1000");
 		// the events: 1 eggs, 2 orbs
-		for (int e = 1; e <= 2; e++) Button("BTN_play_event_" + e, ui.UI_6_IN[3], u, "play_event").GetComponent<UIButtonMessageInt>().num = e;
+		for (int e = 1; e <= 2; e++) Button("BTN_play_event_" + e, ui.UI_6_IN[3], u, "play_event", num: e);
 	}
 }

@@ -42,10 +42,7 @@ public static partial class Scenes
 	static void Wire(GameObject button, GameObject parent, GameObject target, string functionName, int num = 0)
 	{
 		button.transform.SetParent(parent.transform, false);
-		UIButtonMessageInt message = button.AddComponent<UIButtonMessageInt>();
-		message.target = target;
-		message.functionName = functionName;
-		message.num = num;
+		Wired(button, target, functionName, num);
 	}
 
 	static void Buttons(GameObject parent, GameObject target, params string[] functionNames)
@@ -56,7 +53,7 @@ public static partial class Scenes
 	static void Numbered(GameObject parent, GameObject target, string functionName, int from, int count)
 	{
 		for (int i = from; i < from + count; i++)
-			Button("BTN_" + functionName + "_" + i, parent, target, functionName).GetComponent<UIButtonMessageInt>().num = i;
+			Button("BTN_" + functionName + "_" + i, parent, target, functionName, num: i);
 	}
 
 	static partial void LobbyShop(GameScript_GSM gsm, GameScript_UI ui)

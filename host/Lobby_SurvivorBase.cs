@@ -99,6 +99,6 @@ public static partial class Scenes
 		Fill(Row<Btn_Material_Craft_All>(1, ui.UI_10_2_IN[1], u, "Btn_Craft", "tocraft_material"));
 		GameScript_Material material = Object.FindObjectOfType<GameScript_Material>();
 		for (int a = 0; a < 4; a++)
-			Button("BTN_go_mat_place", material.OB_drop_place[a], material.gameObject, "go_mat_place").GetComponent<UIButtonMessageInt>().num = a;
+			Button("BTN_go_mat_place", material.OB_drop_place[a], material.gameObject, "go_mat_place", num: a);
 	}
 }

@@ -52,7 +52,7 @@ public static partial class Scenes
 		Button("BTN_tobreak_end", ui.UI_2_BREAK[1], w, "tobreak_end");
 		// row 0 is the weapon equipped, rows 1.. the inventory's slots
 		for (int i = 0; i <= DataBaseScript.instance.Max_Weapon_Inven(); i++)
-			Button("BTN_select_weapon_" + i, weapon.UI_INVEN, w, "select_weapon").GetComponent<UIButtonMessageInt>().num = i;
+			Button("BTN_select_weapon_" + i, weapon.UI_INVEN, w, "select_weapon", num: i);
 
 		GameObject craft = Make("UI_10_IN_2", ui.UI_1[9]);
 		ui.UI_10_IN = new[] { ui.UI_10_IN[0], ui.UI_10_IN[1], craft };
@@ -100,12 +100,7 @@ public static partial class Scenes
 	/// <summary>Makes the object a button sending handler to target (if any), with a caption (if any).</summary>
 	static void Wire(GameObject button, GameObject target, string handler, string caption)
 	{
-		if (handler != null)
-		{
-			UIButtonMessageInt b = button.AddComponent<UIButtonMessageInt>();
-			b.target = target;
-			b.functionName = handler;
-		}
+		if (handler != null) Wired(button, target, handler);
 		if (caption != null) button.AddComponent<UILabel>().text = caption;
 	}
 
