@@ -34,11 +34,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object and starts the clock, the input and the saved preferences anew.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject g in gameObjects)
-			{
-				g.destroyed = true;
-				foreach (Component c in g.components) c.destroyed = true;
-			}
+			gameObjects.ForEach(Forget);
 			gameObjects.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear();
 			pendingLevel = null; QuitRequested = false; deferring = 0;
 			Time.Reset(); Input.Clear(); PlayerPrefs.Load();
@@ -66,7 +62,12 @@ namespace UnityEngine
 			foreach (Transform child in g.transform.children)
 				if (child.gameObject.activeSelf) Collect(child.gameObject, list);
 		}
-		internal static IEnumerable<GameObject> SceneObjects() { return gameObjects.Where(g => !g.destroyed && !g.IsAsset).ToList(); }
+		/// <summary>An object dropped without messages (a prefab, or everything on a reset): null from now on.</summary>
+		static void Forget(GameObject g)
+		{
+			g.destroyed = true;
+			g.components.ForEach(c => c.destroyed = true);
+		}
 		internal static IEnumerable<GameObject> Tree(GameObject root)
 		{
 			yield return root;
@@ -333,7 +334,7 @@ namespace UnityEngine
 			}
 			foreach (GameObject g in gameObjects.Where(g => !g.destroyed && g.transform.parent == null && !g.persistent).ToList())
 			{
-				if (g.IsAsset) foreach (GameObject a in Tree(g).ToList()) { a.destroyed = true; a.components.ForEach(c => c.destroyed = true); }
+				if (g.IsAsset) Tree(g).ToList().ForEach(Forget);
 				else DestroyNow(g);
 			}
 			gameObjects.RemoveAll(g => g.destroyed);
