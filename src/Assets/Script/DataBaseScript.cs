@@ -283,10 +283,7 @@ public class DataBaseScript : MonoBehaviour {
 	}
 	// the boss raid drops a weapon: it needs an empty slot in the inventory
 	public bool Check_Go_Possible_BossRaid(){
-		for(int i = 1; i <= Max_Weapon_Inven(); i++){
-			if(DataManager.Instance.gameData.Weapon_Inven[i] == 0) return true;
-		}
-		return false;
+		return Check_Weapon_Inven_Gloval() != 0;
 	}
 	// +10% of the damage a level
 	public int GetPlusDamage_Weapons(int damage_, int plus_){
