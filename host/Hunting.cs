@@ -120,9 +120,6 @@ public static partial class Scenes
 
 		// the shooting, as in the lobby, and the drops
 		ItemManager items = Add<ItemManager>("ItemManager");
-		items.FX_HIT = Prefabs("FX_HIT", 3);
-		items.FX_ITEM = Prefabs("FX_ITEM", 1);
-		items.Sprite_Number = Prefabs("Sprite_Number", 13);
 		ObManager obs = Shooting();
 		EffectManager_GamePlay play = Object.FindObjectOfType<EffectManager_GamePlay>();
 		Sized(play, ("SFX_ATTACK", 3));

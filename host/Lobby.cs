@@ -34,8 +34,6 @@ public static partial class Scenes
 		etc.URL_MOREGAMES = "market://search?q=pub:Cymelix";
 
 		ItemManager items = Add<ItemManager>("ItemManager");
-		items.FX_HIT = Prefabs("FX_HIT", 3);
-		items.FX_ITEM = Prefabs("FX_ITEM", 1);
 		items.Item = Prefabs("Item", 2);
 		items.Item_Chest = Prefabs("Item_Chest", 3);
 		items.Item_Hunting = Prefabs("Item_Hunting", 1);
@@ -44,7 +42,6 @@ public static partial class Scenes
 		items.Item_Scroll_Hunting = Prefabs("Item_Scroll_Hunting", 6);
 		items.Item_Weapon = Prefab("Item_Weapon");
 		items.Item_Weapon_Hunting = Prefab("Item_Weapon_Hunting");
-		items.Sprite_Number = Prefabs("Sprite_Number", 13);
 		items.Drone_Ob_Weapon = Prefab("Drone_Ob_Weapon");
 		items.Drone_Ob_Material = Prefab("Drone_Ob_Material");
 

@@ -34,6 +34,9 @@ public static partial class Scenes
 
 		// effects and damage numbers (Img_Text: six digits, the sprites named by their digit)
 		ItemManager items = Object.FindObjectOfType<ItemManager>();
+		items.FX_HIT = Prefabs("FX_HIT", 3);
+		items.FX_ITEM = Prefabs("FX_ITEM", 1);
+		items.Sprite_Number = Prefabs("Sprite_Number", 13);
 		foreach (GameObject fx in items.FX_HIT) { fx.AddComponent<Des_Second>(); fx.AddComponent<SFX_HIT>(); }
 		items.FX_ITEM[0].AddComponent<Des_Second>();
 		var digits = new Sprite[10];
