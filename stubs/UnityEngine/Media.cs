@@ -1,4 +1,4 @@
-// Stand-in for Unity's animation, sound and sprite parts: they hold what was set or played;
+// Stand-in for Unity's animation, sound and sprite parts: the animator keeps its triggers;
 // nothing is drawn or heard.
 using System.Collections.Generic;
 
@@ -7,16 +7,14 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		public readonly List<string> triggers = new List<string>();
-		public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 		public void SetTrigger(string name) { triggers.Add(name); }
-		public void SetBool(string name, bool value) { parameters[name] = value; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
+		public void SetBool(string name, bool value) { }
+		public void SetFloat(string name, float value) { }
 	}
 
 	public class Animation : Behaviour
 	{
-		public int played;
-		public bool Play() { played++; return true; }
+		public bool Play() { return true; }
 	}
 
 	public class AudioClip : Object { }
@@ -24,12 +22,10 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool mute;
-		public AudioClip lastPlayed;
-		public void PlayOneShot(AudioClip clip) { if (!mute) lastPlayed = clip; }
+		public void PlayOneShot(AudioClip clip) { }
 		public AudioClip clip;
-		public bool isPlaying;
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 
 	public class Sprite : Object { }
@@ -49,8 +45,7 @@ namespace UnityEngine
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float mass = 1f;
-		/// <summary>A force over one physics step changes the velocity by force / mass * 0.02 s.</summary>
-		public void AddForce(Vector2 force) { velocity += force * (0.02f / mass); }
+		/// <summary>A force over one physics step changes the velocity by force * 0.02 s (mass 1).</summary>
+		public void AddForce(Vector2 force) { velocity += force * 0.02f; }
 	}
 }

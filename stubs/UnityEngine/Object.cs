@@ -48,7 +48,6 @@ namespace UnityEngine
 		internal bool asset, persistent;
 		bool active = true;
 		public string tag = "Untagged";
-		public int layer;
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
@@ -104,20 +103,10 @@ namespace UnityEngine
 			if (!Runtime.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool any = false;
-			foreach (GameObject g in Runtime.Tree(this).ToList()) any |= Runtime.Send(g, methodName, value);
-			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-		}
 
 		public static GameObject FindWithTag(string tag)
 		{
 			return Runtime.ActiveObjects().FirstOrDefault(g => g.tag == tag);
-		}
-		public static GameObject Find(string name)
-		{
-			return Runtime.ActiveObjects().FirstOrDefault(g => g.name == name);
 		}
 	}
 
@@ -134,7 +123,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.BroadcastMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -151,33 +139,17 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public static void print(object message) { Debug.Log(message); }
-
-		public Coroutine StartCoroutine(IEnumerator routine) { return Runtime.StartCoroutine(this, routine, null); }
 		public Coroutine StartCoroutine(string methodName, object value = null)
 		{
-			return Runtime.StartCoroutine(this, (IEnumerator)Runtime.Call(this, methodName, value, true), methodName);
+			return Runtime.StartCoroutine(this, (IEnumerator)Runtime.Call(this, methodName, value, true));
 		}
-		public void StopCoroutine(string methodName) { Runtime.StopCoroutines(this, methodName); }
-		public void StopCoroutine(IEnumerator routine) { Runtime.StopCoroutines(this, routine); }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines() { Runtime.StopCoroutines(this, null); }
-
-		public void Invoke(string methodName, float time) { Runtime.invokes.Add(new Runtime.Invocation { owner = this, method = methodName, due = Time.time + time, repeat = -1 }); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { Runtime.invokes.Add(new Runtime.Invocation { owner = this, method = methodName, due = Time.time + time, repeat = repeatRate }); }
-		public void CancelInvoke() { Runtime.invokes.RemoveAll(i => i.owner == this); }
-		public void CancelInvoke(string methodName) { Runtime.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-		public bool IsInvoking(string methodName) { return Runtime.invokes.Any(i => i.owner == this && i.method == methodName); }
 	}
 
 	public class YieldInstruction { }
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal string method;
 		internal IEnumerator routine;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal object waitingOn;
 		internal float resumeAt;
 		internal int resumeFrame;
 		internal bool done;

@@ -9,17 +9,15 @@ namespace UnityEngine
 {
 	public class Collider2D : Behaviour
 	{
-		public bool isTrigger;
-		public Vector2 offset;
 		internal virtual Vector2 Extent { get { return new Vector2(0.5f, 0.5f); } }
 		internal bool Overlaps(Collider2D other)
 		{
-			Vector2 a = (Vector2)transform.position + offset, b = (Vector2)other.transform.position + other.offset;
+			Vector2 a = transform.position, b = other.transform.position;
 			return Math.Abs(a.x - b.x) <= Extent.x + other.Extent.x && Math.Abs(a.y - b.y) <= Extent.y + other.Extent.y;
 		}
 		internal bool Contains(Vector2 p)
 		{
-			Vector2 a = (Vector2)transform.position + offset;
+			Vector2 a = transform.position;
 			return Math.Abs(a.x - p.x) <= Extent.x && Math.Abs(a.y - p.y) <= Extent.y;
 		}
 	}
@@ -28,12 +26,6 @@ namespace UnityEngine
 	{
 		public Vector2 size = new Vector2(1, 1);
 		internal override Vector2 Extent { get { return size * 0.5f; } }
-	}
-
-	public class CircleCollider2D : Collider2D
-	{
-		public float radius = 0.5f;
-		internal override Vector2 Extent { get { return new Vector2(radius, radius); } }
 	}
 
 	public class Collider : Behaviour { }

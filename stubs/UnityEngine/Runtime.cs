@@ -1,5 +1,5 @@
 // Stand-in for the Unity player loop: it keeps the scene's objects and runs their messages in Unity's
-// order (Awake, OnEnable, Start before the first Update, Update, coroutines, invokes, OnDisable,
+// order (Awake, OnEnable, Start before the first Update, Update, coroutines, OnDisable,
 // OnDestroy), clones and destroys objects, and loads scenes through the builders the host gives it.
 using System;
 using System.Collections;
@@ -13,7 +13,6 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> gameObjects = new List<GameObject>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<(Type, string), Method[]> methods = new Dictionary<(Type, string), Method[]>();
 		internal static bool buildingAsset;
@@ -24,18 +23,11 @@ namespace UnityEngine
 		public static Func<string, Action> SceneBuilder = name => null;
 		public static bool QuitRequested;
 
-		internal class Invocation
-		{
-			public MonoBehaviour owner;
-			public string method;
-			public float due, repeat;
-		}
-
 		/// <summary>Forgets every object and starts the clock, the input and the saved preferences anew.</summary>
 		public static void Reset()
 		{
 			gameObjects.ForEach(Forget);
-			gameObjects.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear();
+			gameObjects.Clear(); coroutines.Clear(); doomed.Clear();
 			pendingLevel = null; QuitRequested = false; deferring = 0;
 			Time.Reset(); Input.Clear(); PlayerPrefs.Load();
 			Application.loadedLevelName = "";
@@ -93,7 +85,7 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour b in Behaviours(go))
 			{
-				StopCoroutines(b, null);
+				StopCoroutines(b);
 				if (b.enableSent) { b.enableSent = false; Call(b, "OnDisable", null, false); }
 			}
 			foreach (Transform child in go.transform.children.ToList())
@@ -175,12 +167,12 @@ namespace UnityEngine
 				if (Methods(b.GetType(), name).Length == 0) continue;
 				any = true;
 				object result = Call(b, name, value, true);
-				if (result is IEnumerator routine) StartCoroutine(b, routine, name);
+				if (result is IEnumerator routine) StartCoroutine(b, routine);
 			}
 			return any;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string method)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!owner.gameObject.activeInHierarchy)
@@ -188,42 +180,27 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			var c = new Coroutine { owner = owner, method = method, routine = routine };
-			c.stack.Push(routine);
+			var c = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(c);
 			Advance(c);
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, object key)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine c in coroutines)
-				if (c.owner == owner && (key == null || Equals(key, c.method) || key == c.routine)) c.done = true;
+				if (c.owner == owner) c.done = true;
 		}
 
 		static void Advance(Coroutine c)
 		{
-			while (!c.done)
-			{
-				IEnumerator top = c.stack.Peek();
-				bool moved;
-				try { moved = top.MoveNext(); }
-				catch (Exception e) { Debug.LogException(e); c.done = true; return; }
-				if (c.done) return;
-				if (!moved)
-				{
-					c.stack.Pop();
-					if (c.stack.Count == 0) c.done = true;
-					continue;
-				}
-				object y = top.Current;
-				c.resumeFrame = Time.frameCount + 1;
-				c.resumeAt = 0;
-				if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
-				if (y is Coroutine other) c.waitingOn = other;
-				else if (y is WaitForSeconds wait) c.resumeAt = Time.time + wait.seconds;
-				return;
-			}
+			bool moved;
+			try { moved = c.routine.MoveNext(); }
+			catch (Exception e) { Debug.LogException(e); c.done = true; return; }
+			if (c.done) return;
+			if (!moved) { c.done = true; return; }
+			c.resumeFrame = Time.frameCount + 1;
+			c.resumeAt = c.routine.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
 		}
 
 		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
@@ -248,7 +225,7 @@ namespace UnityEngine
 
 		static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)
 		{
-			var copy = new GameObject(source.name) { tag = source.tag, layer = source.layer };
+			var copy = new GameObject(source.name) { tag = source.tag };
 			if (!source.activeSelf) copy.SetActive(false);
 			map[source] = copy;
 			Transform from = source.transform, to = copy.transform;
@@ -265,7 +242,7 @@ namespace UnityEngine
 			bool engine = from.GetType().Assembly == typeof(Runtime).Assembly;
 			for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsInitOnly && (engine || (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute))))
+					if (!f.IsInitOnly && (engine || f.IsPublic && !f.IsDefined(typeof(NonSerializedAttribute))))
 						f.SetValue(to, Remap(f.GetValue(from), map));
 			if (from is Behaviour b && to is Behaviour tb) tb.enabled = b.enabled;
 		}
@@ -315,8 +292,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour b)
 			{
 				if (b.awake && !b.gameObject.IsAsset) Call(b, "OnDestroy", null, false);
-				StopCoroutines(b, null);
-				invokes.RemoveAll(i => i.owner == b);
+				StopCoroutines(b);
 			}
 			c.destroyed = true;
 		}
@@ -359,19 +335,10 @@ namespace UnityEngine
 				if (!b.destroyed && b.awake && !b.started && b.isActiveAndEnabled) { b.started = true; Call(b, "Start", null, false); }
 			foreach (MonoBehaviour b in all)
 				if (!b.destroyed && b.started && Methods(b.GetType(), "Update").Length > 0 && b.isActiveAndEnabled) Call(b, "Update", null, false);
-			foreach (Invocation i in invokes.ToList())
-			{
-				if (i.owner.destroyed) { invokes.Remove(i); continue; }
-				if (Time.time < i.due) continue;
-				if (i.repeat < 0) invokes.Remove(i); else i.due += Math.Max(i.repeat, 0.0001f);
-				Call(i.owner, i.method, null, true);
-			}
 			foreach (Coroutine c in coroutines.ToList())
 			{
 				if (c.done || c.owner.destroyed) { coroutines.Remove(c); continue; }
-				if (c.waitingOn is Coroutine w && !w.done) continue;
 				if (Time.frameCount < c.resumeFrame || Time.time < c.resumeAt) continue;
-				c.waitingOn = null;
 				Advance(c);
 			}
 			coroutines.RemoveAll(c => c.done);

@@ -30,8 +30,6 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue = "") { return Data.strings.TryGetValue(key, out string v) ? v : defaultValue; }
 		public static void SetInt(string key, int value) { Data.ints[key] = value; Save(); }
 		public static void SetFloat(string key, float value) { Data.floats[key] = value; Save(); }
-		public static void SetString(string key, string value) { Data.strings[key] = value; Save(); }
-		public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
 	}
 
 	public static class Application
@@ -97,7 +95,6 @@ namespace UnityEngine
 		/// <summary>Where the log goes: standard output, unless the host collects it.</summary>
 		public static Action<string> Sink = Console.WriteLine;
 		public static void Log(object message) { Sink(message + ""); }
-		public static void LogWarning(object message) { Sink("Warning: " + message); }
 		public static void LogError(object message) { Sink("Error: " + message); }
 		public static void LogException(Exception e) { Sink("Error: " + e); }
 	}
