@@ -50,9 +50,18 @@ public static partial class Scenes
 		Wire(weapon.SPRITE_LOCK_BTN, null, null, "Lock");
 		Wire(weapon.SPRITE_LOCKED, null, null, "Locked");
 		Button("BTN_tobreak_end", ui.UI_2_BREAK[1], w, "tobreak_end");
-		// row 0 is the weapon equipped, rows 1.. the inventory's slots
+		// row 0 is the weapon equipped, rows 1.. the inventory's slots: the button shows the weapon's name and +level.
+		// The rows refresh when the inventory is turned on (SetUI_ON_OFF_UI, as the weapon screen opens), not before.
+		weapon.UI_INVEN.SetActive(false);
 		for (int i = 0; i <= DataBaseScript.instance.Max_Weapon_Inven(); i++)
-			Button("BTN_select_weapon_" + i, weapon.UI_INVEN, w, "select_weapon", num: i);
+		{
+			Lobby_GunInven row = Add<Lobby_GunInven>("Inven_" + i, weapon.UI_INVEN);
+			row.Numb = i;
+			row.OB_ACTIVE = Button("BTN_select_weapon_" + i, row.gameObject, w, "select_weapon", num: i);
+			row.Label_Name = row.OB_ACTIVE.AddComponent<UILabel>();
+			row.Label_Plus = row.OB_ACTIVE.AddComponent<UILabel>();
+			row.OB_LOCKED = Label("OB_LOCKED", "Locked", row.OB_ACTIVE).gameObject;
+		}
 
 		GameObject craft = Make("UI_10_IN_2", ui.UI_1[9]);
 		ui.UI_10_IN = new[] { ui.UI_10_IN[0], ui.UI_10_IN[1], craft };

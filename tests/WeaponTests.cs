@@ -53,6 +53,19 @@ public class WeaponTests : Game
 	}
 
 	[Fact]
+	public void TheInventoryRowsShowTheirWeaponsAndEmptySlotsAreHidden()
+	{
+		Saved(d => { d.playerLevel = 12; d.Weapon_Inven[1] = 5; d.Weapon_Inven_Plus[1] = 3; d.Weapon_Inven_Locked[1] = true; d.Weapon_Inven[2] = 7; });
+		Lobby();
+		Assert.Contains(string.Join(System.Environment.NewLine, "BTN_select_weapon_0: Gun 1", "BTN_select_weapon_1: Gun 5", "BTN_select_weapon_1: +3",
+			"OB_LOCKED: Locked", "BTN_select_weapon_2: Gun 7"), Type("tap BTN_selectbot_1", "show UI_INVEN"));
+		Assert.False(Active("Inven_2/BTN_select_weapon_2/OB_LOCKED"));
+		Assert.False(Active("BTN_select_weapon_3"));
+		Type("tap BTN_select_weapon_2", "tap BTN_SELL", "tap BTN_tobreak_end", "tap BTN_DesThis");
+		Assert.False(Active("BTN_select_weapon_2"));
+	}
+
+	[Fact]
 	public void UpgradesSpendStonesAndTheSpecialShotIsRerolledForGems()
 	{
 		Saved(d => { d.playerLevel = 12; d.gem = 150; d.Item_Material[25] = 30; d.Weapon_Inven[1] = 2; d.Weapon_Inven_Plus[1] = 9; });
