@@ -39,7 +39,7 @@ public static partial class Scenes
 		effects.SystemMessageOb_Get_Weapon = Popups("SystemMessageOb_Get_Weapon", 1);
 		effects.SystemMessageOb_Weapon = Popup("SystemMessageOb_Weapon");
 		effects.SystemMessageOb_Weapon_BluePrint = Popup("SystemMessageOb_Weapon_BluePrint");
-		effects.SystemMessageOb_Weapon_BluePrint_Hunting = Popup("SystemMessageOb_Weapon_BluePrint_Hunting");
+		effects.SystemMessageOb_Weapon_BluePrint_Hunting = Drawn<UI_WP_Blueprint>("SystemMessageOb_Weapon_BluePrint_Hunting", p => p.InHunting = true, "DesThis");
 		effects.SystemMessageOb_Weapon_Break = Popups("SystemMessageOb_Weapon_Break", 2);
 		effects.SystemMessageOb_Weapon_Upgrade = Popups("SystemMessageOb_Weapon_Upgrade", 3);
 		Fill(effects);
