@@ -1,4 +1,4 @@
-// The survivor and base screens of the lobby (jobs C1-C9): a few rows of each kind under their tab panels,
+// The survivor and base screens of the lobby (jobs C1-C9): every row of each kind under its tab panel,
 // each row handing its id to its buttons (SetNum), the buttons sending the handlers of GameScript_UI and
 // GameScript_UI_Weapon; the robot craft page, the material screens, the stat panels, the zombie popup.
 using UnityEngine;
@@ -26,20 +26,37 @@ public static partial class Scenes
 		return row;
 	}
 
+	/// <summary>A material recipe (DataBaseScript.GetData_Craft_Material) that makes one of the next star.</summary>
+	static bool NextStar(int[] recipe)
+	{
+		return DataBaseScript.instance.Get_Star_by_Material(recipe[1]) == DataBaseScript.instance.Get_Star_by_Material(recipe[0]) + 1;
+	}
+
 	static partial void LobbySurvivorBase(GameScript_GSM gsm, GameScript_UI ui)
 	{
 		GameObject u = ui.gameObject;
+		DataBaseScript db = DataBaseScript.instance;
+		DataTableManager tables = DataTableManager.Instance;
 		// survivor menu, abilities (UI_1_IN 0, its tabs UI_1_1_IN): 0 SP, 1 gold, 2 silver, 3 purple; materials on the
-		// stats tab (UI_1_IN 3, its tabs UI_1_4_IN: 0 stats, 1 honor, 2 profile, 3 materials)
-		foreach (var (n, panel, handler) in new[] {
-			(0, ui.UI_1_1_IN[0], "toupgrade_ability_LV"), (1, ui.UI_1_1_IN[0], "toupgrade_ability_LV"),
-			(7, ui.UI_1_1_IN[0], "toupgrade_ability_Gem"), (8, ui.UI_1_1_IN[0], "toupgrade_ability_Gold"),
-			(4, ui.UI_1_1_IN[1], "toupgrade_ability"), (10, ui.UI_1_1_IN[2], "toupgrade_ability_Sliver"),
-			(15, ui.UI_1_1_IN[2], "toupgrade_ability_Sliver"), (20, ui.UI_1_1_IN[3], "toupgrade_ability_Pupple"),
-			(30, ui.UI_1_4_IN[3], "toupgrade_ability_Material") })
+		// stats tab (UI_1_IN 3, its tabs UI_1_4_IN: 0 stats, 1 honor, 2 profile, 3 materials). Each number DataBaseScript
+		// gives an effect (its top: 0-39), on the tab and with the handler of what it is paid with.
+		for (int n = 0; n < 40; n++)
+		{
+			if (db.GetData_Ability(n, 1) == 0) continue;
+			var (panel, handler) = db.Get_Type_Ability_Need_Index(n) switch
+			{
+				0 => (ui.UI_1_1_IN[0], "toupgrade_ability_LV"),
+				1 when n == 8 => (ui.UI_1_1_IN[0], "toupgrade_ability_Gold"),
+				1 => (ui.UI_1_1_IN[1], "toupgrade_ability"),
+				2 => (ui.UI_1_1_IN[0], "toupgrade_ability_Gem"),
+				35 => (ui.UI_1_1_IN[2], "toupgrade_ability_Sliver"),
+				39 => (ui.UI_1_1_IN[3], "toupgrade_ability_Pupple"),
+				_ => (ui.UI_1_4_IN[3], "toupgrade_ability_Material"),
+			};
 			Fill(On(Row<Btn_1_Ability>(n, panel, u, "Btn_Upgrade", handler), "Label_UpgradePrice", "Btn_Upgrade")).bool_plus = n < 4;
+		}
 		// skills (UI_1_IN 1), a tab each: learn, and its two upgrades (slots 2 sk, 2 sk + 1)
-		foreach (int sk in new[] { 0, 3 })
+		for (int sk = 0; sk < ui.UI_1_2_IN.Length; sk++)
 		{
 			Btn_Skill_Learn learn = Row<Btn_Skill_Learn>(sk, ui.UI_1_2_IN[sk], u, "Btn_Learn", "tolearn_skill", "Btn_Locked", null);
 			Fill(On(learn, "Label_BuyPrice", "Btn_Learn", "Label_NeedLv", "Btn_Locked"));
@@ -65,16 +82,17 @@ public static partial class Scenes
 		GameObject weapon = Object.FindObjectOfType<GameScript_UI_Weapon>().gameObject;
 		for (int m = 0; m < 2; m++)
 			Fill(On(Row<Btn_Mercenary_Hire>(m, ui.UI_4_1_IN[0], u, "Btn_Hire", "tohire", "Btn_Hired", "tohire_on", "Btn_Locked", null), "Label_BuyPrice", "Btn_Hire", "Label_Unlock_Text", "Btn_Locked"));
-		for (int d = 1; d <= 2; d++)
+		foreach (int d in tables.refDrone.Keys)
 			Fill(On(Row<Btn_Drone_Buy>(d, ui.UI_4_1_IN[0], u, "Btn_Buy", "tobuy_drone", "Btn_Upgrade", "todrone_upgrade", "Btn_Active_Drone", "todrone_on"), "Label_BuyPrice", "Btn_Buy", "Label_UpgradePrice", "Btn_Upgrade"));
-		for (int r = 0; r < 2; r++)
+		// the robots the scene has (Robot_Ob, as SetRobot_Ob shows them and Unlock_Lv_Manager opens them)
+		for (int r = 0; r < weapon.GetComponent<GameScript_UI_Weapon>().Robot_Ob.Length; r++)
 			Fill(On(Row<Btn_Robot_Craft>(r, ui.UI_4_1_IN[1], u, "Btn_Craft", "torobot_craft", "Btn_Upgrade", "torobot_upgrade", "Btn_Active_Robot", "torobot_on", "Btn_Locked", null), "Label_UpgradePrice", "Btn_Upgrade", "Label_Unlock_Text", "Btn_Locked"));
 		Fill(ui.UI_4_1_IN[2].AddComponent<Craft_Enable_Robot>());
 		Button("BTN_tocraft_robot", ui.UI_4_1_IN[2], weapon, "tocraft_robot");
 		// bases (UI_4_IN 1) and the zombie attractor (UI_4_IN 2), whose rows GameScript_UI shows as they unlock
-		for (int b = 0; b < 3; b++)
+		foreach (int b in tables.refBase.Keys)
 			Fill(On(Row<Btn_Base>(b, ui.UI_4_2_IN[0], u, "Btn_Buy", "tobuy_base", "Btn_Sel_off", "toselect_base", "Btn_Locked", null), "Label_BuyPrice", "Btn_Buy", "Label_Unlock_infor", "Btn_Locked"));
-		for (int z = 0; z < 3; z++)
+		for (int z = 0; z < ui.UI_1_ZOMBIE_INVEN_INDIVIDAL.Length; z++)
 		{
 			Btn_4_Ability_Zombie row = Row<Btn_4_Ability_Zombie>(z, ui.UI_4_3_IN[0], u, "Btn_Buy", "tobuy_zombie", "Btn_Upgrade", "toupgrade_zombie", "Btn_Sel_off", "toselect_zombie", "Btn_Locked", null);
 			On(row, "Label_BuyPrice", "Btn_Buy", "Label_UpgradePrice", "Btn_Upgrade", "Label_Unlock_infor", "Btn_Locked");
@@ -88,14 +106,17 @@ public static partial class Scenes
 		Button("BTN_DesThis", popup, popup, "DesThis");
 		Fill(popup.GetComponent<UI_ZB_Develop>());
 
-		// craft menu, materials (UI_10_IN 1): 0 the materials had, 1 material craft; the places a material drops
-		foreach (int mat in new[] { 0, 25, 35 })
+		// craft menu, materials (UI_10_IN 1): 0 the materials had (those that drop somewhere), 1 material craft, a row
+		// for each recipe that makes one of the next star, and craft all; the places a material drops
+		foreach (var (id, mat) in tables.refMaterial)
 		{
-			Lobby_Mathave have = Row<Lobby_Mathave>(mat, ui.UI_10_2_IN[0], u, "BTN_MAT", "mat_btn");
+			if (mat.S_DROP_1 == 0) continue;
+			Lobby_Mathave have = Row<Lobby_Mathave>(id - 1, ui.UI_10_2_IN[0], u, "BTN_MAT", "mat_btn");
 			Sized(have, ("Sprite_Flame", 2));
 			Fill(have);
 		}
-		Fill(Row<Btn_Material_Craft>(0, ui.UI_10_2_IN[1], u, "Btn_Craft", "tocraft_material"));
+		for (int c = 0; NextStar(db.GetData_Craft_Material(c)); c++)
+			Fill(Row<Btn_Material_Craft>(c, ui.UI_10_2_IN[1], u, "Btn_Craft", "tocraft_material"));
 		Fill(Row<Btn_Material_Craft_All>(1, ui.UI_10_2_IN[1], u, "Btn_Craft", "tocraft_material"));
 		GameScript_Material material = Object.FindObjectOfType<GameScript_Material>();
 		for (int a = 0; a < 4; a++)

@@ -9,17 +9,17 @@ public class SurvivorBaseTests : Game
 	[Fact]
 	public void AbilitiesArePaidEachTheirWay()
 	{
-		Saved(d => { d.playerLevel = 30; d.sp = 1; d.gold = 60000; d.gem = 100; d.Item_Material[35] = 10; d.Item_Material[39] = 5; d.Item_Material[0] = 10; });
+		Saved(d => { d.playerLevel = 30; d.sp = 1; d.gold = 60000; d.gem = 100; d.Item_Material[35] = 10; d.Item_Material[39] = 5; d.Item_Material[9] = 10; });
 		Lobby();
 		Type("tap BTN_selectbot_0", "tap Btn_1_Ability_0/Btn_Upgrade", "tap Btn_1_Ability_7/Btn_Upgrade", "tap Btn_1_Ability_8/Btn_Upgrade",
 			"tap BTN_SelectInven_1_1_in_1", "tap Btn_1_Ability_4/Btn_Upgrade", "tap BTN_SelectInven_1_1_in_2", "tap Btn_1_Ability_15/Btn_Upgrade",
-			"tap BTN_SelectInven_1_1_in_3", "tap Btn_1_Ability_20/Btn_Upgrade", "tap BTN_SelectInven_1_in_3", "tap BTN_SelectInven_1_4_in_3", "tap Btn_1_Ability_30/Btn_Upgrade");
-		foreach (int ab in new[] { 0, 7, 8, 4, 15, 20, 30 }) Assert.Equal(1, Data.Ability_Lv[ab]);
+			"tap BTN_SelectInven_1_1_in_3", "tap Btn_1_Ability_20/Btn_Upgrade", "tap BTN_SelectInven_1_in_3", "tap BTN_SelectInven_1_4_in_3", "tap Btn_1_Ability_39/Btn_Upgrade");
+		foreach (int ab in new[] { 0, 7, 8, 4, 15, 20, 39 }) Assert.Equal(1, Data.Ability_Lv[ab]);
 		Assert.Equal(2, Data.sp);
 		Assert.Equal(9000, Data.gold);
-		Assert.Equal(0, Data.gem + Data.Item_Material[35] + Data.Item_Material[39] + Data.Item_Material[0]);
+		Assert.Equal(0, Data.gem + Data.Item_Material[35] + Data.Item_Material[39] + Data.Item_Material[9]);
 		Assert.Contains("Label_Ticket_Occupation_inshop: 1/6", Type("show"));
-		Assert.Contains("Label_Value: +1% -> [99ff00]+2%", Type("show Btn_1_Ability_30"));
+		Assert.Contains("Label_Value: +1% -> [99ff00]+2%", Type("show Btn_1_Ability_39"));
 		Type("tap BTN_SelectInven_1_in_0", "tap BTN_SelectInven_1_1_in_0", "tap Btn_1_Ability_7/Btn_Upgrade");
 		Assert.Equal(1, Data.Ability_Lv[7]);
 		Assert.Equal(0.4f, Shell.Find("Btn_1_Ability_7").GetComponent<Btn_1_Ability>().Sprite_Upgrade.alpha);
@@ -78,7 +78,7 @@ public class SurvivorBaseTests : Game
 		Saved(d => { d.playerLevel = 10; d.gold = 10000; d.Item_Material[25] = 20; d.Item_Material[16] = 5; d.Item_Material[35] = 100; });
 		Lobby();
 		Type("tap BTN_selectbot_3", "tap BTN_SelectInven_4_in_0", "tap BTN_SelectInven_4_1_in_1");
-		Assert.Contains("Label_Unlock_Text: LV.15", Type("show Btn_Robot_Craft_1"));
+		Assert.Contains("Label_Unlock_Text: LV.42", Type("show Btn_Robot_Craft_3"));
 		Type("tap Btn_Robot_Craft_0/Btn_Craft", "tap BTN_tocraft_robot");
 		Assert.True(Data.Robot_Unlock[0]);
 		Assert.True(Active("Robot_Ob_0"));
@@ -93,15 +93,15 @@ public class SurvivorBaseTests : Game
 	[Fact]
 	public void DronesAreBoughtUpgradedAndFlown()
 	{
-		Saved(d => { d.playerLevel = 30; d.gold = 50000; d.gem = 600; d.Item_Material[35] = 10; });
+		Saved(d => { d.playerLevel = 30; d.gold = 50000; d.gem = 2400; d.Item_Material[35] = 10; });
 		Lobby();
 		Type("tap BTN_selectbot_3", "tap BTN_SelectInven_4_in_0", "tap Btn_Drone_Buy_1/Btn_Buy", "tap Btn_Drone_Buy_1/Btn_Upgrade");
 		Assert.True(Active("OB_DRONE_1"));
 		Assert.Equal(new[] { 1, 1 }, new[] { Data.Artipact_Lv[0], Data.Artipact_Lv[1] });
-		Type("tap Btn_Drone_Buy_2/Btn_Buy", "tap Btn_Drone_Buy_2/Btn_Upgrade");
-		Assert.True(Active("OB_DRONE_2"));
-		Assert.Equal(0, Data.Artipact_Lv[2]);
-		Type("tap Btn_Drone_Buy_2/Btn_Active_Drone");
+		Type("tap Btn_Drone_Buy_8/Btn_Buy", "tap Btn_Drone_Buy_8/Btn_Upgrade");
+		Assert.True(Active("OB_DRONE_8"));
+		Assert.Equal(0, Data.Artipact_Lv[8]);
+		Type("tap Btn_Drone_Buy_8/Btn_Active_Drone");
 		Assert.True(Active("OB_DRONE_0"));
 		Assert.Equal(0, Data.gold + Data.gem + Data.Item_Material[35]);
 	}
