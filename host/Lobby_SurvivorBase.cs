@@ -84,8 +84,8 @@ public static partial class Scenes
 			Fill(On(Row<Btn_Mercenary_Hire>(m, ui.UI_4_1_IN[0], u, "Btn_Hire", "tohire", "Btn_Hired", "tohire_on", "Btn_Locked", null), "Label_BuyPrice", "Btn_Hire", "Label_Unlock_Text", "Btn_Locked"));
 		foreach (int d in tables.refDrone.Keys)
 			Fill(On(Row<Btn_Drone_Buy>(d, ui.UI_4_1_IN[0], u, "Btn_Buy", "tobuy_drone", "Btn_Upgrade", "todrone_upgrade", "Btn_Active_Drone", "todrone_on"), "Label_BuyPrice", "Btn_Buy", "Label_UpgradePrice", "Btn_Upgrade"));
-		// the robots the scene has (Robot_Ob, as SetRobot_Ob shows them and Unlock_Lv_Manager opens them)
-		for (int r = 0; r < weapon.GetComponent<GameScript_UI_Weapon>().Robot_Ob.Length; r++)
+		// every robot of Robot.csv (its ids from 1; row r shows robot r + 1)
+		for (int r = 0; r < tables.refRobot.Count; r++)
 			Fill(On(Row<Btn_Robot_Craft>(r, ui.UI_4_1_IN[1], u, "Btn_Craft", "torobot_craft", "Btn_Upgrade", "torobot_upgrade", "Btn_Active_Robot", "torobot_on", "Btn_Locked", null), "Label_UpgradePrice", "Btn_Upgrade", "Label_Unlock_Text", "Btn_Locked"));
 		Fill(ui.UI_4_1_IN[2].AddComponent<Craft_Enable_Robot>());
 		Button("BTN_tocraft_robot", ui.UI_4_1_IN[2], weapon, "tocraft_robot");

@@ -17,7 +17,7 @@ public class TableTests : Game
 		Assert.Equal("Zombie 1", Tables.GetDatatext(0));
 		Assert.Equal("Gun 50", Tables.GetWeaponName(Tables.refWeapons[50].W_NAME));
 		Assert.Equal("Silver", Tables.GetSkinName(Tables.refMaterial[35 + 1].S_NAME));
-		Assert.Equal("Robot 5", Tables.GetInfortextData(Tables.refRobot[5].W_NAME));
+		Assert.Equal("Robot 4", Tables.GetInfortextData(Tables.refRobot[4].W_NAME));
 		Assert.Equal("Base 1", Tables.GetInfortextData(Tables.refBase[0].INT_BASE_NAME));
 		Assert.Equal("Time Drone", Tables.GetSkinName(Tables.refDrone[8].DR_NAME_INT));
 		Assert.Equal("Collection 22", Tables.GetSkinName(Tables.refSkinCollect[22].S_SCO_NAME_INT));
