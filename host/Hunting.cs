@@ -140,6 +140,7 @@ public static partial class Scenes
 		hero.transform.position = new Vector3(0, 0.5f, 0);
 		Sized(hero, ("Sprite_Ult", 4));
 		Fill(hero);
+		Dressed(hero.Player_Ob, hero.Gun_Ob);
 		GameScript_Hunting hunting = Add<GameScript_Hunting>("GameScript_Hunting");
 		hunting.Player_Ob = hero.gameObject;
 		hunting.Friend_Ob = new GameObject[2];

@@ -54,6 +54,7 @@ public static partial class Scenes
 		Player_Hero_Lobby hero = Add<Player_Hero_Lobby>("Player_Hero_Lobby");
 		Sized(hero, ("Sprite_Ult", 4));
 		Fill(hero);
+		Dressed(hero.Player_Ob, hero.Gun_Ob);
 		GameScript_Drone drones = Add<GameScript_Drone>("GameScript_Drone");
 		Sized(drones, ("OB_DRONE", 9));
 		Fill(drones);
@@ -69,7 +70,8 @@ public static partial class Scenes
 		Sized(weapon, ("Friend_Ob", 2), ("Robot_Ob", 4), ("Label_Weapon_Ability", 5), ("Sprite_Weapon_Frame", 2), ("SP_SP_FLAME_CHANGE_Weapon", 2));
 		Fill(weapon);
 		GameScript_UI_Skin skin = Add<GameScript_UI_Skin>("GameScript_UI_Skin");
-		Sized(skin, ("PLAYER_OB", 3), ("Sprite_Skin_Frame", 2));
+		skin.PLAYER_OB = new[] { hero.gameObject, weapon.Friend_Ob[0], weapon.Friend_Ob[1] };
+		Sized(skin, ("Sprite_Skin_Frame", 2));
 		Fill(skin);
 		GameScript_UI_Blueprint blueprint = Add<GameScript_UI_Blueprint>("GameScript_UI_Blueprint");
 		blueprint.buy_price_white_paper = 100;

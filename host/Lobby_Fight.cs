@@ -21,6 +21,28 @@ public static partial class Scenes
 		return bullet;
 	}
 
+	/// <summary>Count children named name + i, off: the game turns one on at a time.</summary>
+	static GameObject[] Off(string name, int count, GameObject parent)
+	{
+		var children = new GameObject[count];
+		for (int i = 0; i < count; i++) children[i] = Make(name + i, parent, false);
+		return children;
+	}
+
+	/// <summary>What a shooter holds and wears: Gun_Ob's guns by number (Gun_Select_Object.SetGun) and Player_Ob's head,
+	/// body and arms (SetSkin_HR.SetSkin), each with its skins by number (SetSkin_num).</summary>
+	static void Dressed(GameObject player, GameObject gun)
+	{
+		gun.AddComponent<Gun_Select_Object>().GUN_OB = Off("Gun_", DataTableManager.Instance.refWeapons.Count + 1, gun);
+		SetSkin_HR skin = player.AddComponent<SetSkin_HR>();
+		foreach (string part in new[] { "OB_HEAD", "OB_BODY", "OB_L_ARM", "OB_R_ARM" })
+		{
+			SetSkin_num wear = Add<SetSkin_num>(part, player);
+			wear.SkinOb = Off("Skin_", DataTableManager.Instance.refSkin.Count, wear.gameObject);
+			typeof(SetSkin_HR).GetField(part).SetValue(skin, wear.gameObject);
+		}
+	}
+
 	/// <summary>What the lobby fight shares with the hunting scene: the sound and effect managers, the hit effects and
 	/// damage numbers of the scene's ItemManager, and the bullets (ObManager).</summary>
 	static ObManager Shooting()
@@ -78,6 +100,7 @@ public static partial class Scenes
 			Parts_Friends friend = friends[i].AddComponent<Parts_Friends>();
 			friend.Friend_Numb = i;
 			Fill(friend);
+			Dressed(friend.Player_Ob, friend.Gun_Ob);
 			friend.transform.localPosition = new Vector3(-1, 0.5f - i, 0);
 		}
 		for (int i = 0; i < robots.Length; i++)
@@ -95,10 +118,8 @@ public static partial class Scenes
 	static Item_Weapon WeaponDrop(GameObject weaponItem)
 	{
 		Item_Weapon drop = weaponItem.AddComponent<Item_Weapon>();
-		drop.StarOb = new GameObject[6];
-		for (int s = 0; s < 6; s++) drop.StarOb[s] = Make("Star_" + s, weaponItem, false);
-		drop.GunOb = new GameObject[DataTableManager.Instance.refWeapons.Count + 1];
-		for (int w = 0; w < drop.GunOb.Length; w++) drop.GunOb[w] = Make("Gun_" + w, weaponItem, false);
+		drop.StarOb = Off("Star_", 6, weaponItem);
+		drop.GunOb = Off("Gun_", DataTableManager.Instance.refWeapons.Count + 1, weaponItem);
 		return drop;
 	}
 

@@ -46,6 +46,7 @@ public class HuntingTests : Game
 		Type("wait 2.1");
 		Assert.Equal(Scenes.Hunting, Application.loadedLevelName);
 		Assert.Contains("UI_START_1_0: Clear the three waves", Type("show"));
+		Assert.True(Active("Player_Hero_Lobby/Gun_Ob/Gun_1") && Active("Player_Hero_Lobby/Player_Ob/OB_HEAD/Skin_1"));
 	}
 
 	[Fact]

@@ -27,6 +27,7 @@ public class ShopTests : Game
 		Assert.False(Active("UI_1_2/BTN_EQUIP"));
 		Type("tap BTN_Skin_2", "tap UI_1_2/BTN_EQUIP");
 		Assert.Equal(2, Data.Skin_Equiped);
+		Assert.True(Active("Player_Hero_Lobby/Player_Ob/OB_HEAD/Skin_2"));
 		Assert.Equal(new[] { 1, 3 }, Data.Friend_Equiped);
 		Assert.Contains("Label_Skin_Name: Skin 2", Type("show UI_1_2"));
 		Assert.True(Active("UI_1_2/BTN_EQUIPPED"));

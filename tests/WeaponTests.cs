@@ -41,6 +41,7 @@ public class WeaponTests : Game
 		Assert.Contains("BTN_EQUIPED: Equipped", shown);
 		Assert.Contains("SPRITE_LOCKED: Locked", shown);
 		Assert.Equal(5, Player_Hero_Lobby.instance.GUN_NUMBER);
+		Assert.True(Active("Player_Hero_Lobby/Gun_Ob/Gun_5"));
 		Assert.True(Data.Weapon_Equiped_Locked[0]);
 		Assert.Equal(new[] { 1, 7 }, new[] { Data.Weapon_Inven[1], Data.Weapon_Inven[2] });
 
@@ -50,6 +51,7 @@ public class WeaponTests : Game
 		Assert.Equal(7, Data.Weapon_Friend_Equiped[0]);
 		Assert.True(Data.Weapon_Friend_Equiped_Locked[0]);
 		Assert.Contains("Label_Weapon_Name: Gun 7", Type("show UI_1_1"));
+		Assert.True(Active("Friend_Ob_0/Gun_Ob/Gun_7"));
 	}
 
 	[Fact]

@@ -76,6 +76,11 @@ public class Player_Hero_Lobby : MonoBehaviour {
 		SetPlayer_Gun();
 	}
 
+	// the skin screen's name for the same (GameScript_UI_Skin.toequip_skin, as to the mercenaries)
+	public void SetPlayerSkinData(){
+		SetPlayerData();
+	}
+
 	public void SetPlayer_Gun(){
 		GUN_NUMBER = Singleton<DataManager>.Instance.gameData.Weapon_Equiped[0];
 		GUN_LV = Singleton<DataManager>.Instance.gameData.Weapon_Equiped_Plus[0];
