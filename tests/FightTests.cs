@@ -6,6 +6,13 @@ public class FightTests : Game
 {
 	static GameScript_GSM Gsm { get { return GameScript_GSM.instance; } }
 
+	/// <summary>The damage numbers of the hits (not headshots) shown now, each read from its digits.</summary>
+	internal static string[] DamageShown()
+	{
+		return Runtime.ActiveObjects().Where(g => g.name == "Sprite_Number_0(Clone)")
+			.Select(g => string.Concat(g.GetComponentsInChildren<SpriteRenderer>().Reverse().Select(r => r.sprite.name))).Distinct().ToArray();
+	}
+
 	[Fact]
 	public void TheHeroShootsZombiesForGoldAndExp()
 	{
@@ -19,6 +26,21 @@ public class FightTests : Game
 		Assert.Contains("Label_Gold: " + Gsm.Now_Gold(), shown);
 		Assert.True(Gsm.Now_Gold() >= 30);
 		Assert.DoesNotContain("Label_LV: LV.0", shown);
+	}
+
+	[Fact]
+	public void TheHeroShootsWithWhatTheStatsScreenShows()
+	{
+		// gun 1: 10 damage, +5 from an accessory; ten levels of the damage ability add 20%
+		Saved(d => { d.playerLevel = 30; d.sp = 1000; d.Accessories_Lv[1] = 5; });
+		Lobby();
+		Type("wait 2");
+		Assert.Equal(new[] { "15" }, DamageShown());
+		Type("tap BTN_selectbot_0");
+		for (int i = 0; i < 10; i++) Type("tap Btn_1_Ability_0/Btn_Upgrade");
+		Assert.Contains("Label_Damage: 12(+5)", Type("tap BTN_selectbot_0", "tap BTN_selectbot_0", "show Status_Player"));
+		Type("wait 2");
+		Assert.Equal(new[] { "17" }, DamageShown());
 	}
 
 	[Fact]

@@ -90,26 +90,26 @@ public class Player_Hero_Lobby : MonoBehaviour {
 		Get_Gun_Data();
 	}
 
+	// the survivor's stats as the stats screen (Status_Player) adds them up: the weapon with the abilities
+	// (GetData_Now_Player_Ability), then purple abilities, accessories, skin collections, manuals and the drone
 	private void Get_Gun_Data(){
-		int W_D_BASE = DataBaseScript.instance.GetDamage_Weapons(GUN_NUMBER, GUN_LV);
-		int ADDED_BULLET = DataBaseScript.instance.GetData_Skin_Added_Bullet(PLAYER_SKIN);
-		float REDUCE_RELOADTIME = GUN_DATA.W_RELOADTIME * DataBaseScript.instance.GetData_Skin_Reload_Time(PLAYER_SKIN) * 0.01f;
-		ATTACK_SPEED_ADDED = 1f + (DataBaseScript.instance.GetData_Skin_Attack_Speed(PLAYER_SKIN) * 0.01f);
+		DataBaseScript db = DataBaseScript.instance;
+		int[] data_4_ = db.GetData_Now_Player_Ability();
+		int ADDED_RELOAD = db.GetData_Ability_ReduceReload_Now() + db.GetData_Skin_Reload_Time(PLAYER_SKIN) + db.GetData_SkinCL_Added_Reload_Now();
+		ATTACK_SPEED_ADDED = 1f + (db.GetData_Skin_Attack_Speed(PLAYER_SKIN) * 0.01f);
 
-		int W_DAM_PERSENT = (int)(W_D_BASE * DataBaseScript.instance.GetData_Ability_P_Damage_pupple_Now() / 100f);
-		int W_BULLET_ADDED = DataBaseScript.instance.GetData_Ability_P_Bullet_pupple_Now();
-		int MANUAL_DAMAGE = (W_D_BASE * DataBaseScript.instance.Get_Data_Manual_Damage_Per()) / 100;
-		int MANUAL_BULLET = DataBaseScript.instance.Get_Data_Manual_Added_Bullet_Player();
-
-		DAMAGE = W_D_BASE + W_DAM_PERSENT + MANUAL_DAMAGE;
-		CRI_PERSENT = GUN_DATA.W_HEAD_PERSENT;
-		CRI_DAMAGE = GUN_DATA.W_HEAD_DAMAGE + 50;
+		DAMAGE = data_4_[0] + (int)(data_4_[0] * db.GetData_Ability_P_Damage_pupple_Now() / 100f) + data_4_[0] * db.Get_Data_Acc_Damage_Per() / 100
+			+ db.Get_Data_Acc_Damage_Plus() + db.GetData_SkinCL_Added_Damage_Now() + data_4_[0] * db.GetData_SkinCL_Added_Damage_Per_Now() / 100
+			+ data_4_[0] * db.Get_Data_Manual_Damage_Per() / 100 + db.Get_Data_Manual_Damage_Plus() + data_4_[0] * db.GetData_Drone_Added_Dam_Per_Now() / 100;
+		CRI_PERSENT = data_4_[1] + db.Get_Data_Acc_Cri_Per() + db.GetData_SkinCL_Added_Cri_Per_Now() + db.GetData_Drone_Added_Cri_Per_Now();
+		CRI_DAMAGE = data_4_[2] + db.Get_Data_Acc_Cri_Dam() + db.GetData_SkinCL_Added_Cri_Dam_Now() + db.Get_Data_Manual_Cri_Dam() + db.GetData_Drone_Added_Cri_Dam_Now();
 		PASS_NUM = GUN_DATA.W_PASS_PERSENT;
-		DOUBLESHOT_PERSENT = GUN_DATA.W_DOUBLE_PERSENT;
-		BULLET_MAX = GUN_DATA.W_BULLET + ADDED_BULLET + W_BULLET_ADDED + MANUAL_BULLET;
+		DOUBLESHOT_PERSENT = data_4_[3] + db.Get_Data_Acc_Double_Per() + db.GetData_SkinCL_Added_Double_Per_Now();
+		BULLET_MAX = GUN_DATA.W_BULLET + db.GetData_Ability_AddedBullet_Now() + db.GetData_Skin_Added_Bullet(PLAYER_SKIN) + db.GetData_Ability_P_Bullet_pupple_Now()
+			+ db.GetData_SkinCL_Added_Bullet_Now() + db.Get_Data_Manual_Added_Bullet_Player();
 		BULLET_NOW = BULLET_MAX;
 
-		RELOAD_TIME = GUN_DATA.W_RELOADTIME - REDUCE_RELOADTIME;
+		RELOAD_TIME = GUN_DATA.W_RELOADTIME * (100 - ADDED_RELOAD) * 0.01f;
 		RELOAD_TIME_Stream = 0f;
 		ATTACK_SPEED = GUN_DATA.W_AT_SPEED;
 
