@@ -1,6 +1,7 @@
 // The lobby fight (jobs B6-B9): the zombies at Enemy_Pos, the hero, mercenaries and robots that shoot
 // them from the left, the bullets, effects and damage numbers, the drops (tagged ITEM_LOBBY, touched
 // through GameScript_GSM.CheckRay), the level-up popup, the supply drones and the gem drone (DRONE).
+using System.Linq;
 using UnityEngine;
 using static Build;
 
@@ -14,9 +15,11 @@ public static partial class Scenes
 		return prefab;
 	}
 
-	static GameObject Shot(string name, System.Type bim)
+	/// <summary>A bullet (bim: Bim_Trigger, Bim_Trigger_Sp) flying right: a prefab of its own, or a pellet under one.</summary>
+	static GameObject Shot(GameObject bullet, System.Type bim)
 	{
-		GameObject bullet = Prefab(name, bim, typeof(Rigidbody2D));
+		bullet.AddComponent(bim);
+		bullet.AddComponent<Rigidbody2D>();
 		bullet.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
 		return bullet;
 	}
@@ -73,18 +76,25 @@ public static partial class Scenes
 			for (int d = 0; d < 6; d++) text.NumberRender[d] = Add<SpriteRenderer>("N" + d, items.Sprite_Number[i]);
 		}
 
-		// bullets by index; special shots by kind: 1 fire, 2 ice, 3 lightning (Bim_Trigger_Sp 5, 6, 7)
+		// bullets by index (W_BULLET_INDEX): 0 one bullet, 1 the shotgun, whose three pellets share the shot's damage;
+		// special shots by kind: 1 fire, 2 ice, 3 lightning (Bim_Trigger_Sp 5, 6, 7)
 		ObManager obs = Add<ObManager>("ObManager");
-		Bim_Trigger bullet = Shot("Bullet", typeof(Bim_Trigger)).GetComponent<Bim_Trigger>();
-		bullet.Speed = 1000;
-		bullet.FX_HIT = items.FX_HIT[0];
-		obs.OB_Bullet = new[] { bullet.gameObject };
+		Bim_Shotgun shotgun = Prefab("Bullet_Shotgun").AddComponent<Bim_Shotgun>();
+		shotgun.Bim_ob = new GameObject[3];
+		for (int p = 0; p < 3; p++) (shotgun.Bim_ob[p] = Make("Pellet_" + p, shotgun.gameObject)).transform.localPosition = new Vector3(0, 0.2f * (p - 1), 0);
+		obs.OB_Bullet = new[] { Prefab("Bullet"), shotgun.gameObject };
+		foreach (GameObject shot in shotgun.Bim_ob.Prepend(obs.OB_Bullet[0]))
+		{
+			Bim_Trigger bullet = Shot(shot, typeof(Bim_Trigger)).GetComponent<Bim_Trigger>();
+			bullet.Speed = 1000;
+			bullet.FX_HIT = items.FX_HIT[0];
+		}
 		obs.OB_Gunfire = new[] { Prefab("Gunfire", typeof(Des_Second), typeof(SFX_GUNFIRE)) };
 		obs.OB_Bullet_Empty = new[] { Prefab("Bullet_Empty", typeof(Item_Bullet_Empty), typeof(Rigidbody2D)) };
 		obs.OB_Bullet_Sp = new GameObject[4];
 		for (int k = 1; k < 4; k++)
 		{
-			Bim_Trigger_Sp special = Shot("Bullet_Sp_" + k, typeof(Bim_Trigger_Sp)).GetComponent<Bim_Trigger_Sp>();
+			Bim_Trigger_Sp special = Shot(Prefab("Bullet_Sp_" + k), typeof(Bim_Trigger_Sp)).GetComponent<Bim_Trigger_Sp>();
 			special.Speed = 1000;
 			special.SP_TYPE = 4 + k;
 			obs.OB_Bullet_Sp[k] = special.gameObject;
@@ -107,7 +117,7 @@ public static partial class Scenes
 		{
 			Parts_Tower robot = robots[i].AddComponent<Parts_Tower>();
 			robot.Robot_Numb = i;
-			robot.Ob_Bim_All = obs.OB_Bullet;
+			robot.Ob_Bim_All = new[] { obs.OB_Bullet[0] };
 			robot.Ob_Gunfire = obs.OB_Gunfire[0];
 			Fill(robot);
 			robot.transform.localPosition = new Vector3(-2, 0.5f - i / 3f, 0);

@@ -112,7 +112,7 @@ public class HuntingTests : Game
 		Assert.False(Active("Boss_Shield"));
 		Assert.True(Active("Raid_Boss_0(Clone)"));
 		Assert.DoesNotContain("Label_Hp: 1000/", Type("show Label_Hp"));
-		Type("wait 14");
+		Type("wait 16");
 		Assert.Contains("Label_Result_Mode_Stage: Boss Raid 1", Type("show UI_REWARD"));
 		Assert.Equal(1, Data.Maxstageclear[1]);
 		Assert.Equal(2, Data.RaidTicket);

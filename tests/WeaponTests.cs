@@ -32,7 +32,7 @@ public class WeaponTests : Game
 	[Fact]
 	public void WeaponsAreEquippedAndLockedOnTheHeroAndAMercenary()
 	{
-		Saved(d => { d.playerLevel = 12; d.Friend_Unlock[0] = true; d.Weapon_Inven[1] = 5; d.Weapon_Inven[2] = 7; });
+		Saved(d => { d.playerLevel = 12; d.Friend_Unlock[0] = d.Friend_Active[0] = true; d.Weapon_Inven[1] = 5; d.Weapon_Inven[2] = 10; });
 		Lobby();
 		Type("tap BTN_selectbot_1", "tap BTN_select_weapon_1");
 		Assert.Contains("Label_Weapon_Name: Gun 5", Type("show UI_1_1"));
@@ -43,15 +43,17 @@ public class WeaponTests : Game
 		Assert.Equal(5, Player_Hero_Lobby.instance.GUN_NUMBER);
 		Assert.True(Active("Player_Hero_Lobby/Gun_Ob/Gun_5"));
 		Assert.True(Data.Weapon_Equiped_Locked[0]);
-		Assert.Equal(new[] { 1, 7 }, new[] { Data.Weapon_Inven[1], Data.Weapon_Inven[2] });
+		Assert.Equal(new[] { 1, 10 }, new[] { Data.Weapon_Inven[1], Data.Weapon_Inven[2] });
 
 		Type("tap BTN_SelectInven_2_in_1", "tap BTN_select_weapon_2", "tap BTN_LOCK");
 		Assert.DoesNotContain("BTN_SELL", Type("show UI_1_1"));	// a locked weapon can't be broken
 		Type("tap BTN_EQUIP");
-		Assert.Equal(7, Data.Weapon_Friend_Equiped[0]);
+		Assert.Equal(10, Data.Weapon_Friend_Equiped[0]);
 		Assert.True(Data.Weapon_Friend_Equiped_Locked[0]);
-		Assert.Contains("Label_Weapon_Name: Gun 7", Type("show UI_1_1"));
-		Assert.True(Active("Friend_Ob_0/Gun_Ob/Gun_7"));
+		Assert.Contains("Label_Weapon_Name: Gun 10", Type("show UI_1_1"));
+		Type("wait 2");	// gun 10 is a shotgun: its three pellets share its 28 damage
+		Assert.True(Active("Friend_Ob_0/Gun_Ob/Gun_10"));
+		Assert.Contains("9", FightTests.DamageShown());
 	}
 
 	[Fact]
