@@ -177,7 +177,10 @@ public static partial class Scenes
 		bite.This_Collider = biteBox;
 		mission.OB_ENEMY = new GameObject[DataTableManager.Instance.refZombie.Count];
 		for (int i = 0; i < mission.OB_ENEMY.Length; i++)
+		{
 			mission.OB_ENEMY[i] = Walker("Zombie_" + i, DataTableManager.Instance.refZombie[i].ITEM_DAMAGE, false, bite.gameObject, fxDie);
+			mission.OB_ENEMY[i].GetComponent<Enemy_Hunting>().OB_SHILED = Shield(mission.OB_ENEMY[i], i);
+		}
 		mission.OB_BOSS = new GameObject[DataTableManager.Instance.refZombie_Boss.Count];
 		for (int i = 0; i < mission.OB_BOSS.Length; i++)
 			mission.OB_BOSS[i] = Walker("Boss_" + i, DataTableManager.Instance.refZombie_Boss[i].ITEM_DAMAGE, true, bite.gameObject, fxDie);

@@ -46,6 +46,22 @@ public static partial class Scenes
 		}
 	}
 
+	/// <summary>Every fifth zombie kind (Zombie 5, 10, ...) carries a shield (its OB_SHILED) in front of it, which the
+	/// bullets hit first: it gets half the zombie's HP (SETHP, Persent_Hp 2) and breaks. Null for the other kinds.</summary>
+	static GameObject Shield(GameObject zombie, int kind)
+	{
+		if (kind % 5 != 4) return null;
+		Enemy_Shield shield = Add<Enemy_Shield>("OB_SHILED", zombie);
+		shield.tag = "ENEMY_SHIELD";
+		shield.transform.localPosition = new Vector3(-1, 0, 0);
+		BoxCollider2D box = shield.gameObject.AddComponent<BoxCollider2D>();
+		box.size = new Vector2(0.4f, 2);
+		shield.ThisCollider = box;
+		shield.SD_SPRITE = shield.gameObject.AddComponent<SpriteRenderer>();
+		shield.Persent_Hp = 2;
+		return shield.gameObject;
+	}
+
 	/// <summary>What the lobby fight shares with the hunting scene: the sound and effect managers, the hit effects and
 	/// damage numbers of the scene's ItemManager, and the bullets (ObManager).</summary>
 	static ObManager Shooting()
@@ -140,10 +156,12 @@ public static partial class Scenes
 
 		// the zombies, each with its collider, HP bars and death effect
 		GameObject fxDie = Prefab("FX_DIE", typeof(Des_Second));
-		foreach (GameObject zombie in gsm.EnemyOb)
+		for (int i = 0; i < gsm.EnemyOb.Length; i++)
 		{
+			GameObject zombie = gsm.EnemyOb[i];
 			zombie.tag = "ENEMY";
 			Enemy_InGame enemy = zombie.AddComponent<Enemy_InGame>();
+			enemy.OB_SHILED = Shield(zombie, i);
 			BoxCollider2D box = zombie.AddComponent<BoxCollider2D>();
 			box.size = new Vector2(1, 2);
 			enemy.ThisCollider = box;

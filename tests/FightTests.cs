@@ -29,10 +29,11 @@ public class FightTests : Game
 	}
 
 	[Fact]
-	public void TheHeroShootsWithWhatTheStatsScreenShows()
+	public void TheHeroShootsWithWhatTheStatsScreenShowsAndAShieldTakesItFirst()
 	{
-		// gun 1: 10 damage, +5 from an accessory; ten levels of the damage ability add 20%
-		Saved(d => { d.playerLevel = 30; d.sp = 1000; d.Accessories_Lv[1] = 5; });
+		// gun 1: 10 damage, +5 from an accessory; ten levels of the damage ability add 20%. Zombie 5 at level 20 (630 HP)
+		// carries a shield of half its HP
+		Saved(d => { d.playerLevel = 30; d.sp = 1000; d.Accessories_Lv[1] = 5; d.Selected_Zombie_Attract = 4; d.Zombie_Attract_Bool[4] = true; d.Zombie_Attract_Lv[4] = 20; });
 		Lobby();
 		Type("wait 2");
 		Assert.Equal(new[] { "15" }, DamageShown());
@@ -41,6 +42,7 @@ public class FightTests : Game
 		Assert.Contains("Label_Damage: 12(+5)", Type("tap BTN_selectbot_0", "tap BTN_selectbot_0", "show Status_Player"));
 		Type("wait 2");
 		Assert.Equal(new[] { "17" }, DamageShown());
+		Assert.Equal(630, Object.FindObjectOfType<Enemy_InGame>().HP);	// every shot so far hit the shield
 	}
 
 	[Fact]
