@@ -1,6 +1,7 @@
 // The lobby fight (jobs B6-B9): the zombies at Enemy_Pos, the hero, mercenaries and robots that shoot
 // them from the left, the bullets, effects and damage numbers, the drops (tagged ITEM_LOBBY, touched
 // through GameScript_GSM.CheckRay), the level-up popup, the supply drones and the gem drone (DRONE).
+using System.Linq;
 using UnityEngine;
 using static Build;
 
@@ -14,11 +15,51 @@ public static partial class Scenes
 		return prefab;
 	}
 
-	static GameObject Shot(string name, System.Type bim)
+	/// <summary>A bullet (bim: Bim_Trigger, Bim_Trigger_Sp) flying right: a prefab of its own, or a pellet under one.</summary>
+	static GameObject Shot(GameObject bullet, System.Type bim)
 	{
-		GameObject bullet = Prefab(name, bim, typeof(Rigidbody2D));
+		bullet.AddComponent(bim);
+		bullet.AddComponent<Rigidbody2D>();
 		bullet.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
 		return bullet;
+	}
+
+	/// <summary>Count children named name + i, off: the game turns one on at a time.</summary>
+	static GameObject[] Off(string name, int count, GameObject parent)
+	{
+		var children = new GameObject[count];
+		for (int i = 0; i < count; i++) children[i] = Make(name + i, parent, false);
+		return children;
+	}
+
+	/// <summary>What a shooter holds and wears: Gun_Ob's guns by number (Gun_Select_Object.SetGun) and Player_Ob's head,
+	/// body and arms (SetSkin_HR.SetSkin), each with its skins by number (SetSkin_num).</summary>
+	static void Dressed(GameObject player, GameObject gun)
+	{
+		gun.AddComponent<Gun_Select_Object>().GUN_OB = Off("Gun_", DataTableManager.Instance.refWeapons.Count + 1, gun);
+		SetSkin_HR skin = player.AddComponent<SetSkin_HR>();
+		foreach (string part in new[] { "OB_HEAD", "OB_BODY", "OB_L_ARM", "OB_R_ARM" })
+		{
+			SetSkin_num wear = Add<SetSkin_num>(part, player);
+			wear.SkinOb = Off("Skin_", DataTableManager.Instance.refSkin.Count, wear.gameObject);
+			typeof(SetSkin_HR).GetField(part).SetValue(skin, wear.gameObject);
+		}
+	}
+
+	/// <summary>Every fifth zombie kind (Zombie 5, 10, ...) carries a shield (its OB_SHILED) in front of it, which the
+	/// bullets hit first: it gets half the zombie's HP (SETHP, Persent_Hp 2) and breaks. Null for the other kinds.</summary>
+	static GameObject Shield(GameObject zombie, int kind)
+	{
+		if (kind % 5 != 4) return null;
+		Enemy_Shield shield = Add<Enemy_Shield>("OB_SHILED", zombie);
+		shield.tag = "ENEMY_SHIELD";
+		shield.transform.localPosition = new Vector3(-1, 0, 0);
+		BoxCollider2D box = shield.gameObject.AddComponent<BoxCollider2D>();
+		box.size = new Vector2(0.4f, 2);
+		shield.ThisCollider = box;
+		shield.SD_SPRITE = shield.gameObject.AddComponent<SpriteRenderer>();
+		shield.Persent_Hp = 2;
+		return shield.gameObject;
 	}
 
 	/// <summary>What the lobby fight shares with the hunting scene: the sound and effect managers, the hit effects and
@@ -51,18 +92,25 @@ public static partial class Scenes
 			for (int d = 0; d < 6; d++) text.NumberRender[d] = Add<SpriteRenderer>("N" + d, items.Sprite_Number[i]);
 		}
 
-		// bullets by index; special shots by kind: 1 fire, 2 ice, 3 lightning (Bim_Trigger_Sp 5, 6, 7)
+		// bullets by index (W_BULLET_INDEX): 0 one bullet, 1 the shotgun, whose three pellets share the shot's damage;
+		// special shots by kind: 1 fire, 2 ice, 3 lightning (Bim_Trigger_Sp 5, 6, 7)
 		ObManager obs = Add<ObManager>("ObManager");
-		Bim_Trigger bullet = Shot("Bullet", typeof(Bim_Trigger)).GetComponent<Bim_Trigger>();
-		bullet.Speed = 1000;
-		bullet.FX_HIT = items.FX_HIT[0];
-		obs.OB_Bullet = new[] { bullet.gameObject };
+		Bim_Shotgun shotgun = Prefab("Bullet_Shotgun").AddComponent<Bim_Shotgun>();
+		shotgun.Bim_ob = new GameObject[3];
+		for (int p = 0; p < 3; p++) (shotgun.Bim_ob[p] = Make("Pellet_" + p, shotgun.gameObject)).transform.localPosition = new Vector3(0, 0.2f * (p - 1), 0);
+		obs.OB_Bullet = new[] { Prefab("Bullet"), shotgun.gameObject };
+		foreach (GameObject shot in shotgun.Bim_ob.Prepend(obs.OB_Bullet[0]))
+		{
+			Bim_Trigger bullet = Shot(shot, typeof(Bim_Trigger)).GetComponent<Bim_Trigger>();
+			bullet.Speed = 1000;
+			bullet.FX_HIT = items.FX_HIT[0];
+		}
 		obs.OB_Gunfire = new[] { Prefab("Gunfire", typeof(Des_Second), typeof(SFX_GUNFIRE)) };
 		obs.OB_Bullet_Empty = new[] { Prefab("Bullet_Empty", typeof(Item_Bullet_Empty), typeof(Rigidbody2D)) };
 		obs.OB_Bullet_Sp = new GameObject[4];
 		for (int k = 1; k < 4; k++)
 		{
-			Bim_Trigger_Sp special = Shot("Bullet_Sp_" + k, typeof(Bim_Trigger_Sp)).GetComponent<Bim_Trigger_Sp>();
+			Bim_Trigger_Sp special = Shot(Prefab("Bullet_Sp_" + k), typeof(Bim_Trigger_Sp)).GetComponent<Bim_Trigger_Sp>();
 			special.Speed = 1000;
 			special.SP_TYPE = 4 + k;
 			obs.OB_Bullet_Sp[k] = special.gameObject;
@@ -78,13 +126,14 @@ public static partial class Scenes
 			Parts_Friends friend = friends[i].AddComponent<Parts_Friends>();
 			friend.Friend_Numb = i;
 			Fill(friend);
+			Dressed(friend.Player_Ob, friend.Gun_Ob);
 			friend.transform.localPosition = new Vector3(-1, 0.5f - i, 0);
 		}
 		for (int i = 0; i < robots.Length; i++)
 		{
 			Parts_Tower robot = robots[i].AddComponent<Parts_Tower>();
 			robot.Robot_Numb = i;
-			robot.Ob_Bim_All = obs.OB_Bullet;
+			robot.Ob_Bim_All = new[] { obs.OB_Bullet[0] };
 			robot.Ob_Gunfire = obs.OB_Gunfire[0];
 			Fill(robot);
 			robot.transform.localPosition = new Vector3(-2, 0.5f - i / 3f, 0);
@@ -95,10 +144,8 @@ public static partial class Scenes
 	static Item_Weapon WeaponDrop(GameObject weaponItem)
 	{
 		Item_Weapon drop = weaponItem.AddComponent<Item_Weapon>();
-		drop.StarOb = new GameObject[6];
-		for (int s = 0; s < 6; s++) drop.StarOb[s] = Make("Star_" + s, weaponItem, false);
-		drop.GunOb = new GameObject[DataTableManager.Instance.refWeapons.Count + 1];
-		for (int w = 0; w < drop.GunOb.Length; w++) drop.GunOb[w] = Make("Gun_" + w, weaponItem, false);
+		drop.StarOb = Off("Star_", 6, weaponItem);
+		drop.GunOb = Off("Gun_", DataTableManager.Instance.refWeapons.Count + 1, weaponItem);
 		return drop;
 	}
 
@@ -109,10 +156,12 @@ public static partial class Scenes
 
 		// the zombies, each with its collider, HP bars and death effect
 		GameObject fxDie = Prefab("FX_DIE", typeof(Des_Second));
-		foreach (GameObject zombie in gsm.EnemyOb)
+		for (int i = 0; i < gsm.EnemyOb.Length; i++)
 		{
+			GameObject zombie = gsm.EnemyOb[i];
 			zombie.tag = "ENEMY";
 			Enemy_InGame enemy = zombie.AddComponent<Enemy_InGame>();
+			enemy.OB_SHILED = Shield(zombie, i);
 			BoxCollider2D box = zombie.AddComponent<BoxCollider2D>();
 			box.size = new Vector2(1, 2);
 			enemy.ThisCollider = box;

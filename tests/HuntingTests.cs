@@ -46,6 +46,7 @@ public class HuntingTests : Game
 		Type("wait 2.1");
 		Assert.Equal(Scenes.Hunting, Application.loadedLevelName);
 		Assert.Contains("UI_START_1_0: Clear the three waves", Type("show"));
+		Assert.True(Active("Player_Hero_Lobby/Gun_Ob/Gun_1") && Active("Player_Hero_Lobby/Player_Ob/OB_HEAD/Skin_1"));
 	}
 
 	[Fact]
@@ -111,7 +112,7 @@ public class HuntingTests : Game
 		Assert.False(Active("Boss_Shield"));
 		Assert.True(Active("Raid_Boss_0(Clone)"));
 		Assert.DoesNotContain("Label_Hp: 1000/", Type("show Label_Hp"));
-		Type("wait 12");
+		Type("wait 16");
 		Assert.Contains("Label_Result_Mode_Stage: Boss Raid 1", Type("show UI_REWARD"));
 		Assert.Equal(1, Data.Maxstageclear[1]);
 		Assert.Equal(2, Data.RaidTicket);
