@@ -137,7 +137,7 @@ public static partial class Scenes
 		Fill(ui.BTN_SKIN_BUY_TICKET.AddComponent<BTN_Skin_Ticket>());
 		Buttons(draws[1], shop.gameObject, "BUY_STONE_GOLD", "BUY_STONE_GOLD_10X", "BUY_STONE_GOLD_220X", "BUY_STONE", "BUY_STONE_11X");
 
-		// E6 white papers and blueprints, in the shop's third draw tab; a blueprint picked up in the lobby
+		// E6 white papers and blueprints, in the shop's third draw tab (the popup of a blueprint picked up: Effects())
 		GameScript_UI_Blueprint blueprint = UnityEngine.Object.FindObjectOfType<GameScript_UI_Blueprint>();
 		System.Action<Draw_Blueprint> paper = d => d.GREAT_SUCCESS = Great("GREAT_SUCCESS", d.gameObject);
 		blueprint.OB_BP_BUY = Drawn("OB_BP_BUY", paper);
@@ -147,8 +147,6 @@ public static partial class Scenes
 		Numbered(draws[2], blueprint.gameObject, "buy_blueprint_10x", 1, 5);
 		foreach (UILabel label in blueprint.Label_Buy_Blueprint.Concat(blueprint.Label_Buy_Blueprint_10x))
 			label.transform.SetParent(draws[2].transform, false);
-		EffectManager effects = UnityEngine.Object.FindObjectOfType<EffectManager>();
-		effects.SystemMessageOb_Weapon_BluePrint = Drawn<UI_WP_Blueprint>("SystemMessageOb_Weapon_BluePrint", null, "DesThis");
 
 		// E9 the coupon, from the options
 		Button("BTN_tocou", ui.UI_1[8], Add<Coupon_Cymelix>("Coupon_Cymelix").gameObject, "tocou");
@@ -173,6 +171,7 @@ public static partial class Scenes
 			Part<Btn_Quest_Lv_Mat>(Make("Btn_Quest_Lv_" + r[0], ui.UI_8_IN[2]), q => { q.Need_Lv = r[0]; q.Reward_Material_Index = r[1]; q.Reward_Material_Numb = r[2]; Sized(q, ("Sprite_Flame_Reward", 2)); });
 
 		// E11 the review popup
+		EffectManager effects = UnityEngine.Object.FindObjectOfType<EffectManager>();
 		effects.SystemMessageOb_Review = Drawn<UI_Review_View>("SystemMessageOb_Review", null, "DesThis");
 		Label("Label_Review", "Enjoying the game? Rate it on the store.", effects.SystemMessageOb_Review);
 		Button("BTN_review", effects.SystemMessageOb_Review, effects.SystemMessageOb_Review, "review");

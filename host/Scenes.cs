@@ -38,7 +38,7 @@ public static partial class Scenes
 		effects.SystemMessageOb_Dev_Zombie = Popup("SystemMessageOb_Dev_Zombie");
 		effects.SystemMessageOb_Get_Weapon = Popups("SystemMessageOb_Get_Weapon", 1);
 		effects.SystemMessageOb_Weapon = Popup("SystemMessageOb_Weapon");
-		effects.SystemMessageOb_Weapon_BluePrint = Popup("SystemMessageOb_Weapon_BluePrint");
+		effects.SystemMessageOb_Weapon_BluePrint = Drawn<UI_WP_Blueprint>("SystemMessageOb_Weapon_BluePrint", null, "DesThis");
 		effects.SystemMessageOb_Weapon_BluePrint_Hunting = Drawn<UI_WP_Blueprint>("SystemMessageOb_Weapon_BluePrint_Hunting", p => p.InHunting = true, "DesThis");
 		effects.SystemMessageOb_Weapon_Break = Popups("SystemMessageOb_Weapon_Break", 2);
 		effects.SystemMessageOb_Weapon_Upgrade = Popups("SystemMessageOb_Weapon_Upgrade", 3);
