@@ -43,10 +43,10 @@ public static class Shell
 		GameObject target = arg == null ? null : Find(arg);
 		switch (words[0])
 		{
-			case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); return "";
+			case "wait" when float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds): Wait(seconds); return "";
 			case "show": return Show(arg);
 			case "quit": Runtime.QuitRequested = true; return "";
-			case "key": Input.PressKey(Enum.Parse<KeyCode>(arg)); break;
+			case "key" when Enum.TryParse(arg, out KeyCode key): Input.PressKey(key); break;
 			case "tap" when target != null && target.GetComponent<Collider>() != null && !target.GetComponent<Collider>().enabled:
 				return arg + " is locked (its collider is off)";
 			case "tap" when target != null:
@@ -62,6 +62,7 @@ public static class Shell
 			case "type" when Coupon.DialogOpen: Coupon.Type(line.Trim().Substring(4).Trim()); break;
 			case "type": return "no dialog open";
 			case "tap": case "send": case "touch": return "no active object " + arg;
+			case "wait": case "key": return "bad " + words[0] + " argument: " + arg;
 			default: return "unknown command " + words[0];
 		}
 		Runtime.Step(Frame);

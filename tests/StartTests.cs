@@ -20,6 +20,14 @@ public class StartTests : Game
 		Assert.Equal("Gameplay", Application.loadedLevelName);
 	}
 
+	[Fact]
+	public void AWaitOrKeyWithoutItsArgumentIsAnsweredAndTheGameGoesOn()
+	{
+		Start(("Tutorial", 1));
+		Assert.Equal("bad wait argument: \nbad key argument: Foo\n\n", Type("wait", "key Foo", "wait 3.1"));
+		Assert.Equal("Gameplay", Application.loadedLevelName);
+	}
+
 	[Theory]
 	[InlineData(0, false)]
 	[InlineData(2, true)]
