@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +28,9 @@ public class HuntingTests : Game
 	}
 
 	static string Gold(int gold) { return DataBaseScript.instance.Get_String_Number_Gold(gold); }
+
+	/// <summary>The gold of each gold drop lying in the hunt now.</summary>
+	static int[] Golds() { return Runtime.ActiveObjects().Where(g => g.name == "Item_Gold(Clone)").Select(g => g.GetComponent<Item_Gold>().GETGOLD).ToArray(); }
 
 	[Fact]
 	public void AStageCardStartsTheHuntForATicketAndNoneLeftSaysSo()
@@ -179,5 +183,15 @@ public class HuntingTests : Game
 		Assert.True(gold > 0);
 		Assert.Equal(0, Data.Maxstageclear[0]);
 		Assert.Contains("Label_Gold: " + Gold(gold), BackInTheLobby("Label_Gold"));
+	}
+
+	[Fact]
+	public void AnEggBrokenFromWholeByOneHitGivesBothPhasesDrops()
+	{
+		Player(1, 0);
+		Lobby();
+		Type("tap BTN_selectbot_5", "tap BTN_SelectInven_6_in_3", "tap BTN_play_event_1", "wait 2.1", "send Egg_0(Clone) GetDamage 4000");
+		// a round for the 4000 damage, five as it cracks, ten as it breaks
+		Assert.Equal(16, Golds().Length);
 	}
 }

@@ -165,9 +165,9 @@ public class Egg_Enemy : MonoBehaviour
 			EggSprite[0].gameObject.SetActive(false);
 			EggSprite[1].gameObject.SetActive(false);
 			EggSprite[2].gameObject.SetActive(true);
-			if(phase==1){
+			if(phase<2){
 				Instantiate(BREAK_OB,transform.position,transform.rotation);
-				for(int i=0;i<10;i++){
+				for(int i=phase*5;i<15;i++){	// from phase 0, the crack's five rounds too
 					DropItem();
 					DropGold();
 				}
@@ -235,6 +235,7 @@ public class Egg_Enemy : MonoBehaviour
 
 	public void GetDamage_Bloody(int Damge_Get_){
 		HP-=Damge_Get_;
+		SetEgg_Img ();
 		if (PlayerPrefs.GetInt ("texton1") == 0) {
 			Vector3 Text_Pos = new Vector3(0,2,0);
 			GameObject TEXT_OB = Instantiate(ItemManager.instance.Sprite_Number[10],transform.position+Text_Pos,transform.rotation) as GameObject;
@@ -250,6 +251,7 @@ public class Egg_Enemy : MonoBehaviour
 
 	public void GetDamage_Fire(int Damge_Get_){
 		HP-=Damge_Get_;
+		SetEgg_Img ();
 		if (PlayerPrefs.GetInt ("texton1") == 0) {
 			Vector3 Text_Pos = new Vector3(0,2,0);
 			GameObject TEXT_OB = Instantiate(ItemManager.instance.Sprite_Number[8],transform.position+Text_Pos,transform.rotation) as GameObject;
@@ -265,6 +267,7 @@ public class Egg_Enemy : MonoBehaviour
 	
 	public void GetDamage_Elect(int Damge_Get_){
 		HP-=Damge_Get_;
+		SetEgg_Img ();
 		if (PlayerPrefs.GetInt ("texton1") == 0) {
 			Vector3 Text_Pos = new Vector3(0,2,0);
 			GameObject TEXT_OB = Instantiate(ItemManager.instance.Sprite_Number[11],transform.position+Text_Pos,transform.rotation) as GameObject;
@@ -280,6 +283,7 @@ public class Egg_Enemy : MonoBehaviour
 
 	public void GetDamage_Ice(int Damge_Get_){
 		HP-=Damge_Get_;
+		SetEgg_Img ();
 		if (PlayerPrefs.GetInt ("texton1") == 0) {
 			Vector3 Text_Pos = new Vector3(0,2,0);
 			GameObject TEXT_OB = Instantiate(ItemManager.instance.Sprite_Number[9],transform.position+Text_Pos,transform.rotation) as GameObject;

@@ -171,12 +171,12 @@ public class Orbs_Enemy : MonoBehaviour
 			EggSprite[1].gameObject.SetActive(false);
 			EggSprite[2].gameObject.SetActive(true);
 			
-			if(phase==1){
+			if(phase<2){
 				if(BREAK_OB){
 					Instantiate(BREAK_OB,transform.position,transform.rotation);
 				}
 
-				for(int i=0;i<10;i++){
+				for(int i=phase*5;i<15;i++){	// from phase 0, the crack's five rounds too
 					DropItem();
 					DropGold();
 				}
@@ -262,6 +262,7 @@ public class Orbs_Enemy : MonoBehaviour
 	public void GetDamage_Bloody(int Damge_Get_)
 	{
 		HP-=Damge_Get_;
+		SetEgg_Img();
 
 		if(PlayerPrefs.GetInt("texton1")==0){
 			Vector3 pos = new Vector3(0,2,0);
@@ -279,6 +280,7 @@ public class Orbs_Enemy : MonoBehaviour
 	public void GetDamage_Fire(int Damge_Get_)
 	{
 		HP-=Damge_Get_;
+		SetEgg_Img();
 		
 		if(PlayerPrefs.GetInt("texton1")==0){
 			Vector3 pos = new Vector3(0,2,0);
@@ -295,6 +297,7 @@ public class Orbs_Enemy : MonoBehaviour
 	public void GetDamage_Elect(int Damge_Get_)
 	{
 		HP-=Damge_Get_;
+		SetEgg_Img();
 		
 		if(PlayerPrefs.GetInt("texton1")==0){
 			Vector3 pos = new Vector3(0,2,0);
@@ -311,6 +314,7 @@ public class Orbs_Enemy : MonoBehaviour
 	public void GetDamage_Ice(int Damge_Get_)
 	{
 		HP-=Damge_Get_;
+		SetEgg_Img();
 		
 		if(PlayerPrefs.GetInt("texton1")==0){
 			Vector3 pos = new Vector3(0,2,0);
