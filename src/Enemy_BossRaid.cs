@@ -192,7 +192,7 @@ public class Enemy_BossRaid : MonoBehaviour {
 				EF_STATE[1].SetActive(false);
 		}
 		if (S_Slow) {
-			Speed_State = 0.5f;
+			Speed_State *= 0.5f;
 			if(EF_STATE[2])
 				EF_STATE[2].SetActive(true);
 		} else {

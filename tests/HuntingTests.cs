@@ -32,6 +32,12 @@ public class HuntingTests : Game
 	/// <summary>The gold of each gold drop lying in the hunt now.</summary>
 	static int[] Golds() { return Runtime.ActiveObjects().Where(g => g.name == "Item_Gold(Clone)").Select(g => g.GetComponent<Item_Gold>().GETGOLD).ToArray(); }
 
+	/// <summary>Runs frame by frame (a minute at most) until the hunt is so far.</summary>
+	void Until(System.Func<bool> done)
+	{
+		for (int i = 0; i < 3000 && !done(); i++) Type("wait 0.02");
+	}
+
 	[Fact]
 	public void AStageCardStartsTheHuntForATicketAndNoneLeftSaysSo()
 	{
@@ -183,6 +189,29 @@ public class HuntingTests : Game
 		Assert.True(gold > 0);
 		Assert.Equal(0, Data.Maxstageclear[0]);
 		Assert.Contains("Label_Gold: " + Gold(gold), BackInTheLobby("Label_Gold"));
+	}
+
+	[Fact]
+	public void AStunnedAndSlowedEnemyStandsStill()
+	{
+		Player(1, 0);
+		Lobby();
+		Type("tap BTN_selectbot_5", "tap Stage_1/BTN_ENTER", "wait 2.1");
+		Until(() => Active("Zombie_0(Clone)"));
+		Transform zombie = Shell.Find("Zombie_0(Clone)").transform;
+		Type("send Zombie_0(Clone) Stun 2.5", "send Zombie_0(Clone) Slow 2.5");
+		float x = zombie.position.x;
+		Type("wait 2");
+		Assert.Equal(x, zombie.position.x);
+		// nor does a raid boss's clock run: it flies up (and shoots) 3 s after the stun, not halfway through it
+		Player(1, 0);
+		Lobby();
+		Type("tap BTN_selectbot_5", "tap BTN_SelectInven_6_in_1", "tap Raid_1/BTN_ENTER", "wait 6.6",
+			"send Raid_Boss_0(Clone) Stun 8", "send Raid_Boss_0(Clone) Slow 8", "wait 7");
+		Enemy_BossRaid boss = Shell.Find("Raid_Boss_0(Clone)").GetComponent<Enemy_BossRaid>();
+		Assert.Equal(0, boss.PHASE_BOSS);
+		Type("wait 5");
+		Assert.Equal(1, boss.PHASE_BOSS);
 	}
 
 	[Fact]

@@ -232,7 +232,7 @@ public class Enemy_Hunting : MonoBehaviour
 		
 		if (S_Slow) 
 		{
-			MoveSpeed = MoveSpeed_Default * 0.5f;
+			MoveSpeed = MoveSpeed * 0.5f;
 			if (EF_STATE [2]) {
 				EF_STATE [2].SetActive (true);
 			}
