@@ -192,6 +192,27 @@ public class HuntingTests : Game
 	}
 
 	[Fact]
+	public void BaseDefensesZombiesFrom101To120AndItsBossesGoldAreTheirOwn()
+	{
+		Player(50);
+		Lobby(("fastmove", 3));
+		Type("tap BTN_selectbot_5", "tap BTN_SelectInven_6_in_2", "tap BTN_play_basedefense", "wait 2.1");
+		// the boss at 20 (boss 2, level 0) drops the boss table's gold, a quarter of it
+		Until(() => Active("Boss_1(Clone)"));
+		Until(() => !Active("Boss_1(Clone)"));
+		Assert.Contains(Golds(), g => g >= DataBaseScript.instance.GetData_Zombie_B_Value(1, 0)[1] / 4);
+		// the zombies after the 100th are kinds 6-13, not yet the last step's 8-34
+		int kind = 0;
+		Until(() => Mission_Manager.instance.Out_Enemy > 100);
+		Until(() =>
+		{
+			kind = Runtime.ActiveObjects().Select(g => g.GetComponent<Enemy_Hunting>()).Where(e => e != null && !e.Boss_Bool).Select(e => e.Zombie_Index).Append(kind).Max();
+			return Mission_Manager.instance.Out_Enemy > 121;
+		});
+		Assert.InRange(kind, 6, 13);
+	}
+
+	[Fact]
 	public void AStunnedAndSlowedEnemyStandsStill()
 	{
 		Player(1, 0);

@@ -496,7 +496,7 @@ public class Mission_Manager : MonoBehaviour
                 {
                     num = UnityEngine.Random.Range(5, 12);
                 }
-                else if (120 < Out_Enemy && Out_Enemy <= 140)
+                else if (100 < Out_Enemy && Out_Enemy <= 140)
                 {
                     num = UnityEngine.Random.Range(6, 14);
                 }
@@ -530,7 +530,7 @@ public class Mission_Manager : MonoBehaviour
                 {
                     num = 5;
                 }
-                else if (120 < Out_Enemy && Out_Enemy <= 140)
+                else if (100 < Out_Enemy && Out_Enemy <= 140)
                 {
                     num = 6;
                 }

@@ -902,7 +902,7 @@ public class Enemy_Hunting : MonoBehaviour
 	{
 		//Get Gold
 		if (Mission_Manager.instance.MODE == 2) {
-			Gold = DataBaseScript.instance.GetData_Zombie_Value (Zombie_Index, LV) [1] / 4;
+			Gold = (Boss_Bool ? DataBaseScript.instance.GetData_Zombie_B_Value (Zombie_Index, LV) : DataBaseScript.instance.GetData_Zombie_Value (Zombie_Index, LV)) [1] / 4;
 		}
 		int Added_Gold_all = Gold;
 		int Added_Gold_Passive = Added_Gold_all * DataBaseScript.instance.GetData_Passive_All_Dropgold () / 100;
