@@ -187,7 +187,7 @@ public class Enemy_Hunting : MonoBehaviour
 			MoveSpeed = default_speed + added_speed - minus_speed;
 			MoveSpeed_Default = default_speed + added_speed - minus_speed;
 			
-			attack_speed = DataTableManager.Instance.refZombie [Zombie_Index].ITEM_ATSPEED;
+			attack_speed = DataTableManager.Instance.refZombie_Boss [Zombie_Index].ITEM_ATSPEED;
 			
 			Sliver = DataBaseScript.instance.Sliver_By_HP (HP);
 			
