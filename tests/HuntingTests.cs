@@ -132,8 +132,9 @@ public class HuntingTests : Game
 	[Fact]
 	public void BaseDefenseKeepsTheBestScore()
 	{
+		// at 1X the gun has time for a few of the level-50 zombies before they break the wall
 		Player(50, 15, d => d.Score_BaseDefense = 1000);
-		Lobby(("fastmove", 3));
+		Lobby();
 		Type("tap BTN_selectbot_5", "tap BTN_SelectInven_6_in_2", "tap BTN_play_basedefense_1000", "wait 30");
 		int score = Mission_Manager.instance.Killed_Enemy;
 		Assert.True(score > 1000);

@@ -406,7 +406,7 @@ public class Mission_Manager : MonoBehaviour
         switch (type_)
         {
             case 0:
-                int index = UnityEngine.Random.Range(0, 101);
+                int index = UnityEngine.Random.Range(1, 101);
                 if (index <= ENEMY_Persent_Speacial[wave_])
                 {
                     GameObject Build_Special = Instantiate(OB_ENEMY[ENEMY_INDEX_Speacial[wave_]], Pos_Enemy.position + Pos_Plus, transform.rotation) as GameObject;

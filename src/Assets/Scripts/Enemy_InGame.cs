@@ -147,7 +147,7 @@ public class Enemy_InGame : MonoBehaviour {
 		+ GameScript_GSM.instance.ADDED_ITEMDROP_LAB* Persent_Item_Drop_2 / 100 +Persent_Item_Drop_2 * DataBaseScript.instance.Get_Data_Acc_DropItem_Per() / 100 + Persent_Item_Drop_2 * DataBaseScript.instance.GetData_SkinCL_Added_GET_ITEM_DROP_Now() / 100
 		+ Persent_Item_Drop_2 * DataBaseScript.instance.Get_Data_Manual_DropItem_Per() /100 + Persent_Item_Drop_2 * DataBaseScript.instance.GetData_Drone_Added_ItemDrop_Per_Now() /100;  
 		
-		if((Persent_Item_Drop_1 + Persent_Item_Drop_1_added) >= Persent_Item_Drop_1_Randnumb)
+		if((Persent_Item_Drop_1 + Persent_Item_Drop_1_added) > Persent_Item_Drop_1_Randnumb)
 		{
 		
 			bool Check_Chest = DataBaseScript.instance.Drop_Chest_Bool();
@@ -167,7 +167,7 @@ public class Enemy_InGame : MonoBehaviour {
 			}
 		}
 		
-		if((Persent_Item_Drop_2 +Persent_Item_Drop_2_added) >= Persent_Item_Drop_2_Randnumb)
+		if((Persent_Item_Drop_2 +Persent_Item_Drop_2_added) > Persent_Item_Drop_2_Randnumb)
 		{
 			bool Check_Chest = DataBaseScript.instance.Drop_Chest_Bool();
 			

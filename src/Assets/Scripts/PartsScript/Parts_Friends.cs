@@ -224,7 +224,7 @@ public class Parts_Friends : MonoBehaviour {
 		Rand_numb_Cri = Random.Range(0,100);
 		Rand_numb_Double = Random.Range(0,100);
 		Send_Damage = DAMAGE;
-		if(CRI_PERSENT >= Rand_numb_Cri){
+		if(CRI_PERSENT > Rand_numb_Cri){
 			Critical_Bool = 1;
 			Send_Damage = DAMAGE + ((DAMAGE*CRI_DAMAGE)/100);
 		}
@@ -249,7 +249,7 @@ public class Parts_Friends : MonoBehaviour {
 			Bt.transform.localScale = new Vector3(1.25f,1.25f,1f);
 		}
 		
-		if(DOUBLESHOT_PERSENT >= Rand_numb_Double){
+		if(DOUBLESHOT_PERSENT > Rand_numb_Double){
 			Vector3 Bt2 = new Vector3(Random.Range(-0.2F,0.2F),Random.Range(-0.2F,0.2F),0);
 			if(Critical_Bool ==0)
 				Instantiate (EF_Slash, Pos_Slash.position + Bt2, Pos_Slash.transform.rotation);

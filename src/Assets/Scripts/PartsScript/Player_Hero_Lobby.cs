@@ -165,12 +165,12 @@ public class Player_Hero_Lobby : MonoBehaviour {
 	private void toslash(){
 		int Send_Damage = DAMAGE;
 		int Critical_Bool = 0;
-		if(CRI_PERSENT >= Random.Range(0, 100)){
+		if(CRI_PERSENT > Random.Range(0, 100)){
 			Critical_Bool = 1;
 			Send_Damage = DAMAGE + ((DAMAGE * CRI_DAMAGE) / 100);
 		}
 		int[] SEND_THISS = new int[3]{Send_Damage, PASS_NUM, Critical_Bool};
-		bool double_ = DOUBLESHOT_PERSENT >= Random.Range(0, 100);
+		bool double_ = DOUBLESHOT_PERSENT > Random.Range(0, 100);
 
 		Shot_One(new Vector3(Random.Range(-0.2F, 0.2F), Random.Range(-0.4F, 0.4F), 0), SEND_THISS);
 		if(double_){

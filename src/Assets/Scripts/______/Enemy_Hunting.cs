@@ -877,13 +877,13 @@ public class Enemy_Hunting : MonoBehaviour
 				(Persent_Item_Drop_2 * DataBaseScript.instance.Get_Data_Manual_DropItem_Per () / 100) +
 				(Persent_Item_Drop_2 * DataBaseScript.instance.GetData_Drone_Added_ItemDrop_Per_Now () / 100);
 
-		if ((Persent_Item_Drop_1 + Persent_Item_Drop_1_added) >= Persent_Item_Drop_1_Randnumb)
+		if ((Persent_Item_Drop_1 + Persent_Item_Drop_1_added) > Persent_Item_Drop_1_Randnumb)
 		{
 			GameObject DROP_MATERIAL = Instantiate (ItemManager.instance.Item_Material_Hunting [Item_Index_1], transform.position, transform.rotation) as GameObject;
 			DROP_MATERIAL.SendMessage ("Set_Material", Item_Index_1, SendMessageOptions.DontRequireReceiver);
 		}
 		
-		if ((Persent_Item_Drop_2 + Persent_Item_Drop_2_added) >= Persent_Item_Drop_2_Randnumb)
+		if ((Persent_Item_Drop_2 + Persent_Item_Drop_2_added) > Persent_Item_Drop_2_Randnumb)
 		{
 			if (Boss_Bool == false) {
 				GameObject DROP_MATERIAL = Instantiate (ItemManager.instance.Item_Material_Hunting [Item_Index_2], transform.position, transform.rotation) as GameObject;
