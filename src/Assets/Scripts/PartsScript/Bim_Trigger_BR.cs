@@ -46,7 +46,7 @@ public class Bim_Trigger_BR : MonoBehaviour {
 	}
 	#region HP
 	void SETHP(int gethp_){
-		HP_BIM = (gethp_/100)*get_persent;
+		HP_BIM = gethp_*get_persent/100;
 	}
 	void GetDamage(int getdam_){
 		HP_BIM -= getdam_;
