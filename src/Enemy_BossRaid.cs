@@ -348,6 +348,7 @@ public class Enemy_BossRaid : MonoBehaviour {
 			Boss_Collider.enabled = false;
 			DropItem ();
 			PHASE_BOSS = 4;
+			StopCoroutine ("Attack_Wait");
 			Mission_Manager.instance.Die_Monster ();
 			Set_Death_Boss ();
 		}

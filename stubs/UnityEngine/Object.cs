@@ -141,8 +141,9 @@ namespace UnityEngine
 	{
 		public Coroutine StartCoroutine(string methodName, object value = null)
 		{
-			return Runtime.StartCoroutine(this, (IEnumerator)Runtime.Call(this, methodName, value, true));
+			return Runtime.StartCoroutine(this, (IEnumerator)Runtime.Call(this, methodName, value, true), methodName);
 		}
+		public void StopCoroutine(string methodName) { Runtime.StopCoroutines(this, methodName); }
 	}
 
 	public class YieldInstruction { }
@@ -150,6 +151,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
+		internal string name;
 		internal float resumeAt;
 		internal int resumeFrame;
 		internal bool done;

@@ -172,7 +172,7 @@ namespace UnityEngine
 			return any;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name = null)
 		{
 			if (routine == null) return null;
 			if (!owner.gameObject.activeInHierarchy)
@@ -180,16 +180,16 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			var c = new Coroutine { owner = owner, routine = routine };
+			var c = new Coroutine { owner = owner, routine = routine, name = name };
 			coroutines.Add(c);
 			Advance(c);
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
+		internal static void StopCoroutines(MonoBehaviour owner, string name = null)
 		{
 			foreach (Coroutine c in coroutines)
-				if (c.owner == owner) c.done = true;
+				if (c.owner == owner && (name == null || c.name == name)) c.done = true;
 		}
 
 		static void Advance(Coroutine c)
