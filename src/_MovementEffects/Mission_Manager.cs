@@ -390,10 +390,10 @@ public class Mission_Manager : MonoBehaviour
         if(Start_Hunting == true)
         {
             Build_Enemy(type, Now_Wave);
-        }
 
-        Out_Enemy++;
-        Remain_Enemy++;
+            Out_Enemy++;
+            Remain_Enemy++;
+        }
 
         Term_Plus = UnityEngine.Random.Range(-1 * Default_Term_Plus, Default_Term_Plus);
         Term_MakeZombie = Default_Term + Term_Plus;
