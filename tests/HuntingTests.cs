@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +28,15 @@ public class HuntingTests : Game
 	}
 
 	static string Gold(int gold) { return DataBaseScript.instance.Get_String_Number_Gold(gold); }
+
+	/// <summary>The gold of each gold drop lying in the hunt now.</summary>
+	static int[] Golds() { return Runtime.ActiveObjects().Where(g => g.name == "Item_Gold(Clone)").Select(g => g.GetComponent<Item_Gold>().GETGOLD).ToArray(); }
+
+	/// <summary>Runs frame by frame (a minute at most) until the hunt is so far.</summary>
+	void Until(System.Func<bool> done)
+	{
+		for (int i = 0; i < 3000 && !done(); i++) Type("wait 0.02");
+	}
 
 	[Fact]
 	public void AStageCardStartsTheHuntForATicketAndNoneLeftSaysSo()
@@ -122,8 +132,9 @@ public class HuntingTests : Game
 	[Fact]
 	public void BaseDefenseKeepsTheBestScore()
 	{
+		// at 1X the gun has time for a few of the level-50 zombies before they break the wall
 		Player(50, 15, d => d.Score_BaseDefense = 1000);
-		Lobby(("fastmove", 3));
+		Lobby();
 		Type("tap BTN_selectbot_5", "tap BTN_SelectInven_6_in_2", "tap BTN_play_basedefense_1000", "wait 30");
 		int score = Mission_Manager.instance.Killed_Enemy;
 		Assert.True(score > 1000);
@@ -179,5 +190,59 @@ public class HuntingTests : Game
 		Assert.True(gold > 0);
 		Assert.Equal(0, Data.Maxstageclear[0]);
 		Assert.Contains("Label_Gold: " + Gold(gold), BackInTheLobby("Label_Gold"));
+	}
+
+	[Fact]
+	public void BaseDefensesZombiesFrom101To120AndItsBossesGoldAreTheirOwn()
+	{
+		Player(50);
+		Lobby(("fastmove", 3));
+		Type("tap BTN_selectbot_5", "tap BTN_SelectInven_6_in_2", "tap BTN_play_basedefense", "wait 2.1");
+		// the boss at 20 (boss 2, level 0) drops the boss table's gold, a quarter of it
+		Until(() => Active("Boss_1(Clone)"));
+		Until(() => !Active("Boss_1(Clone)"));
+		Assert.Contains(Golds(), g => g >= DataBaseScript.instance.GetData_Zombie_B_Value(1, 0)[1] / 4);
+		// the zombies after the 100th are kinds 6-13, not yet the last step's 8-34
+		int kind = 0;
+		Until(() => Mission_Manager.instance.Out_Enemy > 100);
+		Until(() =>
+		{
+			kind = Runtime.ActiveObjects().Select(g => g.GetComponent<Enemy_Hunting>()).Where(e => e != null && !e.Boss_Bool).Select(e => e.Zombie_Index).Append(kind).Max();
+			return Mission_Manager.instance.Out_Enemy > 121;
+		});
+		Assert.InRange(kind, 6, 13);
+	}
+
+	[Fact]
+	public void AStunnedAndSlowedEnemyStandsStill()
+	{
+		Player(1, 0);
+		Lobby();
+		Type("tap BTN_selectbot_5", "tap Stage_1/BTN_ENTER", "wait 2.1");
+		Until(() => Active("Zombie_0(Clone)"));
+		Transform zombie = Shell.Find("Zombie_0(Clone)").transform;
+		Type("send Zombie_0(Clone) Stun 2.5", "send Zombie_0(Clone) Slow 2.5");
+		float x = zombie.position.x;
+		Type("wait 2");
+		Assert.Equal(x, zombie.position.x);
+		// nor does a raid boss's clock run: it flies up (and shoots) 3 s after the stun, not halfway through it
+		Player(1, 0);
+		Lobby();
+		Type("tap BTN_selectbot_5", "tap BTN_SelectInven_6_in_1", "tap Raid_1/BTN_ENTER", "wait 6.6",
+			"send Raid_Boss_0(Clone) Stun 8", "send Raid_Boss_0(Clone) Slow 8", "wait 7");
+		Enemy_BossRaid boss = Shell.Find("Raid_Boss_0(Clone)").GetComponent<Enemy_BossRaid>();
+		Assert.Equal(0, boss.PHASE_BOSS);
+		Type("wait 5");
+		Assert.Equal(1, boss.PHASE_BOSS);
+	}
+
+	[Fact]
+	public void AnEggBrokenFromWholeByOneHitGivesBothPhasesDrops()
+	{
+		Player(1, 0);
+		Lobby();
+		Type("tap BTN_selectbot_5", "tap BTN_SelectInven_6_in_3", "tap BTN_play_event_1", "wait 2.1", "send Egg_0(Clone) GetDamage 4000");
+		// a round for the 4000 damage, five as it cracks, ten as it breaks
+		Assert.Equal(16, Golds().Length);
 	}
 }

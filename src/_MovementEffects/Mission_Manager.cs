@@ -390,10 +390,10 @@ public class Mission_Manager : MonoBehaviour
         if(Start_Hunting == true)
         {
             Build_Enemy(type, Now_Wave);
-        }
 
-        Out_Enemy++;
-        Remain_Enemy++;
+            Out_Enemy++;
+            Remain_Enemy++;
+        }
 
         Term_Plus = UnityEngine.Random.Range(-1 * Default_Term_Plus, Default_Term_Plus);
         Term_MakeZombie = Default_Term + Term_Plus;
@@ -406,7 +406,7 @@ public class Mission_Manager : MonoBehaviour
         switch (type_)
         {
             case 0:
-                int index = UnityEngine.Random.Range(0, 101);
+                int index = UnityEngine.Random.Range(1, 101);
                 if (index <= ENEMY_Persent_Speacial[wave_])
                 {
                     GameObject Build_Special = Instantiate(OB_ENEMY[ENEMY_INDEX_Speacial[wave_]], Pos_Enemy.position + Pos_Plus, transform.rotation) as GameObject;
@@ -496,7 +496,7 @@ public class Mission_Manager : MonoBehaviour
                 {
                     num = UnityEngine.Random.Range(5, 12);
                 }
-                else if (120 < Out_Enemy && Out_Enemy <= 140)
+                else if (100 < Out_Enemy && Out_Enemy <= 140)
                 {
                     num = UnityEngine.Random.Range(6, 14);
                 }
@@ -530,7 +530,7 @@ public class Mission_Manager : MonoBehaviour
                 {
                     num = 5;
                 }
-                else if (120 < Out_Enemy && Out_Enemy <= 140)
+                else if (100 < Out_Enemy && Out_Enemy <= 140)
                 {
                     num = 6;
                 }

@@ -187,7 +187,7 @@ public class Enemy_Hunting : MonoBehaviour
 			MoveSpeed = default_speed + added_speed - minus_speed;
 			MoveSpeed_Default = default_speed + added_speed - minus_speed;
 			
-			attack_speed = DataTableManager.Instance.refZombie [Zombie_Index].ITEM_ATSPEED;
+			attack_speed = DataTableManager.Instance.refZombie_Boss [Zombie_Index].ITEM_ATSPEED;
 			
 			Sliver = DataBaseScript.instance.Sliver_By_HP (HP);
 			
@@ -232,7 +232,7 @@ public class Enemy_Hunting : MonoBehaviour
 		
 		if (S_Slow) 
 		{
-			MoveSpeed = MoveSpeed_Default * 0.5f;
+			MoveSpeed = MoveSpeed * 0.5f;
 			if (EF_STATE [2]) {
 				EF_STATE [2].SetActive (true);
 			}
@@ -877,13 +877,13 @@ public class Enemy_Hunting : MonoBehaviour
 				(Persent_Item_Drop_2 * DataBaseScript.instance.Get_Data_Manual_DropItem_Per () / 100) +
 				(Persent_Item_Drop_2 * DataBaseScript.instance.GetData_Drone_Added_ItemDrop_Per_Now () / 100);
 
-		if ((Persent_Item_Drop_1 + Persent_Item_Drop_1_added) >= Persent_Item_Drop_1_Randnumb)
+		if ((Persent_Item_Drop_1 + Persent_Item_Drop_1_added) > Persent_Item_Drop_1_Randnumb)
 		{
 			GameObject DROP_MATERIAL = Instantiate (ItemManager.instance.Item_Material_Hunting [Item_Index_1], transform.position, transform.rotation) as GameObject;
 			DROP_MATERIAL.SendMessage ("Set_Material", Item_Index_1, SendMessageOptions.DontRequireReceiver);
 		}
 		
-		if ((Persent_Item_Drop_2 + Persent_Item_Drop_2_added) >= Persent_Item_Drop_2_Randnumb)
+		if ((Persent_Item_Drop_2 + Persent_Item_Drop_2_added) > Persent_Item_Drop_2_Randnumb)
 		{
 			if (Boss_Bool == false) {
 				GameObject DROP_MATERIAL = Instantiate (ItemManager.instance.Item_Material_Hunting [Item_Index_2], transform.position, transform.rotation) as GameObject;
@@ -902,7 +902,7 @@ public class Enemy_Hunting : MonoBehaviour
 	{
 		//Get Gold
 		if (Mission_Manager.instance.MODE == 2) {
-			Gold = DataBaseScript.instance.GetData_Zombie_Value (Zombie_Index, LV) [1] / 4;
+			Gold = (Boss_Bool ? DataBaseScript.instance.GetData_Zombie_B_Value (Zombie_Index, LV) : DataBaseScript.instance.GetData_Zombie_Value (Zombie_Index, LV)) [1] / 4;
 		}
 		int Added_Gold_all = Gold;
 		int Added_Gold_Passive = Added_Gold_all * DataBaseScript.instance.GetData_Passive_All_Dropgold () / 100;
