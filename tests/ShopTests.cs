@@ -112,6 +112,9 @@ public class ShopTests : Game
 		Type("tap BTN_Desthis", "send GameScript_GSM GetWeapon_Scroll 40");
 		Assert.Contains("Label_Name: Gun 40", Type("show SystemMessageOb_Weapon_BluePrint(Clone)"));
 		Assert.True(Data.Unlock_Weapon[40]);
+		int papers = Data.Item_Material[43];
+		Type("send GameScript_GSM GetWeapon_Scroll 40");	// unlocked already: a paper of its star (4) instead
+		Assert.Equal(papers + 1, Data.Item_Material[43]);
 	}
 
 	[Fact]

@@ -269,7 +269,7 @@ public class GameScript_GSM : MonoBehaviour {
 			
 		}else{
 			int star_ = DataTableManager.Instance.refWeapons[snumb_].W_STAR;
-			DataManager.Instance.gameData.Item_Material[DataBaseScript.instance.Get_Material_Index_Blueprint_Star(star_)]++;
+			MATERIAL_HAVE[DataBaseScript.instance.Get_Material_Index_Blueprint_Star(star_)]++;
 		}
 		GameScript_UI.instance.toclose();
 		PlayerData_Save();
