@@ -71,11 +71,12 @@ public class TableTests : Game
 	}
 
 	[Fact]
-	public void ServerDownStagesComeFromTheSheetWhichFailsHere()
+	public void ServerDownStagesComeFromTheSheetAndFromTheShippedFilesWhenItFails()
 	{
 		Start(("serverdown", 1));
 		Assert.Contains("ERROR DOWN STAGE", Type("wait 0.1", "show"));
-		Assert.Empty(Tables.refStage);
+		Assert.Equal("Stage 50", Tables.refStage[50].STAGE_NAME);
+		Assert.Equal(100, Tables.refStage_B[10].STAGE_LV);
 	}
 
 	[Fact]

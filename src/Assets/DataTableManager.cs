@@ -107,6 +107,7 @@ public class DataTableManager : MonoBehaviour
 		if (sheet.text == string.Empty)
 		{
 			Debug.Log("ERROR DOWN STAGE");
+			MADUtils.CSVLoad(csv_Stage, AddDictionaryRefStage);
 		}
 		else
 		{
@@ -122,6 +123,7 @@ public class DataTableManager : MonoBehaviour
 		if (sheet_br.text == string.Empty)
 		{
 			Debug.Log("ERROR DOWN STAGE");
+			MADUtils.CSVLoad(csv_Stage_B, AddDictionaryRefStage_B);
 		}
 		else
 		{
