@@ -82,6 +82,17 @@ public class FightTests : Game
 	}
 
 	[Fact]
+	public void ExpEnoughForTwoLevelsRaisesBothWithTheirPointsAndPopups()
+	{
+		Saved(d => { d.playerLevel = 3; d.playerExp = 160 + 248; d.sp = 0; });	// levels 3 and 4 need 160 and 250
+		Lobby();
+		string shown = Type("wait 8", "show");
+		Assert.Contains("Label_LV: LV.5", shown);
+		Assert.Contains("Label_value: LV.4 ->  [99ff00]LV.5", shown);
+		Assert.Equal(2, DataManager.Instance.gameData.sp);
+	}
+
+	[Fact]
 	public void TheGemDroneTouchedDropsGems()
 	{
 		Lobby();

@@ -285,7 +285,7 @@ public class GameScript_GSM : MonoBehaviour {
 	
 	public void GetExp (int ge_){
 		EXP = EXP + ge_;
-		if(EXP >= LV_Manager.instance.Need_Exp(LV)){
+		while(EXP >= LV_Manager.instance.Need_Exp(LV)){
 			EffectManager.instance.SystemMessage_LVUP(LV);
 			EXP = EXP - LV_Manager.instance.Need_Exp(LV);
 			LV++;
