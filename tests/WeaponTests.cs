@@ -97,6 +97,18 @@ public class WeaponTests : Game
 	}
 
 	[Fact]
+	public void AnUpgradeOfTwoStepsFromEightReachesTenWithASpecialShot()
+	{
+		Saved(d => { d.playerLevel = 12; d.Item_Material[25] = 1; d.Weapon_Equiped_Plus[0] = 8; });
+		Lobby();
+		Type("tap BTN_selectbot_1", "tap BTN_UPGRADE");
+		Random.InitState(18);	// this roll succeeds (20% at +8) by two steps (one success in ten)
+		Type("tap BTN_UU_UPGRADE");
+		Assert.Equal(10, Data.Weapon_Equiped_Plus[0]);
+		Assert.NotEqual(0, Data.Weapon_Equiped_Sp[0]);
+	}
+
+	[Fact]
 	public void BreakingAWeaponGivesItsStonesAndTheInventoryCloses()
 	{
 		Saved(d => { d.playerLevel = 12; d.Weapon_Inven[1] = 5; d.Weapon_Inven_Plus[1] = 3; d.Weapon_Inven[2] = 7; d.Weapon_Inven_Locked[2] = true; });

@@ -623,7 +623,7 @@ public class GameScript_UI_Weapon : MonoBehaviour
 				Singleton<DataManager>.Instance.gameData.Weapon_Inven_Plus[this.State_Weapon_Inven_Number] += plus_added;
 				break;
 			}
-			if (this.w_plus_ins[3] + plus_added >= 10 && this.w_plus_ins[3] == 9)
+			if (this.w_plus_ins[3] + plus_added >= 10 && this.w_plus_ins[3] < 10)
 			{
 				new_sp = DataBaseScript.instance.Get_Num_Sp_By_Upgrade();
 				switch (this.State_Selected_Type)
