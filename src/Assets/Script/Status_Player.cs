@@ -104,8 +104,7 @@ public class Status_Player : MonoBehaviour {
 			+ DataBaseScript.instance.GetData_Ability_P_Bullet_pupple_Now()
 			+ DataBaseScript.instance.GetData_SkinCL_Added_Bullet_Now()
 			+ DataBaseScript.instance.Get_Data_Manual_Added_Bullet_Player();
-		Added_Pass_Per = DataBaseScript.instance.Get_Data_Acc_Pass_Per()
-			+ DataBaseScript.instance.GetData_SkinCL_Added_Bullet_Now();
+		Added_Pass_Per = DataBaseScript.instance.Get_Data_Acc_Pass_Per();
 		int Added_Reload = DataBaseScript.instance.GetData_Ability_ReduceReload_Now()
 			+ DataBaseScript.instance.GetData_Skin_Reload_Time(Numb_Skin_Now)
 			+ DataBaseScript.instance.GetData_SkinCL_Added_Reload_Now();
