@@ -41,6 +41,10 @@ public class Img_Text_Timer : MonoBehaviour {
 		{
 			NumberRender[0].color = Color.red;
 		}
+		else
+		{
+			NumberRender[0].color = Color.white;
+		}
 
 		AniThis.Play();
 
