@@ -33,12 +33,12 @@ public static partial class Scenes
 	}
 
 	/// <summary>What a shooter holds and wears: Gun_Ob's guns by number (Gun_Select_Object.SetGun) and Player_Ob's head,
-	/// body and arms (SetSkin_HR.SetSkin), each with its skins by number (SetSkin_num).</summary>
+	/// body, arms and feet (SetSkin_HR.SetSkin), each with its skins by number (SetSkin_num).</summary>
 	static void Dressed(GameObject player, GameObject gun)
 	{
 		gun.AddComponent<Gun_Select_Object>().GUN_OB = Off("Gun_", DataTableManager.Instance.refWeapons.Count + 1, gun);
 		SetSkin_HR skin = player.AddComponent<SetSkin_HR>();
-		foreach (string part in new[] { "OB_HEAD", "OB_BODY", "OB_L_ARM", "OB_R_ARM" })
+		foreach (string part in new[] { "OB_HEAD", "OB_BODY", "OB_L_ARM", "OB_R_ARM", "OB_L_FOOT", "OB_R_FOOT" })
 		{
 			SetSkin_num wear = Add<SetSkin_num>(part, player);
 			wear.SkinOb = Off("Skin_", DataTableManager.Instance.refSkin.Count, wear.gameObject);

@@ -15,5 +15,7 @@ public class SetSkin_HR : MonoBehaviour {
 		OB_BODY.SendMessage("SetSkin" , skinnumb_ , SendMessageOptions.DontRequireReceiver );
 		OB_L_ARM.SendMessage("SetSkin" , skinnumb_ , SendMessageOptions.DontRequireReceiver );
 		OB_R_ARM.SendMessage("SetSkin" , skinnumb_ , SendMessageOptions.DontRequireReceiver );
+		OB_L_FOOT.SendMessage("SetSkin" , skinnumb_ , SendMessageOptions.DontRequireReceiver );
+		OB_R_FOOT.SendMessage("SetSkin" , skinnumb_ , SendMessageOptions.DontRequireReceiver );
 	}
 }
