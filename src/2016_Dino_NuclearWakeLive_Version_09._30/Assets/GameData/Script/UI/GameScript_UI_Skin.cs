@@ -587,6 +587,7 @@ public class GameScript_UI_Skin : MonoBehaviour
         Label_Data_Skin[3].text = "+" + Data_Skin[3] + "%";
         Label_Data_Skin[4].text = "+" + Data_Skin[4] + "%";
         Label_Data_Skin[5].text = "+" + Data_Skin[5] + "%";
+        Label_Data_Skin[6].text = "+" + Data_Skin[6] + "%";
 
         for (int i = 0; i < Data_Skin.Length; i++)
         {
