@@ -24,7 +24,7 @@ public class UISlider : MonoBehaviour
 	public float value;
 }
 
-/// <summary>A tween: it jumps to its end; the game only turns it on and off.</summary>
+/// <summary>A tween: nothing is animated here; the game only turns it on and off.</summary>
 public class TweenAlpha : MonoBehaviour { }
 
 public class UICamera : MonoBehaviour

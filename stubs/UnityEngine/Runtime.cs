@@ -23,7 +23,7 @@ namespace UnityEngine
 		public static Func<string, Action> SceneBuilder = name => null;
 		public static bool QuitRequested;
 
-		/// <summary>Forgets every object and starts the clock, the input and the saved preferences anew.</summary>
+		/// <summary>Forgets every object, starts the clock and the input anew and reads the saved preferences again.</summary>
 		public static void Reset()
 		{
 			gameObjects.ForEach(Forget);

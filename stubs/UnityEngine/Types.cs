@@ -1,5 +1,5 @@
-// Stand-in for Unity's value types and static helpers: Vector2/3, Quaternion, Color, Mathf, Random,
-// Time and the inspector attributes.
+// Stand-in for Unity's value types and static helpers: Vector2/3, Quaternion, Color, Random, Time
+// and the inspector attributes.
 using System;
 
 namespace UnityEngine
