@@ -166,8 +166,7 @@ namespace UnityEngine
 			{
 				if (Methods(b.GetType(), name).Length == 0) continue;
 				any = true;
-				object result = Call(b, name, value, true);
-				if (result is IEnumerator routine) StartCoroutine(b, routine);
+				if (Call(b, name, value, true) is IEnumerator routine) StartCoroutine(b, routine);
 			}
 			return any;
 		}
