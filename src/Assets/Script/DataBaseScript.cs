@@ -791,7 +791,7 @@ public class DataBaseScript : MonoBehaviour {
 		return DataManager.Instance.gameData.Accessories_Lv[61];
 	}
 
-	// weapons and books (jobs D1-D5)
+	// weapons and books
 	public string GetName_Weapons(int w_numb_){
 		return DataTableManager.Instance.GetWeaponName(DataTableManager.Instance.refWeapons[w_numb_].W_NAME);
 	}
