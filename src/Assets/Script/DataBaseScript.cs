@@ -471,8 +471,6 @@ public class DataBaseScript : MonoBehaviour {
 		return GetDamage_Robot(r_numb_ + 1, DataManager.Instance.gameData.Robot_Lv[r_numb_]);
 	}
 
-	// purple abilities: % a level, ammo one a level
-
 	// The survivor and base screens' rules: abilities, skills, zombies, supporters, drones, bases, and the bonuses
 	// the stat panels add up.
 	public int MAX_SKILL_LV = 20;
