@@ -46,19 +46,19 @@ public class EffectManager : MonoBehaviour {
 	// the popup of that kind (1, 2 errors; 9 got; 10 not enough) with the text in its label
 	public void SystemMessage(string text_, int kind_)
 	{
-		GameObject message_ob = (GameObject)Instantiate(SystemMessageOb[kind_]);
+		GameObject message_ob = Instantiate(SystemMessageOb[kind_]);
 		message_ob.GetComponentInChildren<UILabel>().text = text_;
 	}
 
 	public void SystemMessage_Gem(string gem_, int kind_)
 	{
-		GameObject message_ob = (GameObject)Instantiate(SystemMessageOb_Gem[kind_]);
+		GameObject message_ob = Instantiate(SystemMessageOb_Gem[kind_]);
 		message_ob.GetComponentInChildren<UILabel>().text = gem_;
 	}
 
 	public void SystemMessage_LVUP(int lv_)
 	{
-		GameObject message_ob = (GameObject)Instantiate(SystemMessageOb_LVUP);
+		GameObject message_ob = Instantiate(SystemMessageOb_LVUP);
 		message_ob.SendMessage("GetNum_", lv_, SendMessageOptions.DontRequireReceiver);
 	}
 

@@ -25,13 +25,13 @@ public class ItemManager : MonoBehaviour {
 
 	public void Make_Weapon_Lobby(int weapon_)
 	{
-		GameObject drone_ = (GameObject)Instantiate(Drone_Ob_Weapon);
+		GameObject drone_ = Instantiate(Drone_Ob_Weapon);
 		drone_.SendMessage("Set_Material", weapon_, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public void Make_Material_Lobby(int[] mat_)
 	{
-		GameObject drone_ = (GameObject)Instantiate(Drone_Ob_Material);
+		GameObject drone_ = Instantiate(Drone_Ob_Material);
 		drone_.SendMessage("Set_Mat_Index", mat_[0], SendMessageOptions.DontRequireReceiver);
 		drone_.SendMessage("Set_Mat_Number", mat_[1], SendMessageOptions.DontRequireReceiver);
 	}

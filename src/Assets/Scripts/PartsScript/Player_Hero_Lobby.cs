@@ -183,7 +183,7 @@ public class Player_Hero_Lobby : MonoBehaviour {
 
 	private void Shot_One(Vector3 Btdowx, int[] SEND_THISS){
 		Instantiate(EF_Slash, Pos_Slash.position + Btdowx, Pos_Slash.rotation);
-		GameObject Bt = (GameObject)Instantiate(Bim_Ob, Pos_Slash.position + Btdowx + Bullet_Pos_x, Pos_Slash.rotation);
+		GameObject Bt = Instantiate(Bim_Ob, Pos_Slash.position + Btdowx + Bullet_Pos_x, Pos_Slash.rotation);
 		Bt.SendMessage("SET_DAMAGE", SEND_THISS, SendMessageOptions.DontRequireReceiver);
 		if(SEND_THISS[2] == 1){
 			Bt.transform.localScale = new Vector3(1.25f, 1.25f, 1f);

@@ -40,7 +40,7 @@ public class Game_Option : MonoBehaviour {
 	{
 		if(!Drone_Gem_Now && Random.Range(0, 100) < GEM_DRONE_PERSENT)
 		{
-			Drone_Gem_Now = (GameObject)Instantiate(Drone_Ob_Gem);
+			Drone_Gem_Now = Instantiate(Drone_Ob_Gem);
 		}
 	}
 
