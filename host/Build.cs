@@ -1,5 +1,5 @@
 // Helpers for the scene builders: objects, components with their inspector values, buttons,
-// and the one helper that fills the references a job does not look at with fresh objects.
+// and the one helper that fills the references the game does not look at with fresh objects.
 using System;
 using System.Linq;
 using System.Reflection;

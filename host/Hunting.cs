@@ -1,4 +1,4 @@
-// The hunting scenes (jobs F1-F7): the two loading scenes on the way there and back, and the hunting scene:
+// The hunting scenes: the two loading scenes on the way there and back, and the hunting scene:
 // the wall (Wall_Ob, tag WALL) at x 1.5 with the hero (0), mercenaries (-1) and robots (-2) left of it, shooting
 // as in the lobby; Mission_Manager's zombies and bosses (Enemy_Hunting) walking in from x 8 and hitting the wall,
 // the raid bosses (Enemy_BossRaid: shield, then body; Bim_Trigger_BR shots), the event's eggs and orbs; the drops

@@ -1,4 +1,4 @@
-// The lobby fight (jobs B6-B9): the zombies at Enemy_Pos, the hero, mercenaries and robots that shoot
+// The lobby fight: the zombies at Enemy_Pos, the hero, mercenaries and robots that shoot
 // them from the left, the bullets, effects and damage numbers, the drops (tagged ITEM_LOBBY, touched
 // through GameScript_GSM.CheckRay), the level-up popup, the supply drones and the gem drone (DRONE).
 using System.Linq;

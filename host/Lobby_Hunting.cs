@@ -1,4 +1,4 @@
-// The lobby's hunting menu (UI_1[5], job B10): mission stage cards five a page (UI_6_1_IN, each page's tab a BTN_STAGE
+// The lobby's hunting menu (UI_1[5]): mission stage cards five a page (UI_6_1_IN, each page's tab a BTN_STAGE
 // showing its first stage), raid cards (UI_6_IN 1), base defense (2) and the two events (3); each card's
 // BTN_ENTER sends its stage to GameScript_UI's play_hunting / play_boss.
 using UnityEngine;

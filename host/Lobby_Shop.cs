@@ -1,5 +1,5 @@
 // The lobby's skin screen (menu 2), shop (menu 4: draws, tickets, packs), quests (menu 7), the
-// coupon button (options, menu 8), the draw popups and the review popup (jobs E1-E11).
+// coupon button (options, menu 8), the draw popups and the review popup.
 // Shop tabs UI_5_IN: 0 gems (UI_5_1_IN: 0 gem packs, 1 packs, 2 offerwall), 1 tickets, 3 draws
 // (UI_5_4_IN: 0 skins, 1 stones, 2 blueprints). Skin tabs UI_3_IN 0 survivor, 1-2 mercenaries, the
 // inventory shared by them; UI_3_1_IN: 1 mix (stars UI_3_1_2_IN, kinds UI_3_1_2_1_IN), 2 collections, 3 their bonuses.
@@ -62,7 +62,7 @@ public static partial class Scenes
 		System.Action<Draw_Weapon> skinCard = d => Sized(d, ("Sprite_Star", 5));
 		System.Action<Draw_Weapon> skinCardOfMany = d => { d.bool_10x = true; skinCard(d); };
 
-		// E1 skins: the inventory, the equip button and the skin's data, shared by the three tabs
+		// skins: the inventory, the equip button and the skin's data, shared by the three tabs
 		GameScript_UI_Skin skin = UnityEngine.Object.FindObjectOfType<GameScript_UI_Skin>();
 		foreach (Component c in skin.Label_Data_Skin.Concat(new Component[] { skin.Label_Skin_Name, skin.Label_Sp_Name, skin.UI_INVEN.transform, skin.BTN_EQUIPPED.transform, skin.BTN_LOCKED.transform }))
 			c.transform.SetParent(ui.UI_1[2].transform, false);
@@ -79,7 +79,7 @@ public static partial class Scenes
 			Fill(row);
 		}
 
-		// E2 mixes: the kinds of mix for every star
+		// mixes: the kinds of mix for every star
 		string[] mixes = { "", "_20", "_55", "_220" };
 		for (int k = 0; k < 4; k++)
 		{
@@ -90,7 +90,7 @@ public static partial class Scenes
 		skin.Label_mix_55.transform.SetParent(ui.UI_3_1_2_1_IN[2].transform, false);
 		skin.Label_mix_220.transform.SetParent(ui.UI_3_1_2_1_IN[3].transform, false);
 
-		// E3 collections and what the complete ones give
+		// collections and what the complete ones give
 		foreach (int k in tables.refSkinCollect.Keys)
 		{
 			BTN_SkinCollect row = Add<BTN_SkinCollect>("BTN_SkinCollect_" + k, ui.UI_3_1_IN[2]);
@@ -100,7 +100,7 @@ public static partial class Scenes
 		}
 		Part<Status_Skin_Collection>(Make("Status_Skin_Collection", ui.UI_3_1_IN[3]), s => Sized(s, ("Label_Value", 23)));
 
-		// E4, E5 draws and their popups; E7 tickets; E8 packs
+		// draws and their popups; tickets; packs
 		Shop_Script shop = UnityEngine.Object.FindObjectOfType<Shop_Script>();
 		shop.SKIN_PRICE = 100; shop.SKIN_PRICE_11X = 1000;
 		shop.SKIN_PRICE_GOLD = 20000; shop.SKIN_PRICE_GOLD_11X = 200000; shop.SKIN_PRICE_GOLD_55X = 1000000; shop.SKIN_PRICE_GOLD_220X = 4000000;
@@ -137,7 +137,7 @@ public static partial class Scenes
 		Fill(ui.BTN_SKIN_BUY_TICKET.AddComponent<BTN_Skin_Ticket>());
 		Buttons(draws[1], shop.gameObject, "BUY_STONE_GOLD", "BUY_STONE_GOLD_10X", "BUY_STONE_GOLD_220X", "BUY_STONE", "BUY_STONE_11X");
 
-		// E6 white papers and blueprints, in the shop's third draw tab (the popup of a blueprint picked up: Effects())
+		// white papers and blueprints, in the shop's third draw tab (the popup of a blueprint picked up: Effects())
 		GameScript_UI_Blueprint blueprint = UnityEngine.Object.FindObjectOfType<GameScript_UI_Blueprint>();
 		System.Action<Draw_Blueprint> paper = d => d.GREAT_SUCCESS = Great("GREAT_SUCCESS", d.gameObject);
 		blueprint.OB_BP_BUY = Drawn("OB_BP_BUY", paper);
@@ -148,10 +148,10 @@ public static partial class Scenes
 		foreach (UILabel label in blueprint.Label_Buy_Blueprint.Concat(blueprint.Label_Buy_Blueprint_10x))
 			label.transform.SetParent(draws[2].transform, false);
 
-		// E9 the coupon, from the options
+		// the coupon, from the options
 		Button("BTN_tocou", ui.UI_1[8], Add<Coupon_Cymelix>("Coupon_Cymelix").gameObject, "tocou");
 
-		// E10 quests (tabs 0 and 1) with their reward and video buttons, and the level rewards (tab 2)
+		// quests (tabs 0 and 1) with their reward and video buttons, and the level rewards (tab 2)
 		Add<UnityAds_GSUR>("UnityAds_GSUR");
 		Quest_Script quest = Add<Quest_Script>("Quest_Script");
 		quest.UI_QUEST_ACTIVE_DEACTIVE = new[] { Make("Quests_0", ui.UI_8_IN[0]), Make("Quests_1", ui.UI_8_IN[1]) };
@@ -170,7 +170,7 @@ public static partial class Scenes
 		foreach (int[] r in new[] { new[] { 10, 25, 5 }, new[] { 15, 26, 3 } })
 			Part<Btn_Quest_Lv_Mat>(Make("Btn_Quest_Lv_" + r[0], ui.UI_8_IN[2]), q => { q.Need_Lv = r[0]; q.Reward_Material_Index = r[1]; q.Reward_Material_Numb = r[2]; Sized(q, ("Sprite_Flame_Reward", 2)); });
 
-		// E11 the review popup
+		// the review popup
 		EffectManager effects = UnityEngine.Object.FindObjectOfType<EffectManager>();
 		effects.SystemMessageOb_Review = Drawn<UI_Review_View>("SystemMessageOb_Review", null, "DesThis");
 		Label("Label_Review", "Enjoying the game? Rate it on the store.", effects.SystemMessageOb_Review);

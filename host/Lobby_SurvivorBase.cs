@@ -1,4 +1,4 @@
-// The survivor and base screens of the lobby (jobs C1-C9): every row of each kind under its tab panel,
+// The survivor and base screens of the lobby: every row of each kind under its tab panel,
 // each row handing its id to its buttons (SetNum), the buttons sending the handlers of GameScript_UI and
 // GameScript_UI_Weapon; the robot craft page, the material screens, the stat panels, the zombie popup.
 using UnityEngine;

@@ -1,7 +1,7 @@
-// The lobby's weapon parts (jobs D1-D5): the weapon menu UI_1[1] (the weapon shown, its buttons, the
+// The lobby's weapon parts: the weapon menu UI_1[1] (the weapon shown, its buttons, the
 // inventory rows, the break / upgrade / special-shot panels UI_2_BREAK[1-3]), the craft menu UI_1[9]
 // (a row a weapon in UI_10_IN[1], the weapon to craft in UI_10_IN[2]), the books UI_1[6] (weapons,
-// zombies, skins in UI_7_IN[0-2], a weapon's details in UI_7_IN[3]), and the popups that these jobs open.
+// zombies, skins in UI_7_IN[0-2], a weapon's details in UI_7_IN[3]), and the popups they open.
 using System;
 using System.Linq;
 using System.Reflection;

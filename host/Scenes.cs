@@ -1,5 +1,5 @@
 // The scenes the game loads by name, built as the Unity editor's scenes would hold them:
-// the game's components with the inspector values their jobs need. No art: names only.
+// the game's components with the inspector values their code needs. No art: names only.
 using System;
 using System.Collections.Generic;
 using System.IO;

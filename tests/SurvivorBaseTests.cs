@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs C1-C9: the survivor and base screens' rows, each tapped as a player would; each with too little once.
+// The survivor and base screens' rows, each tapped as a player would; each with too little once.
 public class SurvivorBaseTests : Game
 {
 	static GameData Data { get { return DataManager.Instance.gameData; } }
