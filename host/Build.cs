@@ -86,7 +86,7 @@ public static class Build
 			{
 				var array = (Array)f.GetValue(component) ?? Array.CreateInstance(type.GetElementType(), 1);
 				f.SetValue(component, array);
-				for (int i = 0; array != null && i < array.Length; i++)
+				for (int i = 0; i < array.Length; i++)
 					if (!(array.GetValue(i) as UnityEngine.Object)) array.SetValue(Fresh(type.GetElementType(), f.Name + "_" + i, component.gameObject), i);
 			}
 			else if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !(f.GetValue(component) as UnityEngine.Object))

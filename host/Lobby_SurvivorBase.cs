@@ -101,8 +101,7 @@ public static partial class Scenes
 		}
 		// toselect_zombie finds the zombie walking in by its tag
 		foreach (GameObject zombie in gsm.EnemyOb) zombie.tag = "ENEMY";
-		EffectManager effects = Object.FindObjectOfType<EffectManager>();
-		GameObject popup = effects.SystemMessageOb_Dev_Zombie = Prefab("UI_ZB_Develop", typeof(UI_ZB_Develop));
+		GameObject popup = Object.FindObjectOfType<EffectManager>().SystemMessageOb_Dev_Zombie = Prefab("UI_ZB_Develop", typeof(UI_ZB_Develop));
 		Button("BTN_DesThis", popup, popup, "DesThis");
 		Fill(popup.GetComponent<UI_ZB_Develop>());
 
