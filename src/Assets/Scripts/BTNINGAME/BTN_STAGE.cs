@@ -44,23 +44,23 @@ public class BTN_STAGE : MonoBehaviour
 	private void SetUI()
 	{
 		this.Label_Stage.text = string.Empty + this.num;
-		int num = 0;
+		int max_stage_clear = 0;
 		if (this.type_this == 0)
 		{
-			num = Singleton<DataManager>.Instance.gameData.Maxstageclear[0];
+			max_stage_clear = Singleton<DataManager>.Instance.gameData.Maxstageclear[0];
 		}
 		else if (this.type_this == 1)
 		{
-			num = Singleton<DataManager>.Instance.gameData.Maxstageclear[1];
+			max_stage_clear = Singleton<DataManager>.Instance.gameData.Maxstageclear[1];
 		}
 		else if (this.type_this == 2)
 		{
-			num = Singleton<DataManager>.Instance.gameData.Maxstageclear[2];
+			max_stage_clear = Singleton<DataManager>.Instance.gameData.Maxstageclear[2];
 		}
 		switch (this.type_this)
 		{
 		case 0:
-			if (num >= this.num - 1 && num < this.num + 4)
+			if (max_stage_clear >= this.num - 1 && max_stage_clear < this.num + 4)
 			{
 				this.OB_FLAME_GLOW.SetActive(true);
 			}
@@ -70,7 +70,7 @@ public class BTN_STAGE : MonoBehaviour
 			}
 			break;
 		case 1:
-			if (num == this.num - 1)
+			if (max_stage_clear == this.num - 1)
 			{
 				this.OB_FLAME_GLOW.SetActive(true);
 			}
@@ -80,7 +80,7 @@ public class BTN_STAGE : MonoBehaviour
 			}
 			break;
 		case 2:
-			if (num == this.num - 1)
+			if (max_stage_clear == this.num - 1)
 			{
 				this.OB_FLAME_GLOW.SetActive(true);
 			}
@@ -90,13 +90,13 @@ public class BTN_STAGE : MonoBehaviour
 			}
 			break;
 		}
-		if (num + 1 == this.num)
+		if (max_stage_clear + 1 == this.num)
 		{
 			this.BTN_ACTVIE.SetActive(true);
 			this.BTN_LOCKED.SetActive(false);
 			this.Active_This = true;
 		}
-		else if (num + 1 > this.num)
+		else if (max_stage_clear + 1 > this.num)
 		{
 			this.BTN_ACTVIE.SetActive(true);
 			this.BTN_LOCKED.SetActive(false);
@@ -165,8 +165,8 @@ public class BTN_STAGE : MonoBehaviour
 		{
 			Transform[] componentsInChildren = this.target.GetComponentsInChildren<Transform>();
 			int i = 0;
-			int num = componentsInChildren.Length;
-			while (i < num)
+			int imax = componentsInChildren.Length;
+			while (i < imax)
 			{
 				Transform transform = componentsInChildren[i];
 				if (this.Active_This)
