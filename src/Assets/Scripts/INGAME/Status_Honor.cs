@@ -148,21 +148,21 @@ public class Status_Honor : MonoBehaviour
 
 	private void SetUI_Detail()
 	{
-		int num = Singleton<DataManager>.Instance.gameData.Weapon_Equiped[0];
-		int num2 = Singleton<DataManager>.Instance.gameData.Weapon_Equiped_Plus[0];
+		int numb_weapon_ = Singleton<DataManager>.Instance.gameData.Weapon_Equiped[0];
+		int numb_enchant_ = Singleton<DataManager>.Instance.gameData.Weapon_Equiped_Plus[0];
 		int skin_Equiped = Singleton<DataManager>.Instance.gameData.Skin_Equiped;
-		int w_BULLET = DataTableManager.Instance.refWeapons[num].W_BULLET;
-		int w_PASS_PERSENT = DataTableManager.Instance.refWeapons[num].W_PASS_PERSENT;
-		float w_RELOADTIME = DataTableManager.Instance.refWeapons[num].W_RELOADTIME;
-		float w_AT_SPEED = DataTableManager.Instance.refWeapons[num].W_AT_SPEED;
+		int w_BULLET = DataTableManager.Instance.refWeapons[numb_weapon_].W_BULLET;
+		int w_PASS_PERSENT = DataTableManager.Instance.refWeapons[numb_weapon_].W_PASS_PERSENT;
+		float w_RELOADTIME = DataTableManager.Instance.refWeapons[numb_weapon_].W_RELOADTIME;
+		float w_AT_SPEED = DataTableManager.Instance.refWeapons[numb_weapon_].W_AT_SPEED;
 		this.Added_Pass_Per = DataBaseScript.instance.Get_Data_Acc_Pass_Per();
-		int num3 = DataBaseScript.instance.GetData_Ability_AddedBullet_Now() + DataBaseScript.instance.GetData_Skin_Added_Bullet(skin_Equiped) + DataBaseScript.instance.GetData_Ability_P_Bullet_pupple_Now();
-		float num4 = w_RELOADTIME * (DataBaseScript.instance.GetData_Ability_ReduceReload_Now() + DataBaseScript.instance.GetData_Skin_Reload_Time(skin_Equiped)) * 0.01f;
-		float num5 = w_AT_SPEED * DataBaseScript.instance.GetData_Skin_Attack_Speed(skin_Equiped) * 0.01f;
+		int Added_Bullet = DataBaseScript.instance.GetData_Ability_AddedBullet_Now() + DataBaseScript.instance.GetData_Skin_Added_Bullet(skin_Equiped) + DataBaseScript.instance.GetData_Ability_P_Bullet_pupple_Now();
+		float Reduced_Reload = w_RELOADTIME * (DataBaseScript.instance.GetData_Ability_ReduceReload_Now() + DataBaseScript.instance.GetData_Skin_Reload_Time(skin_Equiped)) * 0.01f;
+		float Added_Firerate = w_AT_SPEED * DataBaseScript.instance.GetData_Skin_Attack_Speed(skin_Equiped) * 0.01f;
 		int data_Skin_Attack_Speed = DataBaseScript.instance.GetData_Skin_Attack_Speed(skin_Equiped);
-		this.ammo = w_BULLET + num3;
+		this.ammo = w_BULLET + Added_Bullet;
 		this.firerate = w_AT_SPEED;
-		this.reload = w_RELOADTIME - num4;
+		this.reload = w_RELOADTIME - Reduced_Reload;
 		this.pass = w_PASS_PERSENT;
 		this.item = GameScript_GSM.instance.ADDED_ITEMDROP + GameScript_GSM.instance.ADDED_ITEMDROP_BASE + GameScript_GSM.instance.ADDED_ITEMDROP_LAB + DataBaseScript.instance.Get_Data_Acc_DropItem_Per();
 		this.gold = GameScript_GSM.instance.ADDED_GOLD + GameScript_GSM.instance.ADDED_GOLD_BASE + GameScript_GSM.instance.ADDED_GOLD_LAB + DataBaseScript.instance.Get_Data_Acc_Get_Gold_Per();
@@ -175,13 +175,13 @@ public class Status_Honor : MonoBehaviour
 		this.f_ammo = DataBaseScript.instance.GetData_Ability_F_Bullet_pupple_Now();
 		this.r_damage = DataBaseScript.instance.GetData_Ability_R_Damage_pupple_Now();
 		this.r_firerate = DataBaseScript.instance.GetData_Ability_R_Firerate_pupple_Now();
-		if (num3 == 0)
+		if (Added_Bullet == 0)
 		{
 			this.Label_Ammo.text = string.Empty + w_BULLET;
 		}
 		else
 		{
-			this.Label_Ammo.text = string.Empty + w_BULLET + "(+" + num3 + ")";
+			this.Label_Ammo.text = string.Empty + w_BULLET + "(+" + Added_Bullet + ")";
 		}
 		this.Label_Ammo.color = Color.green;
 		if (data_Skin_Attack_Speed == 0)
