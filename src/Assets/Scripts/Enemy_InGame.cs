@@ -653,7 +653,7 @@ public class Enemy_InGame : MonoBehaviour {
 		
 		
 		X_SIZE = (float)HP/(float)MAX_HP;
-		X_SIZE_SLOW = (float)Hp_Slow/(float)MAX_HP;
+		X_SIZE_SLOW = Hp_Slow/(float)MAX_HP;
 		
 		
 		Hp_Bar.transform.localScale = new Vector3(X_SIZE,1,1);

@@ -186,7 +186,7 @@ public class Status_Honor : MonoBehaviour
 		this.Label_Ammo.color = Color.green;
 		if (data_Skin_Attack_Speed == 0)
 		{
-			this.Label_Fire_rate.text = string.Concat((object)this.firerate, (object)string.Empty);
+			this.Label_Fire_rate.text = string.Concat(this.firerate, string.Empty);
 		}
 		else
 		{
