@@ -34,7 +34,7 @@ public class Status_Player : MonoBehaviour {
 		data_4_ = DataBaseScript.instance.GetData_Now_Player_Ability();
 		
 		
-		int numb_drone_1_ = 
+		int numb_manual_ = 
 			data_4_[0] *  DataBaseScript.instance.Get_Data_Manual_Damage_Per() / 100
 			+ DataBaseScript.instance.Get_Data_Manual_Damage_Plus();
 		int numb_drone_2_ =
@@ -45,7 +45,7 @@ public class Status_Player : MonoBehaviour {
 			+ DataBaseScript.instance.Get_Data_Acc_Damage_Plus()
 			+ DataBaseScript.instance.GetData_SkinCL_Added_Damage_Now()
 			+ data_4_[0] * DataBaseScript.instance.GetData_SkinCL_Added_Damage_Per_Now() / 100
-			+ numb_drone_1_ + numb_drone_2_;
+			+ numb_manual_ + numb_drone_2_;
 		
 		Added_Cri_Per = DataBaseScript.instance.Get_Data_Acc_Cri_Per()
 			+ DataBaseScript.instance.GetData_SkinCL_Added_Cri_Per_Now()
