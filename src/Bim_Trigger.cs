@@ -44,8 +44,7 @@ public class Bim_Trigger : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		Vector3 dzaku1 = new Vector3(0,2,0);
-		Vector3 dzaku2 = new Vector3(0,2,0);
+		Vector3 Text_Pos = new Vector3(0,2,0);
 		Transform CHECK_OB;
 		if(other.tag == "ENEMY")
 		{	
@@ -70,12 +69,12 @@ public class Bim_Trigger : MonoBehaviour {
 					
 						if(Critical_Bool == 0)
 						{
-							GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[0], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[0].transform.rotation) as GameObject;
+							GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[0], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[0].transform.rotation) as GameObject;
 							textisland.SendMessage("SetTextData",Damage,SendMessageOptions.RequireReceiver);
 						}
 						else if(Critical_Bool == 1)
 						{
-							GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[1], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
+							GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[1], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
 							textisland.SendMessage("SetTextData",Damage,SendMessageOptions.RequireReceiver);
 						}
 				}
@@ -117,7 +116,7 @@ public class Bim_Trigger : MonoBehaviour {
 					other.gameObject.SendMessage("GetDamage",Divive_Dam,SendMessageOptions.DontRequireReceiver);
 
 					if(PlayerPrefs.GetInt("texton1") == 0){
-						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[12], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
+						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[12], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
 						textisland.SendMessage("SetTextData",Divive_Dam,SendMessageOptions.RequireReceiver);
 					}
 				}
@@ -133,7 +132,7 @@ public class Bim_Trigger : MonoBehaviour {
 					other.gameObject.SendMessage("GetDamage",Divive_Dam,SendMessageOptions.DontRequireReceiver);
 
 					if(PlayerPrefs.GetInt("texton1") == 0){
-						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[12], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
+						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[12], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
 						textisland.SendMessage("SetTextData",Divive_Dam,SendMessageOptions.RequireReceiver);
 					}
 				}
@@ -162,12 +161,12 @@ public class Bim_Trigger : MonoBehaviour {
 				if(PlayerPrefs.GetInt("texton1") == 0){
 					if(Critical_Bool == 0)
 					{
-						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[0], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[0].transform.rotation) as GameObject;
+						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[0], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[0].transform.rotation) as GameObject;
 						textisland.SendMessage("SetTextData",Damage,SendMessageOptions.RequireReceiver);
 					}
 					else if(Critical_Bool == 1)
 					{
-						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[1], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
+						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[1], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
 						textisland.SendMessage("SetTextData",Damage,SendMessageOptions.RequireReceiver);
 					}
 				}
@@ -177,7 +176,7 @@ public class Bim_Trigger : MonoBehaviour {
 					other.gameObject.SendMessage("GetDamage",Divive_Dam,SendMessageOptions.DontRequireReceiver);
 
 					if(PlayerPrefs.GetInt("texton1") == 0){
-						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[12], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
+						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[12], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
 						textisland.SendMessage("SetTextData",Divive_Dam,SendMessageOptions.RequireReceiver);
 					}
 				}
@@ -210,7 +209,7 @@ public class Bim_Trigger : MonoBehaviour {
 					other.gameObject.SendMessage("GetDamage",Damage,SendMessageOptions.DontRequireReceiver);
 					if(PlayerPrefs.GetInt("texton1") == 0)
 					{
-						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[1], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
+						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[1], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
 						textisland.SendMessage("SetTextData",Damage,SendMessageOptions.RequireReceiver);
 					}
 				}
@@ -219,7 +218,7 @@ public class Bim_Trigger : MonoBehaviour {
 					other.gameObject.SendMessage("GetDamage",0,SendMessageOptions.DontRequireReceiver);
 					if(PlayerPrefs.GetInt("texton1") == 0)
 					{
-						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[0], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[0].transform.rotation) as GameObject;
+						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[0], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[0].transform.rotation) as GameObject;
 						textisland.SendMessage("SetTextData",0,SendMessageOptions.RequireReceiver);
 					}
 				}
@@ -249,7 +248,7 @@ public class Bim_Trigger : MonoBehaviour {
 				other.gameObject.SendMessage("GetDamage",1,SendMessageOptions.DontRequireReceiver);
 				if(PlayerPrefs.GetInt("texton1") == 0)
 				{
-					GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[0], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[0].transform.rotation) as GameObject;
+					GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[0], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[0].transform.rotation) as GameObject;
 					textisland.SendMessage("SetTextData",1,SendMessageOptions.RequireReceiver);
 				}
 
@@ -258,7 +257,7 @@ public class Bim_Trigger : MonoBehaviour {
 					other.gameObject.SendMessage("GetDamage",1,SendMessageOptions.DontRequireReceiver);
 
 					if(PlayerPrefs.GetInt("texton1") == 0){
-						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[12], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
+						GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[12], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
 						textisland.SendMessage("SetTextData",1,SendMessageOptions.RequireReceiver);
 					}
 				}
@@ -285,10 +284,10 @@ public class Bim_Trigger : MonoBehaviour {
 			{
 				other.gameObject.SendMessage("GetDamage",Divive_Dam,SendMessageOptions.DontRequireReceiver);
 				if(PlayerPrefs.GetInt("texton1") == 0){
-					GameObject textisland2 = Instantiate(ItemManager.instance.Sprite_Number[12], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
+					GameObject textisland2 = Instantiate(ItemManager.instance.Sprite_Number[12], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[1].transform.rotation) as GameObject;
 					textisland2.SendMessage("SetTextData",Divive_Dam,SendMessageOptions.RequireReceiver);
 
-					GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[0], CHECK_OB.transform.position + dzaku1, ItemManager.instance.Sprite_Number[0].transform.rotation) as GameObject;
+					GameObject textisland = Instantiate(ItemManager.instance.Sprite_Number[0], CHECK_OB.transform.position + Text_Pos, ItemManager.instance.Sprite_Number[0].transform.rotation) as GameObject;
 					textisland.SendMessage("SetTextData",0,SendMessageOptions.RequireReceiver);
 				}
 			}

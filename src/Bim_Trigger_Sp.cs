@@ -24,8 +24,6 @@ public class Bim_Trigger_Sp : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		Vector3 dzaku1 = new Vector3(0,2,0);
-		Vector3 dzaku2 = new Vector3(0,2,0);
 		Transform CHECK_OB = transform;
 		if(other.tag == "ENEMY")
 		{	
