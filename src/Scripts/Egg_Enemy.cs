@@ -77,7 +77,7 @@ public class Egg_Enemy : MonoBehaviour
 		if (S_Bloody) {
 			Stream_Time_Bloody+=Time.deltaTime;
 			if(Stream_Time_Bloody>=Time_Bloody){
-				int Damage_ = (int)MAX_HP / 50;
+				int Damage_ = MAX_HP / 50;
 				if (Damage_ > 10000) {Damage_ = 10000;} 
 				GetDamage_Bloody (Damage_);
 				Stream_Time_Bloody=0;
@@ -104,7 +104,7 @@ public class Egg_Enemy : MonoBehaviour
 		if (S_Fire) {
 			Stream_Time_Fire+=Time.deltaTime;
 			if(Stream_Time_Fire>=Time_Fire){
-				int Damage_ = (int)MAX_HP / 33;
+				int Damage_ = MAX_HP / 33;
 				if (Damage_ > 10000) {Damage_ = 10000;} 
 				GetDamage_Fire (Damage_);
 				Stream_Time_Fire=0;
@@ -185,7 +185,7 @@ public class Egg_Enemy : MonoBehaviour
 		}
 
 		X_SIZE = (float)HP / (float)MAX_HP;
-		X_SIZE_SLOW = (float)Hp_Slow / (float)MAX_HP;
+		X_SIZE_SLOW = Hp_Slow / (float)MAX_HP;
 		Hp_Bar.transform.localScale = new Vector3 (X_SIZE, 1, 1);
 		Hp_Bar_Slow.transform.localScale = new Vector3 (X_SIZE_SLOW, 1, 1);
 	}
