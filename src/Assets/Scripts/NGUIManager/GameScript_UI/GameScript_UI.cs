@@ -166,7 +166,7 @@ public class GameScript_UI : MonoBehaviour
 
 	public GameObject[] UI_1_ZOMBIE_INVEN_INDIVIDAL;
 
-	public int STATE_MAT_SELECT; //0:REG 1ACCE 2:MIX
+	public int STATE_MAT_SELECT; //the material selected (mat_btn): its index
 
 	public int Craft_Selected_Weapon_Number;
 	public int Craft_Selected_Robot_Number;
