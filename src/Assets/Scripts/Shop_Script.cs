@@ -384,47 +384,47 @@ public class Shop_Script : MonoBehaviour
 
 	public void BUY_SKIN_FREE()
 	{
-		int num = DataBaseScript.instance.Get_Skin_Draw_End(0);
-		if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[num])
+		int skin_numb = DataBaseScript.instance.Get_Skin_Draw_End(0);
+		if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_numb])
 		{
-			Singleton<DataManager>.Instance.gameData.Skin_Bool[num] = true;
-			Singleton<DataManager>.Instance.gameData.Skin_Book[num] = true;
+			Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_numb] = true;
+			Singleton<DataManager>.Instance.gameData.Skin_Book[skin_numb] = true;
 		}
 		else
 		{
-			Singleton<DataManager>.Instance.gameData.Skin_Have[num]++;
+			Singleton<DataManager>.Instance.gameData.Skin_Have[skin_numb]++;
 		}
 		GameScript_GSM.instance.PlayerData_Save();
 		GameScript_UI.instance.toclose();
-		GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_BUY);
-		gameObject.SendMessage("SetWeapon", num, SendMessageOptions.DontRequireReceiver);
+		GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_BUY);
+		PopUp_Skin.SendMessage("SetWeapon", skin_numb, SendMessageOptions.DontRequireReceiver);
 		Player_Hero_Lobby.instance.SetPlayerData();
 		Player_Hero_Lobby.instance.Ult_Setting();
 	}
 
 	public void BUY_SKIN_MIX(int STAR_NUMB_, int SUCCESS_)
 	{
-		int num = DataBaseScript.instance.Get_Skin_Draw_End_by_rare(STAR_NUMB_);
-		if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[num])
+		int skin_numb = DataBaseScript.instance.Get_Skin_Draw_End_by_rare(STAR_NUMB_);
+		if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_numb])
 		{
-			Singleton<DataManager>.Instance.gameData.Skin_Bool[num] = true;
-			Singleton<DataManager>.Instance.gameData.Skin_Book[num] = true;
+			Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_numb] = true;
+			Singleton<DataManager>.Instance.gameData.Skin_Book[skin_numb] = true;
 		}
 		else
 		{
-			Singleton<DataManager>.Instance.gameData.Skin_Have[num]++;
+			Singleton<DataManager>.Instance.gameData.Skin_Have[skin_numb]++;
 		}
 		GameScript_GSM.instance.PlayerData_Save();
 		GameScript_UI.instance.toclose();
 		if (SUCCESS_ == 0)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_MIX);
-			gameObject.SendMessage("SetWeapon", num, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_MIX);
+			PopUp_Skin.SendMessage("SetWeapon", skin_numb, SendMessageOptions.DontRequireReceiver);
 		}
 		else
 		{
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(OB_SKIN_MIX_SUCCESS);
-			gameObject2.SendMessage("SetWeapon", num, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_MIX_SUCCESS);
+			PopUp_Skin.SendMessage("SetWeapon", skin_numb, SendMessageOptions.DontRequireReceiver);
 		}
 		Player_Hero_Lobby.instance.SetPlayerData();
 		Player_Hero_Lobby.instance.Ult_Setting();
@@ -433,27 +433,27 @@ public class Shop_Script : MonoBehaviour
 
 	public void BUY_SKIN_MIX_5X(int STAR_NUMB_)
 	{
-		int[] array = new int[5];
-		int[] array2 = new int[5];
+		int[] mix_success = new int[5];
+		int[] skin_draw = new int[5];
 		for (int i = 0; i < 5; i++)
 		{
-			array[i] = DataBaseScript.instance.Get_Skin_Mix_Success(STAR_NUMB_);
-			array2[i] = DataBaseScript.instance.Get_Skin_Draw_End_by_rare(STAR_NUMB_ + array[i]);
-			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[array2[i]])
+			mix_success[i] = DataBaseScript.instance.Get_Skin_Mix_Success(STAR_NUMB_);
+			skin_draw[i] = DataBaseScript.instance.Get_Skin_Draw_End_by_rare(STAR_NUMB_ + mix_success[i]);
+			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]])
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Bool[array2[i]] = true;
-				Singleton<DataManager>.Instance.gameData.Skin_Book[array2[i]] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Book[skin_draw[i]] = true;
 			}
 			else
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Have[array2[i]]++;
+				Singleton<DataManager>.Instance.gameData.Skin_Have[skin_draw[i]]++;
 			}
 		}
 		GameScript_GSM.instance.PlayerData_Save();
 		GameScript_UI.instance.toclose();
-		GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_MIX_5X);
-		gameObject.SendMessage("SetWeapon_5x", array2, SendMessageOptions.DontRequireReceiver);
-		gameObject.SendMessage("Set_Skin_Great", array, SendMessageOptions.DontRequireReceiver);
+		GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_MIX_5X);
+		PopUp_Skin.SendMessage("SetWeapon_5x", skin_draw, SendMessageOptions.DontRequireReceiver);
+		PopUp_Skin.SendMessage("Set_Skin_Great", mix_success, SendMessageOptions.DontRequireReceiver);
 		Player_Hero_Lobby.instance.SetPlayerData();
 		Player_Hero_Lobby.instance.Ult_Setting();
 		Singleton<DataManager>.Instance.SaveData_Cloud();
@@ -461,27 +461,27 @@ public class Shop_Script : MonoBehaviour
 
 	public void BUY_SKIN_MIX_11X(int STAR_NUMB_)
 	{
-		int[] array = new int[11];
-		int[] array2 = new int[11];
+		int[] mix_success = new int[11];
+		int[] skin_draw = new int[11];
 		for (int i = 0; i < 11; i++)
 		{
-			array[i] = DataBaseScript.instance.Get_Skin_Mix_Success(STAR_NUMB_);
-			array2[i] = DataBaseScript.instance.Get_Skin_Draw_End_by_rare(STAR_NUMB_ + array[i]);
-			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[array2[i]])
+			mix_success[i] = DataBaseScript.instance.Get_Skin_Mix_Success(STAR_NUMB_);
+			skin_draw[i] = DataBaseScript.instance.Get_Skin_Draw_End_by_rare(STAR_NUMB_ + mix_success[i]);
+			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]])
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Bool[array2[i]] = true;
-				Singleton<DataManager>.Instance.gameData.Skin_Book[array2[i]] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Book[skin_draw[i]] = true;
 			}
 			else
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Have[array2[i]]++;
+				Singleton<DataManager>.Instance.gameData.Skin_Have[skin_draw[i]]++;
 			}
 		}
 		GameScript_GSM.instance.PlayerData_Save();
 		GameScript_UI.instance.toclose();
-		GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_MIX_11X);
-		gameObject.SendMessage("SetWeapon_5x", array2, SendMessageOptions.DontRequireReceiver);
-		gameObject.SendMessage("Set_Skin_Great", array, SendMessageOptions.DontRequireReceiver);
+		GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_MIX_11X);
+		PopUp_Skin.SendMessage("SetWeapon_5x", skin_draw, SendMessageOptions.DontRequireReceiver);
+		PopUp_Skin.SendMessage("Set_Skin_Great", mix_success, SendMessageOptions.DontRequireReceiver);
 		Player_Hero_Lobby.instance.SetPlayerData();
 		Player_Hero_Lobby.instance.Ult_Setting();
 		Singleton<DataManager>.Instance.SaveData_Cloud();
@@ -489,33 +489,33 @@ public class Shop_Script : MonoBehaviour
 
 	public void BUY_SKIN_MIX_55X(int STAR_NUMB_)
 	{
-		int[] array = new int[55];
-		int[] array2 = new int[55];
+		int[] mix_success = new int[55];
+		int[] skin_draw = new int[55];
 		for (int i = 0; i < 55; i++)
 		{
-			array[i] = DataBaseScript.instance.Get_Skin_Mix_Success(STAR_NUMB_);
-			array2[i] = DataBaseScript.instance.Get_Skin_Draw_End_by_rare(STAR_NUMB_ + array[i]);
-			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[array2[i]])
+			mix_success[i] = DataBaseScript.instance.Get_Skin_Mix_Success(STAR_NUMB_);
+			skin_draw[i] = DataBaseScript.instance.Get_Skin_Draw_End_by_rare(STAR_NUMB_ + mix_success[i]);
+			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]])
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Bool[array2[i]] = true;
-				Singleton<DataManager>.Instance.gameData.Skin_Book[array2[i]] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Book[skin_draw[i]] = true;
 			}
 			else
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Have[array2[i]]++;
+				Singleton<DataManager>.Instance.gameData.Skin_Have[skin_draw[i]]++;
 			}
 		}
 		GameScript_GSM.instance.PlayerData_Save();
 		GameScript_UI.instance.toclose();
 		if (PlayerPrefs.GetInt("DRAW_OPTION") == 0)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_MIX_55X);
-			gameObject.SendMessage("SetWeapon_50x", array2, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_MIX_55X);
+			PopUp_Skin.SendMessage("SetWeapon_50x", skin_draw, SendMessageOptions.DontRequireReceiver);
 		}
 		else
 		{
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(OB_SKIN_MIX_55X_FAST);
-			gameObject2.SendMessage("SetWeapon_220x", array2, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_MIX_55X_FAST);
+			PopUp_Skin.SendMessage("SetWeapon_220x", skin_draw, SendMessageOptions.DontRequireReceiver);
 		}
 		Player_Hero_Lobby.instance.SetPlayerData();
 		Player_Hero_Lobby.instance.Ult_Setting();
@@ -527,20 +527,20 @@ public class Shop_Script : MonoBehaviour
 		if (GameScript_GSM.instance.Now_Gold() >= SKIN_PRICE_GOLD)
 		{
 			GameScript_GSM.instance.Minus_Gold(SKIN_PRICE_GOLD);
-			int num = DataBaseScript.instance.Get_Skin_Draw_End(0);
-			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[num])
+			int skin_numb = DataBaseScript.instance.Get_Skin_Draw_End(0);
+			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_numb])
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Bool[num] = true;
-				Singleton<DataManager>.Instance.gameData.Skin_Book[num] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_numb] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Book[skin_numb] = true;
 			}
 			else
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Have[num]++;
+				Singleton<DataManager>.Instance.gameData.Skin_Have[skin_numb]++;
 			}
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_BUY);
-			gameObject.SendMessage("SetWeapon", num, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_BUY);
+			PopUp_Skin.SendMessage("SetWeapon", skin_numb, SendMessageOptions.DontRequireReceiver);
 			Player_Hero_Lobby.instance.SetPlayerData();
 			Player_Hero_Lobby.instance.Ult_Setting();
 			Singleton<DataManager>.Instance.SaveData_Cloud();
@@ -552,24 +552,24 @@ public class Shop_Script : MonoBehaviour
 		if (GameScript_GSM.instance.Now_Gold() >= SKIN_PRICE_GOLD_11X)
 		{
 			GameScript_GSM.instance.Minus_Gold(SKIN_PRICE_GOLD_11X);
-			int[] array = new int[11];
+			int[] skin_draw = new int[11];
 			for (int i = 0; i < 11; i++)
 			{
-				array[i] = DataBaseScript.instance.Get_Skin_Draw_End(0);
-				if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[array[i]])
+				skin_draw[i] = DataBaseScript.instance.Get_Skin_Draw_End(0);
+				if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]])
 				{
-					Singleton<DataManager>.Instance.gameData.Skin_Bool[array[i]] = true;
-					Singleton<DataManager>.Instance.gameData.Skin_Book[array[i]] = true;
+					Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]] = true;
+					Singleton<DataManager>.Instance.gameData.Skin_Book[skin_draw[i]] = true;
 				}
 				else
 				{
-					Singleton<DataManager>.Instance.gameData.Skin_Have[array[i]]++;
+					Singleton<DataManager>.Instance.gameData.Skin_Have[skin_draw[i]]++;
 				}
 			}
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_BUY_10X);
-			gameObject.SendMessage("SetWeapon_10x", array, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_BUY_10X);
+			PopUp_Skin.SendMessage("SetWeapon_10x", skin_draw, SendMessageOptions.DontRequireReceiver);
 			Player_Hero_Lobby.instance.SetPlayerData();
 			Player_Hero_Lobby.instance.Ult_Setting();
 			Singleton<DataManager>.Instance.SaveData_Cloud();
@@ -581,24 +581,24 @@ public class Shop_Script : MonoBehaviour
 		if (GameScript_GSM.instance.Now_Gold() >= SKIN_PRICE_GOLD_55X)
 		{
 			GameScript_GSM.instance.Minus_Gold(SKIN_PRICE_GOLD_55X);
-			int[] array = new int[55];
+			int[] skin_draw = new int[55];
 			for (int i = 0; i < 55; i++)
 			{
-				array[i] = DataBaseScript.instance.Get_Skin_Draw_End(0);
-				if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[array[i]])
+				skin_draw[i] = DataBaseScript.instance.Get_Skin_Draw_End(0);
+				if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]])
 				{
-					Singleton<DataManager>.Instance.gameData.Skin_Bool[array[i]] = true;
-					Singleton<DataManager>.Instance.gameData.Skin_Book[array[i]] = true;
+					Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]] = true;
+					Singleton<DataManager>.Instance.gameData.Skin_Book[skin_draw[i]] = true;
 				}
 				else
 				{
-					Singleton<DataManager>.Instance.gameData.Skin_Have[array[i]]++;
+					Singleton<DataManager>.Instance.gameData.Skin_Have[skin_draw[i]]++;
 				}
 			}
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_BUY_50X);
-			gameObject.SendMessage("SetWeapon_50x", array, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_BUY_50X);
+			PopUp_Skin.SendMessage("SetWeapon_50x", skin_draw, SendMessageOptions.DontRequireReceiver);
 			Player_Hero_Lobby.instance.SetPlayerData();
 			Player_Hero_Lobby.instance.Ult_Setting();
 			Singleton<DataManager>.Instance.SaveData_Cloud();
@@ -610,24 +610,24 @@ public class Shop_Script : MonoBehaviour
 		if (GameScript_GSM.instance.Now_Gold() >= SKIN_PRICE_GOLD_220X)
 		{
 			GameScript_GSM.instance.Minus_Gold(SKIN_PRICE_GOLD_220X);
-			int[] array = new int[220];
+			int[] skin_draw = new int[220];
 			for (int i = 0; i < 220; i++)
 			{
-				array[i] = DataBaseScript.instance.Get_Skin_Draw_End(0);
-				if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[array[i]])
+				skin_draw[i] = DataBaseScript.instance.Get_Skin_Draw_End(0);
+				if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]])
 				{
-					Singleton<DataManager>.Instance.gameData.Skin_Bool[array[i]] = true;
-					Singleton<DataManager>.Instance.gameData.Skin_Book[array[i]] = true;
+					Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]] = true;
+					Singleton<DataManager>.Instance.gameData.Skin_Book[skin_draw[i]] = true;
 				}
 				else
 				{
-					Singleton<DataManager>.Instance.gameData.Skin_Have[array[i]]++;
+					Singleton<DataManager>.Instance.gameData.Skin_Have[skin_draw[i]]++;
 				}
 			}
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_BUY_220X);
-			gameObject.SendMessage("SetWeapon_220x", array, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_BUY_220X);
+			PopUp_Skin.SendMessage("SetWeapon_220x", skin_draw, SendMessageOptions.DontRequireReceiver);
 			Player_Hero_Lobby.instance.SetPlayerData();
 			Player_Hero_Lobby.instance.Ult_Setting();
 			Singleton<DataManager>.Instance.SaveData_Cloud();
@@ -639,20 +639,20 @@ public class Shop_Script : MonoBehaviour
 		if (GameScript_GSM.instance.Now_Gem() >= SKIN_PRICE)
 		{
 			GameScript_GSM.instance.Minus_Gem(SKIN_PRICE);
-			int num = DataBaseScript.instance.Get_Skin_Draw_End(1);
-			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[num])
+			int skin_numb = DataBaseScript.instance.Get_Skin_Draw_End(1);
+			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_numb])
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Bool[num] = true;
-				Singleton<DataManager>.Instance.gameData.Skin_Book[num] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_numb] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Book[skin_numb] = true;
 			}
 			else
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Have[num]++;
+				Singleton<DataManager>.Instance.gameData.Skin_Have[skin_numb]++;
 			}
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_BUY);
-			gameObject.SendMessage("SetWeapon", num, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_BUY);
+			PopUp_Skin.SendMessage("SetWeapon", skin_numb, SendMessageOptions.DontRequireReceiver);
 			Player_Hero_Lobby.instance.SetPlayerData();
 			Player_Hero_Lobby.instance.Ult_Setting();
 			Singleton<DataManager>.Instance.SaveData_Cloud();
@@ -664,20 +664,20 @@ public class Shop_Script : MonoBehaviour
 		if (Singleton<DataManager>.Instance.gameData.Skin_Ticket >= 1)
 		{
 			Singleton<DataManager>.Instance.gameData.Skin_Ticket--;
-			int num = DataBaseScript.instance.Get_Skin_Draw_End(1);
-			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[num])
+			int skin_numb = DataBaseScript.instance.Get_Skin_Draw_End(1);
+			if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_numb])
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Bool[num] = true;
-				Singleton<DataManager>.Instance.gameData.Skin_Book[num] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_numb] = true;
+				Singleton<DataManager>.Instance.gameData.Skin_Book[skin_numb] = true;
 			}
 			else
 			{
-				Singleton<DataManager>.Instance.gameData.Skin_Have[num]++;
+				Singleton<DataManager>.Instance.gameData.Skin_Have[skin_numb]++;
 			}
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_BUY);
-			gameObject.SendMessage("SetWeapon", num, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_BUY);
+			PopUp_Skin.SendMessage("SetWeapon", skin_numb, SendMessageOptions.DontRequireReceiver);
 			Player_Hero_Lobby.instance.SetPlayerData();
 			Player_Hero_Lobby.instance.Ult_Setting();
 			Singleton<DataManager>.Instance.SaveData_Cloud();
@@ -689,24 +689,24 @@ public class Shop_Script : MonoBehaviour
 		if (GameScript_GSM.instance.Now_Gem() >= SKIN_PRICE_11X)
 		{
 			GameScript_GSM.instance.Minus_Gem(SKIN_PRICE_11X);
-			int[] array = new int[11];
+			int[] skin_draw = new int[11];
 			for (int i = 0; i < 11; i++)
 			{
-				array[i] = DataBaseScript.instance.Get_Skin_Draw_End(1);
-				if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[array[i]])
+				skin_draw[i] = DataBaseScript.instance.Get_Skin_Draw_End(1);
+				if (!Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]])
 				{
-					Singleton<DataManager>.Instance.gameData.Skin_Bool[array[i]] = true;
-					Singleton<DataManager>.Instance.gameData.Skin_Book[array[i]] = true;
+					Singleton<DataManager>.Instance.gameData.Skin_Bool[skin_draw[i]] = true;
+					Singleton<DataManager>.Instance.gameData.Skin_Book[skin_draw[i]] = true;
 				}
 				else
 				{
-					Singleton<DataManager>.Instance.gameData.Skin_Have[array[i]]++;
+					Singleton<DataManager>.Instance.gameData.Skin_Have[skin_draw[i]]++;
 				}
 			}
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_SKIN_BUY_10X);
-			gameObject.SendMessage("SetWeapon_10x", array, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Skin = UnityEngine.Object.Instantiate(OB_SKIN_BUY_10X);
+			PopUp_Skin.SendMessage("SetWeapon_10x", skin_draw, SendMessageOptions.DontRequireReceiver);
 			Player_Hero_Lobby.instance.SetPlayerData();
 			Player_Hero_Lobby.instance.Ult_Setting();
 			Singleton<DataManager>.Instance.SaveData_Cloud();
@@ -718,12 +718,12 @@ public class Shop_Script : MonoBehaviour
 		if (GameScript_GSM.instance.Now_Gold() >= STONE_PRICE_GOLD)
 		{
 			GameScript_GSM.instance.Minus_Gold(STONE_PRICE_GOLD);
-			int[] array = DataBaseScript.instance.Get_Stone_Draw_End(0);
-			GameScript_GSM.instance.Plus_Material(array[0], array[1]);
+			int[] stone_draw = DataBaseScript.instance.Get_Stone_Draw_End(0);
+			GameScript_GSM.instance.Plus_Material(stone_draw[0], stone_draw[1]);
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_STONE_BUY);
-			gameObject.SendMessage("GetNum_", array, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Stone = UnityEngine.Object.Instantiate(OB_STONE_BUY);
+			PopUp_Stone.SendMessage("GetNum_", stone_draw, SendMessageOptions.DontRequireReceiver);
 			Singleton<DataManager>.Instance.SaveData_Cloud();
 		}
 	}
@@ -733,20 +733,20 @@ public class Shop_Script : MonoBehaviour
 		if (GameScript_GSM.instance.Now_Gold() >= STONE_PRICE_GOLD_220X)
 		{
 			GameScript_GSM.instance.Minus_Gold(STONE_PRICE_GOLD_220X);
-			int[] array = new int[220];
-			int[] array2 = new int[220];
+			int[] stone_index = new int[220];
+			int[] stone_numb = new int[220];
 			for (int i = 0; i < 220; i++)
 			{
-				int[] array3 = new int[2];
-				array3 = DataBaseScript.instance.Get_Stone_Draw_End(0);
-				GameScript_GSM.instance.Plus_Material(array3[0], array3[1]);
-				array[i] = array3[0];
-				array2[i] = array3[1];
+				int[] stone_draw = new int[2];
+				stone_draw = DataBaseScript.instance.Get_Stone_Draw_End(0);
+				GameScript_GSM.instance.Plus_Material(stone_draw[0], stone_draw[1]);
+				stone_index[i] = stone_draw[0];
+				stone_numb[i] = stone_draw[1];
 			}
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_STONE_BUY_220X);
-			gameObject.SendMessage("SetStone_220x", array, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Stone = UnityEngine.Object.Instantiate(OB_STONE_BUY_220X);
+			PopUp_Stone.SendMessage("SetStone_220x", stone_index, SendMessageOptions.DontRequireReceiver);
 			Singleton<DataManager>.Instance.SaveData_Cloud();
 		}
 	}
@@ -756,21 +756,21 @@ public class Shop_Script : MonoBehaviour
 		if (GameScript_GSM.instance.Now_Gold() >= STONE_PRICE_GOLD_11X)
 		{
 			GameScript_GSM.instance.Minus_Gold(STONE_PRICE_GOLD_11X);
-			int[] array = new int[11];
-			int[] array2 = new int[11];
+			int[] stone_index = new int[11];
+			int[] stone_numb = new int[11];
 			for (int i = 0; i < 11; i++)
 			{
-				int[] array3 = new int[2];
-				array3 = DataBaseScript.instance.Get_Stone_Draw_End(0);
-				GameScript_GSM.instance.Plus_Material(array3[0], array3[1]);
-				array[i] = array3[0];
-				array2[i] = array3[1];
+				int[] stone_draw = new int[2];
+				stone_draw = DataBaseScript.instance.Get_Stone_Draw_End(0);
+				GameScript_GSM.instance.Plus_Material(stone_draw[0], stone_draw[1]);
+				stone_index[i] = stone_draw[0];
+				stone_numb[i] = stone_draw[1];
 			}
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_STONE_BUY_10X);
-			gameObject.SendMessage("Set_Stone_10x_index", array, SendMessageOptions.DontRequireReceiver);
-			gameObject.SendMessage("Set_Stone_10x_numb", array2, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Stone = UnityEngine.Object.Instantiate(OB_STONE_BUY_10X);
+			PopUp_Stone.SendMessage("Set_Stone_10x_index", stone_index, SendMessageOptions.DontRequireReceiver);
+			PopUp_Stone.SendMessage("Set_Stone_10x_numb", stone_numb, SendMessageOptions.DontRequireReceiver);
 			Singleton<DataManager>.Instance.SaveData_Cloud();
 		}
 	}
@@ -780,24 +780,24 @@ public class Shop_Script : MonoBehaviour
 		if (GameScript_GSM.instance.Now_Gem() >= STONE_PRICE)
 		{
 			GameScript_GSM.instance.Minus_Gem(STONE_PRICE);
-			int[] array = DataBaseScript.instance.Get_Stone_Draw_End(1);
-			GameScript_GSM.instance.Plus_Material(array[0], array[1]);
+			int[] stone_draw = DataBaseScript.instance.Get_Stone_Draw_End(1);
+			GameScript_GSM.instance.Plus_Material(stone_draw[0], stone_draw[1]);
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_STONE_BUY);
-			gameObject.SendMessage("GetNum_", array, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Stone = UnityEngine.Object.Instantiate(OB_STONE_BUY);
+			PopUp_Stone.SendMessage("GetNum_", stone_draw, SendMessageOptions.DontRequireReceiver);
 			Singleton<DataManager>.Instance.SaveData_Cloud();
 		}
 	}
 
 	public void BUY_STONE_FREE()
 	{
-		int[] array = DataBaseScript.instance.Get_Stone_Draw_End(0);
-		GameScript_GSM.instance.Plus_Material(array[0], array[1]);
+		int[] stone_draw = DataBaseScript.instance.Get_Stone_Draw_End(0);
+		GameScript_GSM.instance.Plus_Material(stone_draw[0], stone_draw[1]);
 		GameScript_GSM.instance.PlayerData_Save();
 		GameScript_UI.instance.toclose();
-		GameObject gameObject = UnityEngine.Object.Instantiate(OB_STONE_BUY);
-		gameObject.SendMessage("GetNum_", array, SendMessageOptions.DontRequireReceiver);
+		GameObject PopUp_Stone = UnityEngine.Object.Instantiate(OB_STONE_BUY);
+		PopUp_Stone.SendMessage("GetNum_", stone_draw, SendMessageOptions.DontRequireReceiver);
 		Singleton<DataManager>.Instance.SaveData_Cloud();
 	}
 
@@ -806,21 +806,21 @@ public class Shop_Script : MonoBehaviour
 		if (GameScript_GSM.instance.Now_Gem() >= STONE_PRICE_11X)
 		{
 			GameScript_GSM.instance.Minus_Gem(STONE_PRICE_11X);
-			int[] array = new int[11];
-			int[] array2 = new int[11];
+			int[] stone_index = new int[11];
+			int[] stone_numb = new int[11];
 			for (int i = 0; i < 11; i++)
 			{
-				int[] array3 = new int[2];
-				array3 = DataBaseScript.instance.Get_Stone_Draw_End(1);
-				GameScript_GSM.instance.Plus_Material(array3[0], array3[1]);
-				array[i] = array3[0];
-				array2[i] = array3[1];
+				int[] stone_draw = new int[2];
+				stone_draw = DataBaseScript.instance.Get_Stone_Draw_End(1);
+				GameScript_GSM.instance.Plus_Material(stone_draw[0], stone_draw[1]);
+				stone_index[i] = stone_draw[0];
+				stone_numb[i] = stone_draw[1];
 			}
 			GameScript_GSM.instance.PlayerData_Save();
 			GameScript_UI.instance.toclose();
-			GameObject gameObject = UnityEngine.Object.Instantiate(OB_STONE_BUY_10X);
-			gameObject.SendMessage("Set_Stone_10x_index", array, SendMessageOptions.DontRequireReceiver);
-			gameObject.SendMessage("Set_Stone_10x_numb", array2, SendMessageOptions.DontRequireReceiver);
+			GameObject PopUp_Stone = UnityEngine.Object.Instantiate(OB_STONE_BUY_10X);
+			PopUp_Stone.SendMessage("Set_Stone_10x_index", stone_index, SendMessageOptions.DontRequireReceiver);
+			PopUp_Stone.SendMessage("Set_Stone_10x_numb", stone_numb, SendMessageOptions.DontRequireReceiver);
 			Singleton<DataManager>.Instance.SaveData_Cloud();
 		}
 	}
